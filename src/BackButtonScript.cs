@@ -10,6 +10,11 @@ public class BackButtonScript : MonoBehaviour
 
 	void Update () 
 	{
+		// Escape is the device back key.
+		if(Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnBackButtonClick();
+		}
 	}
 
 	/// <summary>
@@ -19,7 +24,7 @@ public class BackButtonScript : MonoBehaviour
 	{
 		Debug.Log(StaticVariables.mCurrentScene);
 		
-		if(StaticVariables.mCurrentScene == e_SCENE_STATE.MainMenu)
+		if(StaticVariables.mCurrentScene == e_SCENE_STATE.Menu)
 		{
 			MenuHandler.Instance.OnButtonClick(StaticVariables._backButtonString);
 		}

@@ -37,9 +37,9 @@ public class BowAnimation : MonoBehaviour {
 
     void LaunchArrow()
     {
-        // The arrow starts at the bow mesh and takes the aim object's rotation. The mesh is then
-        // hidden and reset for the next draw.
-        Instantiate(arrow, bowMesh.transform.position,bowTaretObject.transform.rotation);//get arrow
+        // The arrow starts at the bow mesh and takes the aim object's rotation, and BowArrowController
+        // launches it with the pull. The mesh is then hidden and reset for the next draw.
+        GetComponent<BowArrowController>().OnArrowLaunched(Instantiate(arrow, bowMesh.transform.position,bowTaretObject.transform.rotation), _slider.value);//get arrow
         bowMesh.gameObject.SetActive(false);
         bowMesh.transform.localPosition = Vector3.zero;
     }
@@ -54,8 +54,9 @@ public class BowAnimation : MonoBehaviour {
     {
         if (_selfAnim == null)
             return;
-        // A release above 0.8 on the slider fires. Anything less cancels and resets the draw.
-        if (_slider.value > 0.8f)
+        // A release above 0.8 on the slider fires if an arrow is left or a free-arrow pass runs.
+        // Anything else cancels and resets the draw.
+        if (_slider.value > 0.8f && (StaticVariables._iTotalArrowsInLevel > 0 || PlayerPrefs.GetInt(StaticVariables._ArrowFreeTimeAva) != 0))
         {
             Debug.Log("ButtonUp");
             _selfAnim.SetTrigger("LaunchAnim");

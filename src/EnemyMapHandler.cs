@@ -35,7 +35,7 @@ public class EnemyMapHandler : MonoBehaviour {
 
 	void Update(){
 
-		if (_ObjectsForMap != null && _ObjectsForMap.Count > 0 && GameManager._manager._GameState == eGameState.PlayGame) {
+		if (_ObjectsForMap != null && _ObjectsForMap.Count > 0 && GameManager._manager._GameState == eGAMESTATE.PlayArea) {
 
 			for (int i = 0; i < _ObjectsForMap.Count; i++) {
 				

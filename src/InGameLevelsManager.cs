@@ -137,6 +137,12 @@ public class InGameLevelsManager : MonoBehaviour {
 		
 		UIHandler.Instance.SetDataOnStart();
 
+		// World 2's animals go on the minimap once, as ZombieManager adds each zombie in world 3.
+		if ( StaticVariables._iSelectedWorld == 2 && FindObjectOfType<EnemyMapHandler>() != null )
+		{
+			FindObjectOfType<EnemyMapHandler>().InitilaizeMapDatas();
+		}
+
 
 	} 
 	

@@ -434,6 +434,7 @@ public class LevelSelection : MonoBehaviour {
 	}
 
 	void SwipeLevelEnable(){
+		_LevelSelectionSwipe.SetActive(true);
 	}
 	void SwipeLevelDisable(){
 		_LevelSelectionSwipe.SetActive(false);
@@ -586,6 +587,8 @@ public class LevelSelection : MonoBehaviour {
 				else if(_btnName == "Play"){
 					SoundManager.Instance.PlayBtnEffects();
 					StaticVariables.mMenuState = e_MENU_STATE.None;
+					// The swiped level is taken before CloseLevelSelectionUI parks the swipe index.
+					StaticVariables._iCurrentLevelNo = _LevelSwipeController.GetComponent<SwipeControl>().currentValue + 1;
 					Invoke("CloseLevelSelectionUI", 0.35f);
 					Invoke("ShowBowArrowSelection", 0.5f);
 					// Must run before the 0.5 s delayed ShowBowArrowSelection, so the bow section
@@ -764,26 +767,26 @@ public class LevelSelection : MonoBehaviour {
 					// the button after one second.
 					PlayerPrefs.SetInt(StaticVariables.strYouTube, 1);
 					
-					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_Youtube, null);
+					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_Youtube, new ExternalInterfaceHandler.ExternalInterfaceCallBack (YoutubeShare));
 					Invoke("CheckShareStatus",1);
 				}
 				else if(_btnName =="twitter")
 				{
 					PlayerPrefs.SetInt(StaticVariables.strTwitter,1);
 					
-					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_twitter, null);
+					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_twitter, new ExternalInterfaceHandler.ExternalInterfaceCallBack (TwitterShare));
 					Invoke("CheckShareStatus",1);
 				}
 				else if(_btnName =="instagram")
 				{
 					PlayerPrefs.SetInt(StaticVariables.strIstagram,1);
-					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_Insta, null);
+					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_Insta, new ExternalInterfaceHandler.ExternalInterfaceCallBack (InstagramShare));
 					Invoke("CheckShareStatus",1);
 				}
 				else if(_btnName =="facebook")
 				{
 					PlayerPrefs.SetInt(StaticVariables.strFacebookShare,1);
-					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_FB, null);
+					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FreeCash_FB, new ExternalInterfaceHandler.ExternalInterfaceCallBack (FacebookShare));
 					Invoke("CheckShareStatus",1);
 				}
 				else if(_btnName =="download")

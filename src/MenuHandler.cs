@@ -175,10 +175,10 @@ public class MenuHandler : MonoBehaviour {
     }
     void SetButtonCostInStart()
     {
-        _UnlockArrowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(_iShopItems: 2);
-        _UnlockBowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(_iShopItems: 1);
-        _UnlockLevelsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(_iShopItems: 0);
-        _UnlockLevelsBowsArrowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(_iShopItems: 3);
+        _UnlockArrowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(buttonId: 2);
+        _UnlockBowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(buttonId: 1);
+        _UnlockLevelsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(buttonId: 0);
+        _UnlockLevelsBowsArrowsBtn.transform.GetChild(0).GetComponent<Text>().text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(buttonId: 3);
         
     }
 
@@ -355,7 +355,7 @@ public class MenuHandler : MonoBehaviour {
                     {
                         SoundManager.Instance.PlayBtnEffects();
                         StaticVariables.mMenuState = e_MENU_STATE.None;
-                        Invoke("ShowOfferPage", 0.35f);
+                        StartCoroutine(ShowOfferPage(txt_OfferContent.text, 0.35f));
                     }
                     else if (_btnName == "coin")
                     {
@@ -745,7 +745,8 @@ public class MenuHandler : MonoBehaviour {
         txt_newCost.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(AdsManager.Instance.productIds.Length-1);
         txt_OfferContent.text = "" + Text;
         _OfferUI.SetActive(true);
-        StartCoroutine(_OfferUI.GetComponent<MenuPopUpEffects>().OnEntryAnimation(e_MENU_STATE.None));
+        // The page's Discount and CloseDiscount buttons are answered in the Menu state.
+        StartCoroutine(_OfferUI.GetComponent<MenuPopUpEffects>().OnEntryAnimation(e_MENU_STATE.Menu));
     }
     void CloseOfferPage()
     {
@@ -770,6 +771,7 @@ public class MenuHandler : MonoBehaviour {
     void CloseDailyBonusPage()
     {
         StartCoroutine(_DailyBonusUI.GetComponent<MenuPopUpEffects>().OnExitAnimation());
+        StaticVariables.mMenuState = e_MENU_STATE.Menu;
     }
 
     public void ShowCloudData()

@@ -108,20 +108,20 @@ public class MenuManager : MonoBehaviour
         if (ThemeNumber == 1)
         {
             if (BuildManager.Is_Test) print("World 1 Theme 1");
-            LoadingManager.SceneName = SceneNamesT[0];
-            Application.LoadLevel("Loading");
+            StaticVariables._SceneToLoad = SceneNamesT[0];
+            Application.LoadLevel("LoadingScene");
         }
         else if (ThemeNumber == 2)
         {
             if (BuildManager.Is_Test) print("World 1 Theme 2");
-            LoadingManager.SceneName = SceneNamesT[1];
-            Application.LoadLevel("Loading");
+            StaticVariables._SceneToLoad = SceneNamesT[1];
+            Application.LoadLevel("LoadingScene");
         }
         else if (ThemeNumber == 3)
         {
             if (BuildManager.Is_Test) print("World 1 Theme 3");
-            LoadingManager.SceneName = SceneNamesT[2];
-            Application.LoadLevel("Loading");
+            StaticVariables._SceneToLoad = SceneNamesT[2];
+            Application.LoadLevel("LoadingScene");
         }
     }
 

@@ -46,9 +46,8 @@ public class SetPrefs_Test : MonoBehaviour {
             PlayerPrefs.SetInt(MyGamePrefs.UnLckBows[i], UnlockBows);
         }
 
-        // This loop is bounded by the bow key count, so it assumes there are at least as many
-        // world keys.
-        for (int j = 0; j < MyGamePrefs.UnLckBows.Length; j++)
+        // Every world key gets the same value.
+        for (int j = 0; j < MyGamePrefs.UnLckd_Worlds.Length; j++)
         {
             PlayerPrefs.SetInt(MyGamePrefs.UnLckd_Worlds[j], UnlockWorlds);
         }

@@ -417,10 +417,11 @@ public class UIHandler : MonoBehaviour
                 _fTimerCalculationRef = 0;
                 StaticVariables._iTotalTimeForLevelsinsec--;
                 ChangeTimerOnUpdate();
-                // At zero the watch-video offer opens; the failure path only follows if the player
-                // declines through VideoNotWatched.
+                // At zero the watch-video offer opens and play stops, so the countdown halts there;
+                // the failure path only follows if the player declines through VideoNotWatched.
                 if (StaticVariables._iTotalTimeForLevelsinsec <= 0)
                 {
+                    StaticVariables.mGameState = e_GAME_UI_STATE.none;
                     _gWatchVideoForTime.SetActive(true);
                     HidePlayAreaUI();
                 }
@@ -450,9 +451,7 @@ public class UIHandler : MonoBehaviour
         }
         StaticVariables._iSkipLevelVal++;
         _LFText = "Target Not Completed.";
-        // The message depends on _IntTimerTotalTime, not on the countdown field this class
-        // decrements.
-        if (StaticVariables._IntTimerTotalTime == 0)
+        if (StaticVariables._iTotalTimeForLevelsinsec == 0)
         {
             _LFText = "Time Out.";
         }
@@ -1379,7 +1378,7 @@ public class UIHandler : MonoBehaviour
         {
             DisableFreePowerUp();
         }
-        if (StaticVariables.mGameState == e_GAME_UI_STATE.None || StaticVariables.mGameState == e_GAME_UI_STATE.NoArrow || StaticVariables.mGameState == e_GAME_UI_STATE.LevelComplete || StaticVariables.mGameState == e_GAME_UI_STATE.LevelFailed)
+        if (StaticVariables.mGameState == e_GAME_UI_STATE.none || StaticVariables.mGameState == e_GAME_UI_STATE.NoArrow || StaticVariables.mGameState == e_GAME_UI_STATE.LevelComplete || StaticVariables.mGameState == e_GAME_UI_STATE.LevelFailed)
         {
             return;
         }

@@ -19,7 +19,7 @@ public class UnlockWorldScript : MonoBehaviour {
 
 	/// <summary>
 	/// Fills the price and balance labels and disables the star button when the player lacks enough
-	/// stars. Equal counts are enough to unlock.
+	/// stars, or enables it again when there are enough. Equal counts are enough to unlock.
 	/// </summary>
 	public void SetData(int starsCountReq,int coinsCountReq)
 	{
@@ -44,6 +44,13 @@ public class UnlockWorldScript : MonoBehaviour {
 			_UnlockUsingStarsButton.GetComponent<Button>().interactable = false;
 			_UnlockUsingStarsButton.GetComponent<Button>().enabled = false;
 			_UnlockUsingStarsButton.color = new Color(1,1,1,0.5f);
+		}
+		else
+		{
+			_UnlockUsingStarsButton.raycastTarget = true;
+			_UnlockUsingStarsButton.GetComponent<Button>().interactable = true;
+			_UnlockUsingStarsButton.GetComponent<Button>().enabled = true;
+			_UnlockUsingStarsButton.color = new Color(1,1,1,1);
 		}
 		
 

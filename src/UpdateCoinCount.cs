@@ -9,7 +9,7 @@ public class UpdateCoinCount : MonoBehaviour {
 	private int currentCoinVal;
 
 	// Use this for initialization
-	void OnAwake () {
+	void Awake () {
 		currentCoinVal = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
 		_CoinText.text = string.Empty+currentCoinVal;
 	}

@@ -1,10 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Aims this transform from the Horizontal/Vertical axes on desktop or from a one-finger drag on
-/// mobile, then eases toward that aim and adds a slight constant sway.
+/// The main camera. In the aim view (Effect6) it aims this transform from the Horizontal/Vertical
+/// axes on desktop or from a one-finger drag on mobile, then eases toward that aim and adds a
+/// slight constant sway. In the third-person view (Effect1) it follows the player from distance
+/// behind.
 /// </summary>
-public class RotationController : MonoBehaviour {
+public class BulletCamera : MonoBehaviour {
+
+	public CameraFollowEffects _cameraEffect;
+	public float distance = 3.31f;
 	
     public float _minXAngle;
 	public float _maxXAngle;
@@ -51,7 +56,7 @@ public class RotationController : MonoBehaviour {
     Vector3 _startPos;
 
     // Lerp required for Stabilisation. 
-    Vector3 FinalRotWithLerp;
+    public Vector3 FinalRotWithLerp;
 
     bool lookinginSecondCam;
 
@@ -67,6 +72,8 @@ public class RotationController : MonoBehaviour {
 		rotationTemp = transform;
 		Debug.Log(transform.localEulerAngles.y);
 
+		_Player = GameObject.FindGameObjectWithTag("Player").transform;
+
 		
 	}
 
@@ -75,6 +82,10 @@ public class RotationController : MonoBehaviour {
 
    void Update()
 	{
+		if (_cameraEffect != CameraFollowEffects.Effect6)
+		{
+			return;
+		}
 
 		if(Input.GetKeyDown(KeyCode.P))
 		{
@@ -162,6 +173,21 @@ public class RotationController : MonoBehaviour {
 
 		transform.localEulerAngles = rotationVector;
 
+	}
+
+	Transform _Player;
+
+	/// <summary>
+	/// Third-person follow: distance behind the player and above its head, looking down at it.
+	/// </summary>
+	void LateUpdate()
+	{
+		if (_cameraEffect != CameraFollowEffects.Effect1)
+		{
+			return;
+		}
+		transform.position = _Player.position - _Player.forward * distance + Vector3.up * 2.5f;
+		transform.LookAt(_Player.position + Vector3.up * 1.5f);
 	}
 
 

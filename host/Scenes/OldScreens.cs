@@ -1,0 +1,11 @@
+// The host's OldScreens scene, built in code.
+using UnityEngine;
+using UnityEngine.UI;
+using static SceneKit;
+
+public static partial class Scenes
+{
+    static void OldScreens()
+    {
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for UnityEngine.Application, SceneManagement, Time, Screen and Debug. Not the Unity engine.
+using System;
+
+namespace UnityEngine
+{
+    public enum SystemLanguage { English = 10, Unknown = 42 }
+
+    public static class Application
+    {
+        public static void LoadLevel(string name) { Engine.RequestLoad(name); }
+        public static void LoadLevel(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
+        public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoadAsync(name); }
+        public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoadAsync(Engine.SceneName(index)); }
+        public static string loadedLevelName { get { return Engine.ActiveScene; } }
+        public static int loadedLevel { get { return Engine.ActiveSceneIndex; } }
+        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+        public static void Quit() { Engine.QuitRequested = true; Debug.Log("Application.Quit"); }
+        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+    }
+
+    public static class Time
+    {
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float time { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float realtimeSinceStartup { get { return unscaledTime; } }
+        public static float timeSinceLevelLoad { get; internal set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static int frameCount { get; private set; }
+        public static float timeScale { get; set; } = 1f;
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            deltaTime = dt * timeScale;
+            time += deltaTime;
+            unscaledTime += dt;
+            timeSinceLevelLoad += deltaTime;
+        }
+        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = timeSinceLevelLoad = 0f; frameCount = 0; timeScale = 1f; }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; set; } = 1280;
+        public static int height { get; set; } = 720;
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { Engine.Log(message?.ToString() ?? "Null"); }
+        public static void Log(object message, Object context) { Log(message); }
+        public static void LogWarning(object message) { Log(message); }
+        public static void LogError(object message)
+        {
+            string text = message?.ToString() ?? "Null";
+            Engine.Errors.Add(text);
+            Console.Error.WriteLine("error: " + text);
+        }
+        public static void LogException(Exception e) { LogError(e); }
+        public static void DrawRay(Vector3 start, Vector3 dir) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get { return Engine.ActiveScene; } }
+        public int buildIndex { get { return Engine.ActiveSceneIndex; } }
+    }
+
+    public static class SceneManager
+    {
+        public static void LoadScene(string name) { Engine.RequestLoad(name); }
+        public static void LoadScene(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
+        public static AsyncOperation LoadSceneAsync(string name) { return Engine.RequestLoadAsync(name); }
+        public static Scene GetActiveScene() { return new Scene(); }
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for UnityEngine.EventSystems (UIBehaviour, EventSystem, pointer handler interfaces and event
+// data). No input module or raycasting: the host finds the handlers and calls them. Not the Unity engine.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() { return isActiveAndEnabled; }
+    }
+
+    public class EventSystem : UIBehaviour
+    {
+        static readonly List<EventSystem> systems = new List<EventSystem>();
+        public static EventSystem current
+        {
+            get { return systems.Count > 0 ? systems[0] : null; }
+            set { int i = systems.IndexOf(value); if (i > 0) { systems.RemoveAt(i); systems.Insert(0, value); } }
+        }
+
+        GameObject selected;
+        public GameObject currentSelectedGameObject { get { return selected; } }
+        public void SetSelectedGameObject(GameObject selected) { this.selected = selected; }
+
+        // Stand-in addition (not Unity): the host sets the UI object under the pointer (null for none);
+        // IsPointerOverGameObject reports it.
+        public GameObject pointerOverGameObject { get; set; }
+        public bool IsPointerOverGameObject() { return IsPointerOverGameObject(-1); }
+        public bool IsPointerOverGameObject(int pointerId) { return pointerOverGameObject != null; }
+
+        void OnEnable() { systems.Add(this); }
+        void OnDisable() { systems.Remove(this); }
+    }
+
+    public class BaseEventData
+    {
+        readonly EventSystem m_EventSystem;
+        public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
+        public bool used { get; private set; }
+        public void Use() { used = true; }
+        public GameObject selectedObject
+        {
+            get { return m_EventSystem == null ? null : m_EventSystem.currentSelectedGameObject; }
+            set { if (m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value); }
+        }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public int pointerId { get; set; } = -1;
+        public Vector2 position { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public Vector2 delta { get; set; }
+        public InputButton button { get; set; }
+        public GameObject pointerPress { get; set; }
+    }
+}
