@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class DestroyAfterDelay : MonoBehaviour {
 
-	float _fDelayTime = 5f;
+	float _fDelayTime = 3f;
 
 	void Start () {
 		Destroy(gameObject, _fDelayTime);

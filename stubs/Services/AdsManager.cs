@@ -1,5 +1,6 @@
-// Stand-in for the ads plug-in's settings object (no real ads or billing): product ids, rate/share
-// levels (the ones StaticVariables names) and messages are plain values; RateGame is printed.
+// Services stand-in: no real ads, billing or sign-in; billing answers unpaid; sign-in reports not signed in.
+// Stand-in for the ads plug-in's settings object: product ids, rate/share levels (the ones StaticVariables
+// names) and messages are plain values; RateGame is printed.
 using System.Collections.Generic;
 using UnityEngine;
 

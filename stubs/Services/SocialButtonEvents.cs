@@ -1,4 +1,6 @@
-// Stand-in for the social-links plug-in (no real social services): each request is printed with Debug.Log.
+// Services stand-in: no real ads, billing or sign-in; billing answers unpaid; sign-in reports not signed in.
+// Stand-in for the social-links plug-in: each request is printed with Debug.Log and reported done
+// through ExternalInterfaceHandler.OnReturn, as the plug-in reports back after the page is visited.
 using UnityEngine;
 
 public class SocialButtonEvents : MonoBehaviour
@@ -18,8 +20,14 @@ public class SocialButtonEvents : MonoBehaviour
         }
     }
 
-    public void LikeGame() { Debug.Log("[Services stand-in] like game (Facebook)"); }
-    public void InstaGame() { Debug.Log("[Services stand-in] follow on Instagram"); }
-    public void Follow() { Debug.Log("[Services stand-in] follow on Twitter"); }
-    public void Subscribe() { Debug.Log("[Services stand-in] subscribe on YouTube"); }
+    void Done(string action)
+    {
+        Debug.Log("[Services stand-in] " + action);
+        ExternalInterfaceHandler.Instance.OnReturn();
+    }
+
+    public void LikeGame() { Done("like game (Facebook)"); }
+    public void InstaGame() { Done("follow on Instagram"); }
+    public void Follow() { Done("follow on Twitter"); }
+    public void Subscribe() { Done("subscribe on YouTube"); }
 }

@@ -31,7 +31,7 @@ namespace UnityEngine
             System.Collections.Generic.List<Collider> solids = new System.Collections.Generic.List<Collider>();
             foreach (Collider c in Physics.Active())
             {
-                if (c.isTrigger || c.gameObject == gameObject || (own != null && c.attachedRigidbody == own)) continue;
+                if (c.isTrigger || c.transform.IsChildOf(transform) || (own != null && c.attachedRigidbody == own)) continue;
                 c.Bound(out Vector3 bc, out float br);
                 if ((bc - mid).magnitude - br <= reach) solids.Add(c);
             }

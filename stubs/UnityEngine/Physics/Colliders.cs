@@ -77,7 +77,7 @@ namespace UnityEngine
                 if (Mathf.Abs(d[i]) < 1e-12f) { if (la[i] < lo || la[i] > hi) return false; continue; }
                 float ta = (lo - la[i]) / d[i], tb = (hi - la[i]) / d[i], s = -1f;
                 if (ta > tb) { float x = ta; ta = tb; tb = x; s = 1f; }
-                if (ta > t0) { t0 = ta; axis = i; sign = s; }
+                if (ta > t0 || (axis < 0 && ta * Mathf.Abs(d[i]) > -1e-4f)) { t0 = Mathf.Max(ta, 0f); axis = i; sign = s; }
                 if (tb < t1) t1 = tb;
                 if (t0 > t1) return false;
             }

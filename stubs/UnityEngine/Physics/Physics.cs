@@ -65,7 +65,8 @@ namespace UnityEngine
             foreach (Rigidbody rb in Object.FindObjectsOfType<Rigidbody>())
             {
                 if (rb == null || !rb.gameObject.activeInHierarchy) continue;
-                Vector3 v = rb.velocity + rb.pendingDv + rb.pendingAccel * step;
+                // A force acts for one fixed step, as in Unity, so a single AddForce gives the same speed at any frame rate.
+                Vector3 v = rb.velocity + rb.pendingDv + rb.pendingAccel * Time.fixedDeltaTime;
                 rb.pendingDv = rb.pendingAccel = Vector3.zero;
                 if (rb.isKinematic) continue;
                 if (rb.useGravity) v += gravity * step;
@@ -107,13 +108,16 @@ namespace UnityEngine
 
             // Trigger overlaps where one side has a body or is a controller; touching pairs are kept until they part.
             HashSet<Pair> now = new HashSet<Pair>();
+            Vector3[] cs = new Vector3[all.Count];
+            float[] rs = new float[all.Count];
+            for (int i = 0; i < all.Count; i++) all[i].Bound(out cs[i], out rs[i]);
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
                     if (!(a.isTrigger || b.isTrigger) || (body[a] != null && body[a] == body[b])) continue;
                     if (body[a] == null && body[b] == null && !(a is CharacterController) && !(b is CharacterController)) continue;
-                    if (!Near(a, b, 0f)) continue;
+                    if ((cs[i] - cs[j]).magnitude > rs[i] + rs[j] || !Near(a, b, 0f)) continue;
                     Pair p = new Pair(a, b);
                     now.Add(p);
                     if (!triggerPairs.Contains(p)) TriggerEnter(a, b);
@@ -175,8 +179,16 @@ namespace UnityEngine
             t = 0f; n = Vector3.zero;
             Vector3 seg = b - a;
             float len = seg.magnitude;
-            if (len < 1e-9f || (a - OnSegment(pa, pb, a)).sqrMagnitude <= r * r) return false;
-            Vector3 rd = seg / len;
+            if (len < 1e-9f) return false;
+            Vector3 rd = seg / len, out0 = a - OnSegment(pa, pb, a);
+            float d0 = out0.magnitude;
+            if (d0 <= r)
+            {
+                // Inside: no hit; on the surface moving in: hit at the start.
+                if (d0 < r - 1e-4f || d0 < 1e-9f || Vector3.Dot(rd, out0) >= 0f) return false;
+                n = out0 / d0;
+                return true;
+            }
             float best = float.MaxValue;
             SphereHit(a, rd, pa, r, ref best);
             SphereHit(a, rd, pb, r, ref best);
