@@ -57,7 +57,7 @@ public static class SceneKit
     }
 
     public static Sprite Sprite(string name) { Sprite s = new Sprite(); s.name = name; return s; }
-    public static AudioClip Clip(string name, float length = 1f) { AudioClip c = new AudioClip(); c.name = name; return c; }
+    public static AudioClip Clip(string name, float length = 1f) { return AudioClip.Create(name, (int)(length * 44100), 1, 44100, false); }
 
     public static Sprite[] Sprites(string prefix, int count)
     {

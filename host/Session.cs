@@ -73,8 +73,20 @@ public class Session
     /// <summary>The active object of that name (or path), a clickable one first.</summary>
     public static GameObject Find(string name)
     {
-        List<GameObject> found = Engine.Objects.Where(g => g.activeInHierarchy && (g.name == name || PathOf(g).EndsWith("/" + name))).ToList();
+        List<GameObject> found = Engine.Objects.Where(g => g.activeInHierarchy && OnScreen(g) && (g.name == name || PathOf(g).EndsWith("/" + name))).ToList();
         return found.FirstOrDefault(g => g.GetComponents<IEventSystemHandler>().Length > 0) ?? found.FirstOrDefault();
+    }
+
+    /// <summary>Not scaled to nothing, and not on a page parked off-screen: the game's pop-up effects
+    /// park a closed page at x = -1500 or 1500 on its canvas.</summary>
+    public static bool OnScreen(GameObject g)
+    {
+        for (Transform t = g.transform; t != null; t = t.parent)
+        {
+            if (t.localScale.x == 0f || t.localScale.y == 0f) return false;
+            if (t.parent != null && t.parent.GetComponent<Canvas>() != null && Mathf.Abs(t.localPosition.x) >= 1500f) return false;
+        }
+        return true;
     }
 
     static string PathOf(GameObject g)
@@ -115,12 +127,12 @@ public class Session
     void Show()
     {
         Say("scene: " + Engine.ActiveScene);
-        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy))
+        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy && OnScreen(g)))
         {
             Text t = g.GetComponent<Text>();
             if (t != null && t.enabled && t.text.Trim().Length > 0) Say("text " + g.name + ": " + t.text.Replace("\n", " / "));
         }
-        List<string> buttons = Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Button>() != null && g.GetComponent<Button>().interactable)
+        List<string> buttons = Engine.Objects.Where(g => g.activeInHierarchy && OnScreen(g) && g.GetComponent<Button>() != null && g.GetComponent<Button>().interactable)
             .Select(g => g.name).ToList();
         Say("buttons: " + string.Join(", ", buttons));
     }

@@ -7,7 +7,7 @@ using static SceneKit;
 
 public static partial class Scenes
 {
-    static readonly Vector3 Out = new Vector3(1f, 0f, 1f);
+    static readonly Vector3 OldScreensOut = new Vector3(1f, 0f, 1f);
 
     static void OldScreens()
     {
@@ -37,12 +37,12 @@ public static partial class Scenes
         // World select: world 1 is always open; Worlds[i] is world i+2 with its lock on top.
         SelectWorld_UI world = Add<SelectWorld_UI>("Screen_SelectWorld", canvas);
         Transform ws = world.transform;
-        world.Ttl = OutOf(Label("Ttl", ws, "Select World").gameObject);
-        world.Btn_Back = OutOf(Btn("Btn_Back", ws, () => SelectWorld_UI.myScript.SelectWorld_Out()).gameObject);
-        world.Btn_Mg = OutOf(Btn("Btn_Mg", ws, () => Store_UI.myScript.Store_In()).gameObject);
-        world.Panel_Store = OutOf(Ui("Panel_Worlds", ws));
-        world.Label_Gems = OutOf(Label("Label_Gems", ws).gameObject);
-        world.Label_Coins = OutOf(Label("Label_Coins", ws).gameObject);
+        world.Ttl = OldScreensHide(Label("Ttl", ws, "Select World").gameObject);
+        world.Btn_Back = OldScreensHide(Btn("Btn_Back", ws, () => SelectWorld_UI.myScript.SelectWorld_Out()).gameObject);
+        world.Btn_Mg = OldScreensHide(Btn("Btn_Mg", ws, () => Store_UI.myScript.Store_In()).gameObject);
+        world.Panel_Store = OldScreensHide(Ui("Panel_Worlds", ws));
+        world.Label_Gems = OldScreensHide(Label("Label_Gems", ws).gameObject);
+        world.Label_Coins = OldScreensHide(Label("Label_Coins", ws).gameObject);
         Transform themes = Ui("Panel_Themes", canvas, false).transform;
         Btn("World1", world.Panel_Store.transform, () =>
         {
@@ -73,14 +73,14 @@ public static partial class Scenes
                 World1Level_UI.myScript.World1Level_In();
             }, "Theme " + t);
         }
-        levels.Ttl = OutOf(Label("Ttl", ls, "World 1").gameObject);
-        levels.Btn_Back = OutOf(Btn("Btn_Back", ls, () =>
+        levels.Ttl = OldScreensHide(Label("Ttl", ls, "World 1").gameObject);
+        levels.Btn_Back = OldScreensHide(Btn("Btn_Back", ls, () =>
         {
             World1Level_UI.myScript.World1Level_Out();
             SelectWorld_UI.myScript.SelectWorld_In();
         }).gameObject);
-        levels.Btn_Mg = OutOf(Btn("Btn_Mg", ls, () => Store_UI.myScript.Store_In()).gameObject);
-        levels.Panel_W1Lvl = OutOf(Ui("Panel_W1Lvl", ls));
+        levels.Btn_Mg = OldScreensHide(Btn("Btn_Mg", ls, () => Store_UI.myScript.Store_In()).gameObject);
+        levels.Panel_W1Lvl = OldScreensHide(Ui("Panel_W1Lvl", ls));
         LevelManager levelManager = levels.Panel_W1Lvl.AddComponent<LevelManager>();
         levelManager.MyLevelsObj = Ui("Grid", levels.Panel_W1Lvl.transform);
         Sprite lockTex = Sprite("Lock"), bagOpen = Sprite("BonusBagOpen");
@@ -109,10 +109,10 @@ public static partial class Scenes
         // Store screen.
         Store_UI store = Add<Store_UI>("Screen_Store", canvas);
         Transform ss = store.transform;
-        store.Ttl = OutOf(Label("Ttl", ss, "Store").gameObject);
-        store.Btn_Back = OutOf(Btn("Btn_Back", ss, () => Store_UI.myScript.Store_Out()).gameObject);
-        store.Btn_Mg = OutOf(Btn("Btn_Mg", ss).gameObject);
-        store.Panel_Store = OutOf(Ui("Panel_Store", ss));
+        store.Ttl = OldScreensHide(Label("Ttl", ss, "Store").gameObject);
+        store.Btn_Back = OldScreensHide(Btn("Btn_Back", ss, () => Store_UI.myScript.Store_Out()).gameObject);
+        store.Btn_Mg = OldScreensHide(Btn("Btn_Mg", ss).gameObject);
+        store.Panel_Store = OldScreensHide(Ui("Panel_Store", ss));
         Btn("Btn_Arrows", store.Panel_Store.transform, () => popUps.PopUP_ArrowLimit_In());
 
         OldScreensUpgrade(canvas, menu);
@@ -130,9 +130,9 @@ public static partial class Scenes
         });
     }
 
-    static GameObject OutOf(GameObject g)
+    static GameObject OldScreensHide(GameObject g)
     {
-        g.transform.localScale = Out;
+        g.transform.localScale = OldScreensOut;
         return g;
     }
 
@@ -154,15 +154,15 @@ public static partial class Scenes
     {
         Upgrade_UI ui = Add<Upgrade_UI>("Screen_Upgrade", canvas);
         Transform us = ui.transform;
-        ui.TtlBar = OutOf(Label("TtlBar", us, "Upgrade").gameObject);
-        ui.PanelUpgrade = OutOf(Ui("PanelUpgrade", us));
-        ui.Btn_Back = OutOf(Btn("Btn_Back", us, () =>
+        ui.TtlBar = OldScreensHide(Label("TtlBar", us, "Upgrade").gameObject);
+        ui.PanelUpgrade = OldScreensHide(Ui("PanelUpgrade", us));
+        ui.Btn_Back = OldScreensHide(Btn("Btn_Back", us, () =>
         {
             Upgrade_UI.myScript.UpgradePage_Out();
             World1Level_UI.myScript.World1Level_In();
         }).gameObject);
-        ui.Btn_Next = OutOf(Btn("Btn_Next", us, () => MenuManager.myScript.LoadGame()).gameObject);
-        ui.Btn_Mg = OutOf(Btn("Btn_Mg", us, () => Store_UI.myScript.Store_In()).gameObject);
+        ui.Btn_Next = OldScreensHide(Btn("Btn_Next", us, () => MenuManager.myScript.LoadGame()).gameObject);
+        ui.Btn_Mg = OldScreensHide(Btn("Btn_Mg", us, () => Store_UI.myScript.Store_In()).gameObject);
 
         Transform panel = ui.PanelUpgrade.transform;
         UpgradePage page = ui.PanelUpgrade.AddComponent<UpgradePage>();

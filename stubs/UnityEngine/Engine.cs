@@ -279,7 +279,7 @@ namespace UnityEngine
                 if (i.Repeat >= 0f) i.At += Math.Max(i.Repeat, 0.0001f); else invokes.Remove(i);
                 MethodInfo[] ms = Find(i.Owner.GetType(), i.Method);
                 if (!ms.Any(m => m.GetParameters().Length == 0))
-                    Debug.LogError("Trying to Invoke method: " + i.Owner.GetType().Name + "." + i.Method + " couldn't be called.");
+                    Debug.LogWarning("Trying to Invoke method: " + i.Owner.GetType().Name + "." + i.Method + " couldn't be called.");
                 else Call(i.Owner, i.Method, null, false);
             }
         }

@@ -16,6 +16,7 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
     }
 
+    [System.Serializable] // so Instantiate gives the copy its own states
     public sealed class AnimationState
     {
         float m_Time, m_Stamp, m_Speed = 1f;

@@ -60,7 +60,7 @@ namespace UnityEngine
             for (int i = 0; i < pending.Count; i++)
             {
                 float left = pending[i].Value - step;
-                if (left <= 0f) { due.Add(pending[i].Key); pending.RemoveAt(i--); }
+                if (left <= 1e-4f) { due.Add(pending[i].Key); pending.RemoveAt(i--); }
                 else pending[i] = new KeyValuePair<string, float>(pending[i].Key, left);
             }
             foreach (string m in due) gameObject.SendMessage(m, SendMessageOptions.DontRequireReceiver);

@@ -15,6 +15,7 @@ namespace UnityEngine
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
+        internal Renderer owner;
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
@@ -64,21 +65,25 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        // material gives each renderer its own copy of the shared material on first use, as Unity does;
+        // a copy owned by another renderer (as after Instantiate) is copied again.
         Material shared, instance;
         public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get { return instance ?? shared; } set { shared = value; instance = null; } }
+        public Material sharedMaterial { get { return instance != null && instance.owner == this ? instance : shared; } set { shared = value; instance = null; } }
         public Material material
         {
             get
             {
-                if (instance == null)
+                if (instance == null || instance.owner != this)
                 {
-                    instance = shared != null ? new Material(shared) : new Material(Shader.Find("Standard"));
-                    instance.name = (shared != null ? shared.name : "Default-Material") + " (Instance)";
+                    Material src = instance ?? shared;
+                    instance = src != null ? new Material(src) : new Material(Shader.Find("Standard"));
+                    instance.name = (src != null ? src.name.Replace(" (Instance)", "") : "Default-Material") + " (Instance)";
+                    instance.owner = this;
                 }
                 return instance;
             }
-            set { shared = value; instance = value; }
+            set { shared = value; instance = value; if (value != null && value.owner == null) value.owner = this; }
         }
         public Material[] materials { get { return new[] { material }; } set { material = value != null && value.Length > 0 ? value[0] : null; } }
     }

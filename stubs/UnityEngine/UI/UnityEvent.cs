@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Events (UnityAction, UnityEvent, UnityEvent<T0>): runtime listeners only, no
-// persistent (inspector) calls. Not the Unity engine.
+// persistent (inspector) calls; Instantiate copies the listener list. Not the Unity engine.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -7,12 +8,12 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase
+    [Serializable] public abstract class UnityEventBase
     {
         public abstract void RemoveAllListeners();
     }
 
-    public class UnityEvent : UnityEventBase
+    [Serializable] public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { calls.Add(call); }
@@ -21,7 +22,7 @@ namespace UnityEngine.Events
         public void Invoke() { foreach (UnityAction c in calls.ToArray()) c(); }
     }
 
-    public class UnityEvent<T0> : UnityEventBase
+    [Serializable] public class UnityEvent<T0> : UnityEventBase
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { calls.Add(call); }
