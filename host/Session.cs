@@ -98,6 +98,8 @@ public class Session
     {
         GameObject g = Find(name);
         if (g == null) { Say("no active object " + name); return; }
+        Graphic[] graphics = g.GetComponents<Graphic>();
+        if (graphics.Length > 0 && graphics.All(x => !x.raycastTarget)) { Say(name + " takes no touches"); Frames(1); return; }
         PointerEventData data = new PointerEventData(EventSystem.current) { pointerPress = g };
         if (EventSystem.current != null) EventSystem.current.pointerOverGameObject = g;
         if (down) foreach (IPointerDownHandler h in g.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);

@@ -27,7 +27,8 @@ public class BowArrowController : MonoBehaviour {
 
 	/// <summary>
 	/// Called by the arrow on each contact, a hit or a miss. The out-of-arrows check waits until
-	/// GameManager's own check after a hit (2 s) has run, so a last hit still completes the level.
+	/// GameManager's own check after a hit (2 s) has run, so a last hit still completes the level,
+	/// and like that check it is skipped while a pop-up is up.
 	/// </summary>
 	public void OnArrowCollisionCallback()
 	{
@@ -36,6 +37,9 @@ public class BowArrowController : MonoBehaviour {
 
 	void CheckForArrowsLeft()
 	{
+		if (GameManager._manager._GameState == eGAMESTATE.PopUp)
+		{return;}
+
 		if (StaticVariables._iTotalArrowsInLevel <= 0 && PlayerPrefs.GetInt(StaticVariables._ArrowFreeTimeAva) == 0)
 		{
 			if (StaticVariables._iTotalTargetsInLevel > StaticVariables._iTotalTargetsHitInLevel)

@@ -210,6 +210,7 @@ public static partial class Scenes
         stick.AddComponent<TCKJoystick>();
         ctrl._joyStick = stick.AddComponent<Joystick>();
         ctrl.movementObj = stickCanvas;
+        Btn("Aim", stickCanvas.transform, ctrl.OnAimButton, "Aim");
         GameObject map = Ui("AncientMap", player.transform, false);
         map.AddComponent<Canvas>();
         AncientMapHandler mapHandler = map.AddComponent<AncientMapHandler>();
