@@ -137,5 +137,15 @@ public class Session
         List<string> buttons = Engine.Objects.Where(g => g.activeInHierarchy && OnScreen(g) && g.GetComponent<Button>() != null && g.GetComponent<Button>().interactable)
             .Select(g => g.name).ToList();
         Say("buttons: " + string.Join(", ", buttons));
+        BulletCamera cam = UnityEngine.Object.FindObjectOfType<BulletCamera>();
+        if (cam == null || !StaticVariables._bISCharacterInFPS) return;
+        // In the aim view: the drag that turns the aim onto each target in sight.
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Target"))
+        {
+            Vector3 d = g.transform.position - cam.transform.position;
+            float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, pitch = Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg;
+            Say(string.Format(CultureInfo.InvariantCulture, "aim {0}: drag {1:0} {2:0}", g.name,
+                Mathf.DeltaAngle(cam.rotationX, yaw) * Screen.width / 180f, (pitch - cam.rotationY) * Screen.height / 90f));
+        }
     }
 }
