@@ -217,6 +217,8 @@ public class ZombieController : MonoBehaviour
                 break;
             case ZombieState.Dead:
                 SetDeathAnimation();
+                // The body is no target any more, so an arrow into it until it is removed counts no second kill.
+                foreach (Collider c in GetComponentsInChildren<Collider>()) c.tag = "Untagged";
                 break;
             case ZombieState.CrawlToStand:
                 setCrawlToStand();
@@ -250,9 +252,9 @@ public class ZombieController : MonoBehaviour
         else if (_zombieCharacteristics.mZombieFunctioningType != ZombieFunctioningType.None &&
             _zombieCharacteristics.mZombieFunctioningType != ZombieFunctioningType.CrawlIdle)
         {
-            // The timer is armed while idle time has not yet run out, so a zombie with zero idle
-            // time starts moving on its first frame.
-            if (!isIdleTimerEnabled && _zombieCharacteristics._fIdleTime >= 0)
+            // The timer is armed only if idle time starts above zero. A zombie with zero idle time
+            // never sets isStartMoving through this path.
+            if (!isIdleTimerEnabled && _zombieCharacteristics._fIdleTime > 0)
             {
                 isIdleTimerEnabled = true;
             }

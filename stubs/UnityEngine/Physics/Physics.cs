@@ -89,7 +89,13 @@ namespace UnityEngine
                         if (body[o] == rb) continue;
                         o.Bound(out Vector3 bc, out float br);
                         if ((OnSegment(s, e, bc) - bc).sqrMagnitude > br * br) continue;
-                        if (!o.Hit(s, e, out float t, out Vector3 n)) continue;
+                        if (!o.Hit(s, e, out float t, out Vector3 n))
+                        {
+                            // A solid moved by its transform came over the leading point since the last step: they meet at the
+                            // start, as Unity's overlap test finds them.
+                            if (c.isTrigger || o.isTrigger || (o.Closest(s) - s).sqrMagnitude > 1e-8f) continue;
+                            t = 0f; n = -disp / len;
+                        }
                         if (c.isTrigger || o.isTrigger) crossed.Add(new KeyValuePair<float, Pair>(t, new Pair(c, o)));
                         else if (t <= best) { best = t; mine = c; other = o; point = s + disp * t; normal = n; }
                     }
