@@ -89,6 +89,19 @@ public static partial class Scenes
         return d;
     }
 
+    /// <summary>The enemy minimap of worlds 2 and 3: EnemyMapHandler keeps one red blip per enemy under "Blips".</summary>
+    public static void GameEnemyMap(GameRefs r, string name, string baseName)
+    {
+        GameObject map = Ui(name, r.MiniMap);
+        Img(baseName, map.transform);
+        EnemyMapHandler handler = map.AddComponent<EnemyMapHandler>();
+        handler._parentTransform = Ui("Blips", map.transform).transform;
+        GameObject blip = Ui(name + "Blip");
+        blip.AddComponent<Image>().color = Color.red;
+        blip.AddComponent<Blip>();
+        handler._EnemyIndicatorPreFab = Engine.Prefab(blip);
+    }
+
     /// <summary>A solid box (no script), e.g. ground, walls, stands.</summary>
     public static GameObject GameSolid(string name, Transform parent, Vector3 localPosition, Vector3 size)
     {

@@ -37,14 +37,7 @@ public static partial class Scenes
         StaticVariables._iSelectedWorld = 2;
 
         // The minimap: EnemyMapHandler keeps one blip per animal of the level under "Blips".
-        GameObject map = Ui("EnemyMap", r.MiniMap);
-        Img("PlayerDot", map.transform);
-        EnemyMapHandler enemyMap = map.AddComponent<EnemyMapHandler>();
-        enemyMap._parentTransform = Ui("Blips", map.transform).transform;
-        GameObject blip = Ui("Blip");
-        blip.AddComponent<Image>().color = Color.red;
-        blip.AddComponent<Blip>();
-        enemyMap._EnemyIndicatorPreFab = Engine.Prefab(blip);
+        GameEnemyMap(r, "EnemyMap", "PlayerDot");
 
         GameObject help = r.UI._AnimalIndicatorPopUp;
         AnimalIndicationPopUp helpScript = help.AddComponent<AnimalIndicationPopUp>();

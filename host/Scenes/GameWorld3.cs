@@ -52,14 +52,7 @@ public static partial class Scenes
         GameObject burst = Prefab("ZombieGroundBurst");
 
         // The minimap: a blip per zombie (ZombieManager hands each new zombie list to the handler).
-        GameObject map = Ui("ZombieMap", r.MiniMap);
-        Img("MapBase", map.transform);
-        EnemyMapHandler mapHandler = map.AddComponent<EnemyMapHandler>();
-        mapHandler._parentTransform = Ui("Blips", map.transform).transform;
-        GameObject blip = Ui("ZombieBlip");
-        blip.AddComponent<Image>().color = Color.red;
-        blip.AddComponent<Blip>();
-        mapHandler._EnemyIndicatorPreFab = Engine.Prefab(blip);
+        GameEnemyMap(r, "ZombieMap", "MapBase");
 
         for (int e = 1; e <= 15; e++)
         {
