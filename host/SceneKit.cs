@@ -66,14 +66,10 @@ public static class SceneKit
         return s;
     }
 
-    public static GameObject[] Children(Transform parent, string prefix, int count, Func<int, GameObject> make = null)
+    public static GameObject[] Children(Transform parent, string prefix, int count)
     {
         GameObject[] list = new GameObject[count];
-        for (int i = 0; i < count; i++)
-        {
-            list[i] = make != null ? make(i) : Go(prefix + (i + 1), parent);
-            if (list[i].transform.parent != parent) list[i].transform.SetParent(parent, false);
-        }
+        for (int i = 0; i < count; i++) list[i] = Go(prefix + (i + 1), parent);
         return list;
     }
 }
