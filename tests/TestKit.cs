@@ -8,10 +8,11 @@ using Xunit;
 
 public static class TestKit
 {
-    /// <summary>A fresh save file, then the host's session on that scene.</summary>
+    /// <summary>A fresh save file and a fixed random seed, then the host's session on that scene.</summary>
     public static Session Start(string scene, Action seed = null)
     {
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "archery-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+        UnityEngine.Random.InitState(1);
         seed?.Invoke();
         return new Session(scene);
     }
