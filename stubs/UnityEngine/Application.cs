@@ -8,14 +8,10 @@ namespace UnityEngine
     public static class Application
     {
         public static void LoadLevel(string name) { Engine.RequestLoad(name); }
-        public static void LoadLevel(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
         public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoadAsync(name); }
-        public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoadAsync(Engine.SceneName(index)); }
         public static string loadedLevelName { get { return Engine.ActiveScene; } }
-        public static int loadedLevel { get { return Engine.ActiveSceneIndex; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
         public static void Quit() { Engine.QuitRequested = true; Debug.Log("Application.Quit"); }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
     public static class Time
@@ -59,28 +55,16 @@ namespace UnityEngine
             Engine.Errors.Add(text);
             Console.Error.WriteLine("error: " + text);
         }
-        public static void LogException(Exception e) { LogError(e); }
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get { return Engine.ActiveScene; } }
-        public int buildIndex { get { return Engine.ActiveSceneIndex; } }
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string name) { Engine.RequestLoad(name); }
-        public static void LoadScene(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
-        public static AsyncOperation LoadSceneAsync(string name) { return Engine.RequestLoadAsync(name); }
-        public static Scene GetActiveScene() { return new Scene(); }
     }
 }

@@ -6,8 +6,6 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f;
         public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public float depth;
 
         public static Camera main
         {
@@ -38,16 +36,10 @@ namespace UnityEngine
             if (Mathf.Abs(h) < 1e-6f) return new Vector3(0.5f, 0.5f, local.z);
             return new Vector3(local.x / (h * aspect) * 0.5f + 0.5f, local.y / h * 0.5f + 0.5f, local.z);
         }
-        public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
         public Vector3 WorldToScreenPoint(Vector3 w)
         {
             Vector3 v = WorldToViewportPoint(w);
             return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
-        }
-        public Ray ScreenPointToRay(Vector3 s)
-        {
-            Vector3 p = ScreenToWorldPoint(new Vector3(s.x, s.y, 1f));
-            return new Ray(transform.position, p - transform.position);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        class Invocation { public MonoBehaviour Owner; public string Method; public float At; public float Repeat; }
+        class Invocation { public MonoBehaviour Owner; public string Method; public float At; }
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -263,12 +263,11 @@ namespace UnityEngine
 
         // ---- Invoke ----
 
-        internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour mb, string method, float time)
         {
-            invokes.Add(new Invocation { Owner = mb, Method = method, At = Time.time + time, Repeat = repeat });
+            invokes.Add(new Invocation { Owner = mb, Method = method, At = Time.time + time });
         }
         internal static void CancelInvoke(MonoBehaviour mb, string method) { invokes.RemoveAll(i => i.Owner == (object)mb && (method == null || i.Method == method)); }
-        internal static bool IsInvoking(MonoBehaviour mb, string method) { return invokes.Any(i => i.Owner == (object)mb && (method == null || i.Method == method)); }
 
         static void RunInvokes()
         {
@@ -276,7 +275,7 @@ namespace UnityEngine
             {
                 if (!invokes.Contains(i) || i.At > Time.time) continue;
                 if (i.Owner.destroyed) { invokes.Remove(i); continue; }
-                if (i.Repeat >= 0f) i.At += Math.Max(i.Repeat, 0.0001f); else invokes.Remove(i);
+                invokes.Remove(i);
                 MethodInfo[] ms = Find(i.Owner.GetType(), i.Method);
                 if (!ms.Any(m => m.GetParameters().Length == 0))
                     Debug.LogWarning("Trying to Invoke method: " + i.Owner.GetType().Name + "." + i.Method + " couldn't be called.");

@@ -20,21 +20,15 @@ namespace UnityEngine
     {
         static Touch[] touches = new Touch[0];
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        static bool mouseDown, mouseHeld, mouseUp;
+        static bool mouseDown;
 
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int index) { return touches[index]; }
-        public static Touch[] GetTouches() { return touches; }
         public static Vector3 acceleration { get; set; }
-        public static Vector3 mousePosition { get; set; }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return held.Contains(key) || down.Contains(key); }
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-        public static bool GetMouseButton(int button) { return button == 0 && (mouseHeld || mouseDown); }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
         // Host side: what the player does in the coming frame.
         public static void SetTouches(params Touch[] value)
@@ -42,10 +36,7 @@ namespace UnityEngine
             touches = value;
             if (value.Length > 0)
             {
-                mousePosition = value[0].position;
                 mouseDown = value[0].phase == TouchPhase.Began;
-                mouseUp = value[0].phase == TouchPhase.Ended;
-                mouseHeld = !mouseUp;
             }
         }
         public static void PressKey(KeyCode key) { down.Add(key); }
@@ -54,9 +45,9 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             down.Clear();
-            mouseDown = mouseUp = false;
-            if (touches.Length > 0 && touches[0].phase == TouchPhase.Ended) { touches = new Touch[0]; mouseHeld = false; }
+            mouseDown = false;
+            if (touches.Length > 0 && touches[0].phase == TouchPhase.Ended) touches = new Touch[0];
         }
-        internal static void Reset() { touches = new Touch[0]; down.Clear(); held.Clear(); axes.Clear(); acceleration = Vector3.zero; mouseDown = mouseHeld = mouseUp = false; }
+        internal static void Reset() { touches = new Touch[0]; down.Clear(); axes.Clear(); acceleration = Vector3.zero; mouseDown = false; }
     }
 }
