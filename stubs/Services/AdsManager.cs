@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class AdsManager
 {
-    public class Product { public string id; public Product(string id) { this.id = id; } }
+    public class Product { public string id; internal Product(string id) { this.id = id; } }
 
     static AdsManager instance;
     public static AdsManager Instance { get { return instance ?? (instance = new AdsManager()); } }

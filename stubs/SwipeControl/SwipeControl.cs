@@ -8,10 +8,10 @@ using UnityEngine;
 public class SwipeControl : MonoBehaviour
 {
     public int currentValue;
-    public int startValue = 0;
+    int startValue = 0;
     public int maxValue = 29;
     // Shortest drag, in pixels, that counts as a swipe.
-    public float minSwipeDistance = 50f;
+    float minSwipeDistance = 50f;
 
     Vector2 startPosition;
     bool isSwiping;

@@ -8,7 +8,7 @@ namespace UnityEngine
         public static void InitState(int seed) { s_Rng = new System.Random(seed); }
 
         // Inclusive of both 0 and 1.
-        public static float value => (float)(s_Rng.Next(0, 0x1000001) / (double)0x1000000);
+        static float value => (float)(s_Rng.Next(0, 0x1000001) / (double)0x1000000);
 
         // Inclusive of min and max.
         public static float Range(float min, float max) => min + (max - min) * value;

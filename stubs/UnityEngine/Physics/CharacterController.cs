@@ -9,9 +9,7 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
-        public float skinWidth { get; set; } = 0.08f;
-        public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
+        const float skinWidth = 0.08f;
 
         internal override void Capsule(out Vector3 pa, out Vector3 pb, out float r)
         {
@@ -23,7 +21,6 @@ namespace UnityEngine
         public CollisionFlags Move(Vector3 motion)
         {
             CollisionFlags flags = CollisionFlags.None;
-            Vector3 start = transform.position;
             float skin = Mathf.Max(skinWidth, 0.001f);
             Bound(out Vector3 mid, out float ext);
             float reach = motion.magnitude + ext + skin;
@@ -58,8 +55,6 @@ namespace UnityEngine
                 transform.position += dir * step;
                 rem -= dir * step;
             }
-            isGrounded = (flags & CollisionFlags.Below) != 0;
-            velocity = Time.deltaTime > 0f ? (transform.position - start) / Time.deltaTime : Vector3.zero;
             Physics.ControllerTriggers(this);
             return flags;
         }

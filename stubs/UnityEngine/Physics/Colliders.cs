@@ -7,7 +7,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
-        public Rigidbody attachedRigidbody
+        internal Rigidbody attachedRigidbody
         {
             get
             {
@@ -106,20 +106,18 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
 
         internal override void Capsule(out Vector3 pa, out Vector3 pb, out float r)
         {
             Vector3 s = Abs(transform.lossyScale);
-            pa = pb = transform.TransformPoint(center);
+            pa = pb = transform.TransformPoint(Vector3.zero);
             r = radius * Mathf.Max(s.x, Mathf.Max(s.y, s.z));
         }
     }
 
     public class CapsuleCollider : Collider
     {
-        public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
         public int direction { get; set; } = 1;
@@ -128,7 +126,7 @@ namespace UnityEngine
         {
             Vector3 s = Abs(transform.lossyScale), axis = Vector3.zero;
             axis[direction] = 1f;
-            Physics.CapsuleOf(transform.TransformPoint(center), transform.TransformDirection(axis).normalized,
+            Physics.CapsuleOf(transform.TransformPoint(Vector3.zero), transform.TransformDirection(axis).normalized,
                 radius * Mathf.Max(s[(direction + 1) % 3], s[(direction + 2) % 3]), height * s[direction], out pa, out pb, out r);
         }
     }

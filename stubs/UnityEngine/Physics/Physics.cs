@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~4;
+        const int DefaultRaycastLayers = ~4;
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 
         struct Pair : System.IEquatable<Pair>
@@ -41,10 +41,10 @@ namespace UnityEngine
                 if (((1 << c.gameObject.layer) & layerMask) == 0) continue;
                 c.Bound(out Vector3 bc, out float br);
                 if ((OnSegment(origin, end, bc) - bc).sqrMagnitude > br * br) continue;
-                if (c.Hit(origin, end, out float t, out Vector3 n) && t < best)
+                if (c.Hit(origin, end, out float t, out _) && t < best)
                 {
                     best = t;
-                    hitInfo = new RaycastHit { point = origin + (end - origin) * t, normal = n, distance = t * dist, collider = c };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return best <= 1f;
@@ -70,7 +70,6 @@ namespace UnityEngine
                 rb.pendingDv = rb.pendingAccel = Vector3.zero;
                 if (rb.isKinematic) continue;
                 if (rb.useGravity) v += gravity * step;
-                if (rb.drag > 0f) v *= Mathf.Max(0f, 1f - rb.drag * step);
                 rb.velocity = v;
                 Vector3 disp = v * step;
                 float len = disp.magnitude;
@@ -78,7 +77,6 @@ namespace UnityEngine
                 // Sweep the leading point of each of the body's colliders along the move.
                 float best = 1f;
                 Collider mine = null, other = null;
-                Vector3 point = Vector3.zero, normal = Vector3.zero;
                 List<KeyValuePair<float, Pair>> crossed = new List<KeyValuePair<float, Pair>>();
                 foreach (Collider c in all)
                 {
@@ -89,15 +87,15 @@ namespace UnityEngine
                         if (body[o] == rb) continue;
                         o.Bound(out Vector3 bc, out float br);
                         if ((OnSegment(s, e, bc) - bc).sqrMagnitude > br * br) continue;
-                        if (!o.Hit(s, e, out float t, out Vector3 n))
+                        if (!o.Hit(s, e, out float t, out _))
                         {
                             // A solid moved by its transform came over the leading point since the last step: they meet at the
                             // start, as Unity's overlap test finds them.
                             if (c.isTrigger || o.isTrigger || (o.Closest(s) - s).sqrMagnitude > 1e-8f) continue;
-                            t = 0f; n = -disp / len;
+                            t = 0f;
                         }
                         if (c.isTrigger || o.isTrigger) crossed.Add(new KeyValuePair<float, Pair>(t, new Pair(c, o)));
-                        else if (t <= best) { best = t; mine = c; other = o; point = s + disp * t; normal = n; }
+                        else if (t <= best) { best = t; mine = c; other = o; }
                     }
                 }
                 foreach (KeyValuePair<float, Pair> k in crossed)
@@ -107,9 +105,8 @@ namespace UnityEngine
                 rb.velocity = Vector3.zero;
                 if (!collisionPairs.Add(new Pair(mine, other))) continue;
                 Rigidbody orb = body[other];
-                Vector3 ov = orb != null ? orb.velocity : Vector3.zero;
-                Post(mine, "OnCollisionEnter", new Collision { collider = other, rigidbody = orb, relativeVelocity = v - ov, contacts = new[] { new ContactPoint { point = point, normal = normal } } });
-                Post(other, "OnCollisionEnter", new Collision { collider = mine, rigidbody = rb, relativeVelocity = ov - v, contacts = new[] { new ContactPoint { point = point, normal = -normal } } });
+                Post(mine, "OnCollisionEnter", new Collision { collider = other, rigidbody = orb, contacts = new[] { new ContactPoint() } });
+                Post(other, "OnCollisionEnter", new Collision { collider = mine, rigidbody = rb, contacts = new[] { new ContactPoint() } });
             }
 
             // Trigger overlaps where one side has a body or is a controller; touching pairs are kept until they part.

@@ -1,28 +1,21 @@
-// Stand-in for Unity's Rigidbody and ForceMode: a plain step (gravity, forces, drag, swept move), not a physics engine.
+// Stand-in for Unity's Rigidbody and ForceMode: a plain step (gravity, forces, swept move), not a physics engine.
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+    public enum ForceMode { Force = 0, Impulse = 1 }
 
     public class Rigidbody : Component
     {
-        float _mass = 1f;
         internal Vector3 pendingAccel, pendingDv;
 
         public Vector3 velocity { get; set; }
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public float mass { get { return _mass; } set { _mass = Mathf.Max(value, 1e-7f); } }
-        public float drag { get; set; }
 
+        // The mass is 1: a force adds its own acceleration for one fixed step, an impulse its own change of velocity.
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
-            switch (mode)
-            {
-                case ForceMode.Force: pendingAccel += force / _mass; break;
-                case ForceMode.Acceleration: pendingAccel += force; break;
-                case ForceMode.Impulse: pendingDv += force / _mass; break;
-                default: pendingDv += force; break;
-            }
+            if (mode == ForceMode.Impulse) pendingDv += force;
+            else pendingAccel += force;
         }
     }
 }

@@ -14,8 +14,6 @@ namespace UnityEngine
         readonly List<KeyValuePair<string, KeyValuePair<string, float>>> events = new List<KeyValuePair<string, KeyValuePair<string, float>>>();
         readonly List<KeyValuePair<string, float>> pending = new List<KeyValuePair<string, float>>();
 
-        public float speed { get; set; } = 1f;
-
         public bool GetBool(string name) { bool b; return bools.TryGetValue(name, out b) && b; }
         public void SetBool(string name, bool value)
         {
@@ -23,22 +21,15 @@ namespace UnityEngine
             bools[name] = value;
             if (value && !was) Fire(name);
         }
-        // A trigger with an event registered is consumed at once (as a transition would); others stay set
-        // until ResetTrigger.
+        // A trigger with an event registered is consumed at once (as a transition would); others stay set.
         public void SetTrigger(string name) { bools[name] = !Fire(name); }
-        public void ResetTrigger(string name) { bools[name] = false; }
-        public float GetFloat(string name) { float f; return floats.TryGetValue(name, out f) ? f : 0f; }
         public void SetFloat(string name, float value) { floats[name] = value; }
         public int GetInteger(string name) { int i; return ints.TryGetValue(name, out i) ? i : 0; }
         public void SetInteger(string name, int value) { ints[name] = value; }
-        public void Play(string stateName) { Fire(stateName); }
-        public void Play(string stateName, int layer) { Fire(stateName); }
-        public void Play(string stateName, int layer, float normalizedTime) { Fire(stateName); }
-        public void CrossFade(string stateName, float normalizedTransitionDuration) { Fire(stateName); }
 
-        // Stand-in addition (not Unity): when trigger or bool PARAMETER is set (to true), or state
-        // PARAMETER is played, send MESSAGE to this GameObject after DELAY seconds of game time (divided
-        // by speed; timers run only while the Animator is enabled and its GameObject active).
+        // Stand-in addition (not Unity): when trigger or bool PARAMETER is set (to true), send MESSAGE to
+        // this GameObject after DELAY seconds of game time (timers run only while the Animator is enabled
+        // and its GameObject active).
         public void AddEvent(string parameter, string message, float delay)
         {
             events.Add(new KeyValuePair<string, KeyValuePair<string, float>>(parameter, new KeyValuePair<string, float>(message, delay)));
@@ -55,7 +46,7 @@ namespace UnityEngine
         void Update()
         {
             if (pending.Count == 0) return;
-            float step = Time.deltaTime * speed;
+            float step = Time.deltaTime;
             var due = new List<string>();
             for (int i = 0; i < pending.Count; i++)
             {

@@ -5,50 +5,42 @@ namespace UnityEngine
 {
     public sealed class AudioClip : Object
     {
-        public int samples { get; private set; }
-        public int channels { get; private set; } = 1;
-        public int frequency { get; private set; } = 44100;
-        public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
+        int samples { get; set; }
+        int frequency { get; set; } = 44100;
+        internal float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
-            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
+            return new AudioClip { name = name, samples = lengthSamples, frequency = frequency };
         }
     }
 
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public sealed class AudioSource : Behaviour
     {
-        bool playing, paused;
-        float startTime, pausedAt;
+        bool playing;
+        float startTime;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public float time { get { return !playing ? 0f : (paused ? pausedAt : Time.time) - startTime; } }
+        float time { get { return !playing ? 0f : Time.time - startTime; } }
         public bool isPlaying
         {
             get
             {
-                if (!playing || paused || clip == null) return false;
-                if (loop || pitch == 0f || time * Mathf.Abs(pitch) < clip.length) return true;
+                if (!playing || clip == null) return false;
+                if (loop || time < clip.length) return true;
                 playing = false;
                 return false;
             }
         }
 
-        public void Play() { playing = true; paused = false; startTime = Time.time; }
-        public void Stop() { playing = false; paused = false; }
-        public void Pause() { if (playing && !paused) { paused = true; pausedAt = Time.time; } }
-        public void UnPause() { if (paused) { paused = false; startTime += Time.time - pausedAt; } }
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+        public void Play() { playing = true; startTime = Time.time; }
+        public void Stop() { playing = false; }
+        public void PlayOneShot(AudioClip clip) { }
     }
 }

@@ -9,14 +9,12 @@ namespace UnityEngine
         Material m_Material;
         public string text { get; set; } = "";
         public int fontSize { get; set; }
-        public Color color { get; set; } = Color.white;
         public Material material { get { return m_Material ?? (m_Material = new Material(Shader.Find("GUI/Text Shader"))); } set { m_Material = value; } }
     }
 
     public sealed class GUITexture : GUIElement
     {
         public Texture texture { get; set; }
-        public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset { get; set; }
     }
 }

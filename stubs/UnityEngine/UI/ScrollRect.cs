@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.ScrollRect: keeps its content and settings; no dragging or inertia.
+// Stand-in for UnityEngine.UI.ScrollRect: keeps its content; no dragging or inertia.
 // Not the Unity engine.
 using UnityEngine.EventSystems;
 
@@ -7,9 +7,5 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public RectTransform content { get; set; }
-        public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-        public Vector2 velocity { get; set; }
-        public void StopMovement() { velocity = Vector2.zero; }
     }
 }
