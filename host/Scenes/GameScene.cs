@@ -266,6 +266,15 @@ public static partial class Scenes
             p.AddComponent<PopUpEffects>();
             return p;
         }
+        // A pop-up with its message and two buttons whose names UIHandler.OnButtonClick answers.
+        GameObject Ask(string name, string text, string yes = "Yes", string yesCaption = "Yes", string no = "No", string noCaption = "No")
+        {
+            GameObject p = Popup(name);
+            Label("Text", p.transform, text);
+            Btn(yes, p.transform, Tag(yes), yesCaption);
+            Btn(no, p.transform, Tag(no), noCaption);
+            return p;
+        }
 
         // HUD.
         GameObject hud = ui._InGameUI = Ui("InGameUI", canvas);
@@ -376,22 +385,12 @@ public static partial class Scenes
         Img("Icon", soundBtn.transform);
         r.Sound._SoundBtn = soundBtn.GetComponent<Image>();
 
-        GameObject exitLevel = ui._ExitLevel = Popup("ExitLevel");
-        Label("Text", exitLevel.transform, "Quit this level?");
-        Btn("Yes", exitLevel.transform, Tag("Yes"), "Yes");
-        Btn("No", exitLevel.transform, Tag("No"), "No");
-        GameObject exitGame = ui._ExitGame = Popup("ExitGame");
-        Label("Text", exitGame.transform, "Quit the game?");
-        Btn("Yes", exitGame.transform, Tag("Yes"), "Yes");
-        Btn("No", exitGame.transform, Tag("No"), "No");
-        GameObject rate = ui._RateIt = Popup("RateIt");
-        ui.mtRateText = Label("RateText", rate.transform, "Enjoying the game? Rate us!");
-        Btn("rateyes", rate.transform, Tag("rateyes"), "Rate");
-        Btn("rateno", rate.transform, Tag("rateno"), "Later");
-        GameObject share = ui._ShareIt = Popup("ShareIt");
-        ui.mtShareText = Label("ShareText", share.transform, "Share the game with your friends!");
-        Btn("shareyes", share.transform, Tag("shareyes"), "Share");
-        Btn("shareno", share.transform, Tag("shareno"), "Later");
+        ui._ExitLevel = Ask("ExitLevel", "Quit this level?");
+        ui._ExitGame = Ask("ExitGame", "Quit the game?");
+        GameObject rate = ui._RateIt = Ask("RateIt", "Enjoying the game? Rate us!", "rateyes", "Rate", "rateno", "Later");
+        ui.mtRateText = rate.transform.Find("Text").GetComponent<Text>();
+        GameObject share = ui._ShareIt = Ask("ShareIt", "Share the game with your friends!", "shareyes", "Share", "shareno", "Later");
+        ui.mtShareText = share.transform.Find("Text").GetComponent<Text>();
 
         // Coin shop.
         GameObject shop = ui._Shop = Popup("Shop");
@@ -428,20 +427,11 @@ public static partial class Scenes
         Btn("Close", buyArrows.transform, Tag("Close"), "Close");
         Btn("CoinBuy", buyArrows.transform, Tag("CoinBuy"), "Get Coins");
 
-        GameObject skip = ui._SkipLevel = Popup("SkipLevel");
-        Label("Text", skip.transform, "Skip this level for " + StaticVariables._iCoinsRequiredForSkip + " coins?");
+        GameObject skip = ui._SkipLevel = Ask("SkipLevel", "Skip this level for " + StaticVariables._iCoinsRequiredForSkip + " coins?");
         ui._SkipCoinCount = Label("SkipCoinCount", skip.transform);
-        Btn("Yes", skip.transform, Tag("Yes"), "Yes");
-        Btn("No", skip.transform, Tag("No"), "No");
-        GameObject extra = ui._ExtraTimePopUp = Popup("ExtraTime");
-        Label("Text", extra.transform, "60 more seconds?");
+        GameObject extra = ui._ExtraTimePopUp = Ask("ExtraTime", "60 more seconds?");
         ui._ExtraTimeCoinCount = Label("ExtraTimeCoinCount", extra.transform);
-        Btn("Yes", extra.transform, Tag("Yes"), "Yes");
-        Btn("No", extra.transform, Tag("No"), "No");
-        GameObject noArrows = ui._NoArrowsPopUp = Popup("NoArrows");
-        Label("Text", noArrows.transform, "You are out of arrows!");
-        Btn("Yes", noArrows.transform, Tag("Yes"), "Buy Arrows");
-        Btn("No", noArrows.transform, Tag("No"), "Give Up");
+        GameObject noArrows = ui._NoArrowsPopUp = Ask("NoArrows", "You are out of arrows!", yesCaption: "Buy Arrows", noCaption: "Give Up");
         Btn("WatchArrow", noArrows.transform, Tag("WatchArrow"), "Watch a video for 5 arrows");
         GameObject missions = ui._MissionsPopUp = Popup("Missions");
         ui._MissionText = Label("MissionText", missions.transform);
