@@ -105,9 +105,9 @@ public class LevelDetails : MonoBehaviour {
 
     public void CheckStar()
     {
-        // The key index is LevelNo itself and ignores WorldNo, so level 3 reads "LevelStar4"; a
-        // LevelNo of 150 or more throws IndexOutOfRangeException.
-        StarCount = PlayerPrefs.GetInt(MyGamePrefs.LevelStars[LevelNo]);
+        // The key index ignores WorldNo, so level 3 reads "LevelStar3"; a LevelNo above 150 throws
+        // IndexOutOfRangeException.
+        StarCount = PlayerPrefs.GetInt(MyGamePrefs.LevelStars[LevelNo - 1]);
 
         // CountStars needs at least three entries; a saved count above 3 still shows three stars,
         // and 0 or less shows none.

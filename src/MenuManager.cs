@@ -86,6 +86,7 @@ public class MenuManager : MonoBehaviour
 
         CurrentWolrd = WorldCount;
         PlayerPrefs.SetInt(MyGamePrefs.SelectedWorld, WorldCount);
+        StaticVariables._iSelectedWorld = WorldCount;
 
     }
 
@@ -99,6 +100,7 @@ public class MenuManager : MonoBehaviour
         // The level screen is sent out before the chosen level is saved.
         World1Level_UI.myScript.World1Level_Out();
         PlayerPrefs.SetInt(MyGamePrefs.SelectedLevel, LevelCount);
+        StaticVariables._iCurrentLevelNo = LevelCount;
     }
 
     public void LoadGame()

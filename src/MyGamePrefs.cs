@@ -78,8 +78,8 @@ public class MyGamePrefs : MonoBehaviour {
     public static string TotalCoins ="TotalCoinsA";
 
     /// <summary>
-    /// LevelStars below has 150 keys, indexes 0 to 149, and LevelDetails indexes it by LevelNo
-    /// directly. UnLckBows and BowsUpgradedValue each hold 20, where index i names bow i+1.
+    /// LevelStars below has 150 keys, indexes 0 to 149, and LevelDetails reads level n at n - 1.
+    /// UnLckBows and BowsUpgradedValue each hold 20, where index i names bow i+1.
     /// UnLckd_Worlds has 4 keys while level unlock keys exist for 5 worlds.
     /// </summary>
     public static string TotalGems = "TotalGemsA";

@@ -49,7 +49,7 @@ public class SetPrefs_Test : MonoBehaviour {
         // Every world key gets the same value.
         for (int j = 0; j < MyGamePrefs.UnLckd_Worlds.Length; j++)
         {
-            PlayerPrefs.SetInt(MyGamePrefs.UnLckd_Worlds[j], UnlockWorlds);
+            PlayerPrefs.SetString(MyGamePrefs.UnLckd_Worlds[j], UnlockWorlds != 0 ? "true" : "false");
         }
 
         PlayerPrefs.SetInt(MyGamePrefs.UnLckdArrows, UnlockArrows);

@@ -141,9 +141,7 @@ public class UpgradePage : MonoBehaviour
 
 	public void Set_SelectedArrow(int ArrowNo)
 	{
-		// The arrow choice is saved under the same key as the bow choice, so one overwrites the
-		// other.
-		PlayerPrefs.SetInt (MyGamePrefs.SelectedBow, ArrowNo);
+		PlayerPrefs.SetInt (MyGamePrefs.SelectedArrow, ArrowNo);
 		Arrow_Switching(ArrowNo);
 
 	}

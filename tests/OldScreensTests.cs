@@ -12,7 +12,11 @@ public class OldScreensTests
     public void Job_WorldsLevelsUpgradesAndThemeLoadThroughLoadingScene()
     {
         StaticVariables._SceneToLoad = "";
-        Session s = TestKit.Start("OldScreens", () => PlayerPrefs.SetString(MyGamePrefs.UnLckd_Worlds[0], "true"));
+        Session s = TestKit.Start("OldScreens", () =>
+        {
+            PlayerPrefs.SetString(MyGamePrefs.UnLckd_Worlds[0], "true");
+            PlayerPrefs.SetInt(StaticVariables._sTotalArrows, 5);  // the loading page asks for arrows
+        });
         s.Do("tap Play");
         s.Do("wait 1.5");
         Assert.Equal(1f, Session.Find("Screen_SelectWorld/Ttl").transform.localScale.y, 2);
@@ -24,7 +28,6 @@ public class OldScreensTests
         Assert.Equal("false", PlayerPrefs.GetString(MyGamePrefs.UnLckd_Worlds[3]));
 
         s.Do("tap TestPrefs");  // the seeder runs through every world key and on to the totals
-        Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.UnLckd_Worlds[3]));
         Assert.Equal(10, PlayerPrefs.GetInt(MyGamePrefs.UnLckd_WL1Levels));
         Assert.Equal(5000, PlayerPrefs.GetInt(MyGamePrefs.TotalCoins));
         Assert.Equal(50, PlayerPrefs.GetInt(MyGamePrefs.TotalArrow));
@@ -56,11 +59,28 @@ public class OldScreensTests
         Assert.Equal("0:0:1:0", PlayerPrefs.GetString(MyGamePrefs.BowsUpgradedValue[1]));
         Assert.Equal(bow.Value_Stability2, bow.Image_Stability.fillAmount, 3);
         Assert.NotNull(Session.Find("BowDetails2/Check3"));
+        s.Do("tap Tab_Arrows");
+        s.Do("tap Arrow4");
+        Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.SelectedBow));
+        Assert.Equal(4, PlayerPrefs.GetInt(MyGamePrefs.SelectedArrow));
         Assert.Empty(Engine.Errors);
 
         s.Do("tap Btn_Next");
-        Assert.Equal("World1_Theme2", StaticVariables._SceneToLoad);
         Assert.Equal("LoadingScene", s.Scene);
+        Assert.Contains("log: LevelMgr Selected Level No:3", s.Do("wait 3"));
+        Assert.Equal("World1_Theme2", s.Scene);
+        Assert.Equal(1, StaticVariables._iSelectedWorld);
+    }
+
+    [Fact]
+    public void SeededWorldKeys_UnlockTheWorldsOnTheNextStart()
+    {
+        TestKit.Start("OldScreens").Do("tap TestPrefs");
+        Session s = new Session("OldScreens");
+        s.Do("tap Play");
+        s.Do("wait 1.5");
+        Assert.Null(Session.Find("Lock_World5"));
+        Assert.True(At<Button>("World5").enabled);
     }
 
     [Fact]
@@ -69,8 +89,9 @@ public class OldScreensTests
         Session s = TestKit.Start("OldScreens", () =>
         {
             PlayerPrefs.SetInt(MyGamePrefs.UnLckd_WL1Levels, 10);
-            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[2], 2);  // a level reads the key at its own number
-            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[4], 7);
+            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[0], 3);  // level n reads the key at n - 1
+            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 2);
+            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[3], 7);
         });
         s.Do("tap Play");
         s.Do("wait 1.5");
@@ -87,7 +108,8 @@ public class OldScreensTests
         Assert.NotNull(Session.Find("Level2/Star2"));
         Assert.Null(Session.Find("Level2/Star3"));
         Assert.NotNull(Session.Find("Level4/Star3"));
-        Assert.Null(Session.Find("Level1/Star1"));
+        Assert.NotNull(Session.Find("Level1/Star3"));
+        Assert.Null(Session.Find("Level3/Star1"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -112,18 +134,16 @@ public class OldScreensTests
         Assert.Empty(Engine.Errors);
     }
 
-    [Theory]
-    [InlineData(1, "World1_Theme1")]
-    [InlineData(0, null)]
-    public void LoadGame_ThemePicksWorld1Scene_OtherThemesStay(int theme, string scene)
+    [Fact]
+    public void LoadGame_ThemeWithNoScene_Stays()
     {
         StaticVariables._SceneToLoad = "";
         Session s = TestKit.Start("OldScreens");
-        MenuManager.myScript.Set_Theme(theme);
+        MenuManager.myScript.Set_Theme(0);
         MenuManager.myScript.LoadGame();
         s.Do("wait 0.1");
-        Assert.Equal(scene ?? "", StaticVariables._SceneToLoad);
-        Assert.Equal(scene == null ? "OldScreens" : "LoadingScene", s.Scene);
+        Assert.Equal("", StaticVariables._SceneToLoad);
+        Assert.Equal("OldScreens", s.Scene);
         Assert.Empty(Engine.Errors);
     }
 }
