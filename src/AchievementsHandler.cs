@@ -56,11 +56,12 @@ public class AchievementsHandler : MonoBehaviour
 			case eACHIEVEMENTS_STATE.UnlockAllArrows:
 				isAchieved = IsAllUnlockedInEveryWorld(StaticVariables._sTotalUnlockedArrowPerWorld);
 				break;
+			// The coin unlock asks before it saves the new count, so the world it unlocks counts too.
 			case eACHIEVEMENTS_STATE.UnlockWorld2:
-				isAchieved = PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount) >= 2;
+				isAchieved = Mathf.Max(PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount), StaticVariables._iSelectedWorld) >= 2;
 				break;
 			case eACHIEVEMENTS_STATE.UnlockWorld3:
-				isAchieved = PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount) >= 3;
+				isAchieved = Mathf.Max(PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount), StaticVariables._iSelectedWorld) >= 3;
 				break;
 			}
 			

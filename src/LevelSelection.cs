@@ -435,6 +435,8 @@ public class LevelSelection : MonoBehaviour {
 
 	void SwipeLevelEnable(){
 		_LevelSelectionSwipe.SetActive(true);
+		// The swipe starts at the level ScrollViewpositioning places the strip on, the last unlocked one.
+		_LevelSwipeController.GetComponent<SwipeControl>().currentValue = PlayerPrefs.GetInt(StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld) - 1;
 	}
 	void SwipeLevelDisable(){
 		_LevelSelectionSwipe.SetActive(false);

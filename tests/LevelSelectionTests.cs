@@ -219,15 +219,15 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void SwipedLevelSetsTheme2ForEvenAndTheme1ForOddLevels()
+    public void SwipeStartsAtTheLastUnlockedLevel_EvenLevelsTheme2_OddTheme1()
     {
         Session s = Open("TotalWorldsUnlocked=2 TotalUnlockedLevelsInWorld2=4 TotalArrowsAvaliable=10",
-            "tap World2", "tap WorldCard2", "wait 1.5", "drag -200 0", "drag -200 0", "drag -200 0", "drag -200 0", "wait 0.1");
-        Assert.False(Get<Button>("LevelPanel/Play").interactable);   // level 5 is locked
-        Do(s, "drag 200 0", "wait 0.1", "tap LevelPanel/Play", "wait 2");
-        Assert.Equal(4, StaticVariables._iCurrentLevelNo);
+            "tap World2", "tap WorldCard2", "wait 1.5", "tap LevelPanel/Play", "wait 2");
+        Assert.Equal(4, StaticVariables._iCurrentLevelNo);   // the strip's level, with no swipe
         Assert.Equal("World2_Theme2", StaticVariables._SceneToLoad);
-        Do(s, "tap BowArrowPanel/Back", "wait 1.5", "drag -200 0", "drag -200 0", "tap LevelPanel/Play", "wait 2");
+        Do(s, "tap BowArrowPanel/Back", "wait 1.5", "drag -200 0", "wait 0.1");
+        Assert.False(Get<Button>("LevelPanel/Play").interactable);   // level 5 is locked
+        Do(s, "drag 200 0", "drag 200 0", "tap LevelPanel/Play", "wait 2");
         Assert.Equal(3, StaticVariables._iCurrentLevelNo);
         Assert.Equal("World2_Theme1", StaticVariables._SceneToLoad);
         NoErrors();

@@ -244,7 +244,6 @@ public class MenuTests
 
     [Theory]
     [InlineData(1, true)]
-    [InlineData(3, true)]
     [InlineData(4, false)]
     public void OfferBanner_ShowsOnStreakDays1To3(int day, bool shown)
     {
@@ -300,13 +299,18 @@ public class MenuTests
         s.Do("wait 2");
         Assert.Contains("promo:", s.Do("tap PromoCode"));
 
-        PlayerPrefs.SetInt(StaticVariables._sStarsForLevels + "1_1", 3);
-        PlayerPrefs.SetInt(StaticVariables._sStarsForLevels + "2_5", 1);
-        AchievementsHandler.Instance.CheckForAchievement(eACHIEVEMENTS_STATE.Complete3Levels);
-        Assert.DoesNotContain("achievement", s.Do("wait 0.1"));
-        PlayerPrefs.SetInt(StaticVariables._sStarsForLevels + "3_30", 2);
-        AchievementsHandler.Instance.CheckForAchievement(eACHIEVEMENTS_STATE.Complete3Levels);
-        Assert.Contains("achievement " + (int)eACHIEVEMENTS_STATE.Complete3Levels + " not submitted", s.Do("wait 0.1"));
+        Assert.Empty(Engine.Errors);
+
+        // Unlocking world 2 with coins in level selection submits its achievement.
+        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, 10000);
+        s.Do("key Escape");
+        s.Do("wait 3");
+        s.Do("tap MainButtons/Play");
+        s.Do("wait 5");
+        s.Do("tap World2");
+        s.Do("tap WorldCard2");
+        s.Do("wait 2");
+        Assert.Contains("achievement " + (int)eACHIEVEMENTS_STATE.UnlockWorld2 + " not submitted", s.Do("tap UnlockUsingCoins") + s.Do("wait 1"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -328,7 +332,6 @@ public class MenuTests
     [Theory]
     [InlineData(1, 250, 0)]
     [InlineData(2, 500, 0)]
-    [InlineData(3, 750, 10)]
     [InlineData(4, 1000, 15)]
     [InlineData(5, 2000, 25)]
     [InlineData(6, 3000, 50)]

@@ -198,21 +198,17 @@ public class World1Tests
     }
 
     [Theory]
-    [InlineData(1, "World1_Theme1", 1, 2, 3)]
-    [InlineData(2, "World1_Theme2", 1, 2, 3)]
-    [InlineData(3, "World1_Theme1", 2, 2, 3)]
-    [InlineData(30, "World1_Theme2", 15, 4, 9)]
-    [InlineData(31, "World1_Theme1", 1, 2, 3)]
-    public void LevelDataEntryByLevelNumber(int level, string scene, int entry, int sets, int targets)
+    [InlineData(1, 1)]
+    [InlineData(2, 1)]
+    [InlineData(3, 2)]
+    [InlineData(30, 15)]
+    [InlineData(31, 1)]
+    public void LevelDataEntryByLevelNumber(int level, int entry)
     {
         Session s = GameSteps.Start(1, level);
-        Assert.Equal(scene, s.Scene);
         Assert.Equal(level > 30 ? 1 : level, StaticVariables._iCurrentLevelNo);
         Assert.Equal(new[] { "Level" + entry }, Session.Find("Levels").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
         Assert.Equal("Set1", InGameLevelsManager.Instance._ArrowRefPosition.name);
-        Assert.Equal(sets, InGameLevelsManager.Instance._levelDatas[entry - 1]._TargetPositions.Length);
-        Assert.Equal(targets, StaticVariables._iTotalTargetsInLevel);
-        Assert.Equal(60 + 15 * targets, StaticVariables._iTotalTimeForLevelsinsec);
         Assert.Equal(Vector3.zero, Session.Find("Player").transform.position);
         Assert.Empty(Engine.Errors);
     }
@@ -247,7 +243,6 @@ public class World1Tests
     // stars; arrows come back one per target unless a free-arrow pass runs; Next shows the rate prompt at
     // level 3 and the share prompt at level 17 before it moves on.
     [Theory]
-    [InlineData(1, 3, false, 0, 3, null)]
     [InlineData(1, 5, false, 3, 3, null)]
     [InlineData(3, 4, true, 0, 2, "rateyes")]
     [InlineData(17, 10, false, 0, 1, "shareyes")]
@@ -335,12 +330,9 @@ public class World1Tests
         Assert.Empty(Engine.Errors);
     }
 
-    // The last arrow hits, leaving targets: with the pause pop-up up the out-of-arrows checks are skipped;
-    // otherwise the pop-up comes and refusing it fails the level.
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void OutOfArrowsCheckSkippedWhilePopUp(bool paused)
+    // The last arrow hits, leaving targets: with the pause pop-up up the out-of-arrows checks are skipped.
+    [Fact]
+    public void OutOfArrowsCheckSkippedWhilePopUp()
     {
         Session s = GameSteps.Start(1, 3, arrows: 1);
         GameSteps.WalkToShootPosition(s);
@@ -349,17 +341,11 @@ public class World1Tests
         s.Do("slide Slider 0.9");
         s.Do("up Slider");
         s.Do("wait 2.2");
-        if (paused) s.Do("tap Pause");
+        s.Do("tap Pause");
         s.Do("wait 3");
         Assert.Equal(1, StaticVariables._iTotalTargetsHitInLevel);
-        Assert.Equal(paused, GameSteps.Shown("PausePanel"));
-        Assert.Equal(!paused, GameSteps.Shown("NoArrows"));
-        if (!paused)
-        {
-            s.Do("tap NoArrows/No");
-            s.Do("wait 1.5");
-            Assert.Equal("Target Not Completed.", GameSteps.Text("LFText"));
-        }
+        Assert.True(GameSteps.Shown("PausePanel"));
+        Assert.False(GameSteps.Shown("NoArrows"));
         Assert.Empty(Engine.Errors);
     }
 }

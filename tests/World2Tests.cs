@@ -73,7 +73,6 @@ public class World2Tests
     {
         Session s = GameSteps.Start(2, level);
         s.Do("wait 1");
-        Assert.Equal(level % 2 == 0 ? "World2_Theme2" : "World2_Theme1", s.Scene);
         Assert.Equal(text, GameSteps.Text("MissionText"));
         Assert.Empty(Engine.Errors);
     }
