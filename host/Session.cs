@@ -100,7 +100,7 @@ public class Session
         if (g == null) { Say("no active object " + name); return; }
         Graphic[] graphics = g.GetComponents<Graphic>();
         if (graphics.Length > 0 && graphics.All(x => !x.raycastTarget)) { Say(name + " takes no touches"); Frames(1); return; }
-        PointerEventData data = new PointerEventData(EventSystem.current) { pointerPress = g };
+        PointerEventData data = new PointerEventData(EventSystem.current);
         if (EventSystem.current != null) EventSystem.current.pointerOverGameObject = g;
         if (down) foreach (IPointerDownHandler h in g.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
         if (up) foreach (IPointerUpHandler h in g.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
@@ -115,11 +115,11 @@ public class Session
         const int steps = 6;
         Vector2 start = new Vector2(Screen.width * 0.7f, Screen.height * 0.5f);
         Vector2 delta = new Vector2(dx / steps, dy / steps);
-        Input.SetTouches(new Touch { fingerId = 0, position = start, phase = TouchPhase.Began, tapCount = 1 });
+        Input.SetTouches(new Touch { fingerId = 0, position = start, phase = TouchPhase.Began });
         Frames(1);
         for (int i = 1; i <= steps; i++)
         {
-            Input.SetTouches(new Touch { fingerId = 0, position = start + delta * i, deltaPosition = delta, phase = TouchPhase.Moved });
+            Input.SetTouches(new Touch { fingerId = 0, position = start + delta * i, phase = TouchPhase.Moved });
             Frames(1);
         }
         Input.SetTouches(new Touch { fingerId = 0, position = start + delta * steps, phase = TouchPhase.Ended });

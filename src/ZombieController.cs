@@ -217,8 +217,11 @@ public class ZombieController : MonoBehaviour
                 break;
             case ZombieState.Dead:
                 SetDeathAnimation();
-                // The body is no target any more, so an arrow into it until it is removed counts no second kill.
-                foreach (Collider c in GetComponentsInChildren<Collider>()) c.tag = "Untagged";
+                // A dead body counts no second kill.
+                foreach (Collider c in GetComponentsInChildren<Collider>())
+                {
+                    c.tag = "Untagged";
+                }
                 break;
             case ZombieState.CrawlToStand:
                 setCrawlToStand();

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public enum SystemLanguage { English = 10, Unknown = 42 }
+    public enum SystemLanguage { English = 10 }
 
     public static class Application
     {
@@ -17,11 +17,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
@@ -29,13 +25,10 @@ namespace UnityEngine
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            unscaledTime += dt;
-            timeSinceLevelLoad += deltaTime;
         }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = timeSinceLevelLoad = 0f; frameCount = 0; timeScale = 1f; }
+        internal static void Reset() { deltaTime = time = 0f; frameCount = 0; timeScale = 1f; }
     }
 
     public static class Screen
@@ -47,7 +40,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Log(message?.ToString() ?? "Null"); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message)
         {
@@ -55,7 +47,6 @@ namespace UnityEngine
             Engine.Errors.Add(text);
             Console.Error.WriteLine("error: " + text);
         }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
     }

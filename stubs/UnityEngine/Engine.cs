@@ -19,22 +19,19 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly List<string> sceneOrder = new List<string>();
         static readonly Dictionary<string, MethodInfo[]> methodCache = new Dictionary<string, MethodInfo[]>();
         static int building;
         static string pendingScene;
         static AsyncOperation pendingOp;
 
         public static string ActiveScene { get; private set; } = "";
-        public static int ActiveSceneIndex { get { return sceneOrder.IndexOf(ActiveScene); } }
         public static bool QuitRequested { get; internal set; }
         /// <summary>Every error logged (Debug.LogError or an exception in a script), oldest first.</summary>
         public static readonly List<string> Errors = new List<string>();
         /// <summary>Where Debug.Log lines go.</summary>
         public static Action<string> Log = Console.WriteLine;
 
-        public static void RegisterScene(string name, Action build) { if (!scenes.ContainsKey(name)) sceneOrder.Add(name); scenes[name] = build; }
-        public static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
+        public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
         /// <summary>Marks a hierarchy as an asset: it gets no messages and is only used through Instantiate.</summary>
         public static GameObject Prefab(GameObject root)
@@ -73,7 +70,6 @@ namespace UnityEngine
                 if (!g.destroyed && !g.keepOnLoad && g.transform.parent == null) DestroyNow(g);
             Purge();
             ActiveScene = name;
-            Time.timeSinceLevelLoad = 0f;
             Build(scenes[name]);
             return true;
         }
@@ -234,7 +230,7 @@ namespace UnityEngine
             try
             {
                 object result = m.Invoke(mb, args);
-                if (result is IEnumerator e && !mb.destroyed && mb.go.activeInHierarchy) StartCoroutine(mb, e, name);
+                if (result is IEnumerator e && !mb.destroyed && mb.go.activeInHierarchy) StartCoroutine(mb, e);
             }
             catch (TargetInvocationException ex)
             {
@@ -252,13 +248,6 @@ namespace UnityEngine
             }
             if (to.IsEnum && arg is string s && Enum.IsDefined(to, s)) return Enum.Parse(to, s);
             return null;
-        }
-
-        internal static IEnumerator CallRoutine(MonoBehaviour mb, string name, object arg)
-        {
-            MethodInfo m = Find(mb.GetType(), name).FirstOrDefault(c => typeof(IEnumerator).IsAssignableFrom(c.ReturnType));
-            if (m == null) { Debug.LogError("Coroutine '" + name + "' couldn't be started!"); return null; }
-            return (IEnumerator)m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null);
         }
 
         // ---- Invoke ----
@@ -285,7 +274,7 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!mb.go.activeInHierarchy)
@@ -293,7 +282,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { Owner = mb, Root = routine, MethodName = name };
+            Coroutine c = new Coroutine { Owner = mb, Root = routine };
             c.Stack.Push(routine);
             coroutines.Add(c);
             Advance(c);

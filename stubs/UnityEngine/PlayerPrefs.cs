@@ -34,7 +34,6 @@ namespace UnityEngine
                         if (p.Length != 3) continue;
                         string key = Unescape(p[0]);
                         if (p[1] == "i") values[key] = int.Parse(p[2], CultureInfo.InvariantCulture);
-                        else if (p[1] == "f") values[key] = float.Parse(p[2], CultureInfo.InvariantCulture);
                         else values[key] = Unescape(p[2]);
                     }
                 return values;
@@ -56,13 +55,10 @@ namespace UnityEngine
 
         static void Set(string key, object value) { Values[key] = value; dirty = true; }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void Save() { dirty = true; Flush(); }
 
         internal static void Flush()
         {
@@ -71,8 +67,8 @@ namespace UnityEngine
             StringBuilder b = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in Values)
             {
-                string type = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string text = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : kv.Value is string s ? Escape(s) : kv.Value.ToString();
+                string type = kv.Value is int ? "i" : "s";
+                string text = kv.Value is string s ? Escape(s) : kv.Value.ToString();
                 b.Append(Escape(kv.Key)).Append('\t').Append(type).Append('\t').Append(text).Append('\n');
             }
             string dir = Path.GetDirectoryName(Path.GetFullPath(path));

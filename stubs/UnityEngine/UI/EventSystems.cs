@@ -17,11 +17,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         static readonly List<EventSystem> systems = new List<EventSystem>();
-        public static EventSystem current
-        {
-            get { return systems.Count > 0 ? systems[0] : null; }
-            set { int i = systems.IndexOf(value); if (i > 0) { systems.RemoveAt(i); systems.Insert(0, value); } }
-        }
+        public static EventSystem current { get { return systems.Count > 0 ? systems[0] : null; } }
 
         public GameObject currentSelectedGameObject { get { return null; } }
 
@@ -43,6 +39,5 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public GameObject pointerPress { get; set; }
     }
 }
