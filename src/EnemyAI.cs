@@ -499,6 +499,7 @@ public class EnemyAI : Animals{
 		gameObject.layer = 0;
 		SoundManager.Instance.AnimalSound (mEnemyType);
 		GetComponent<EnemyAI> ().enabled = false;
+		foreach (Collider c in GetComponentsInChildren<Collider>()) c.enabled = false;
 	}
 	IEnumerator BackToIdleAnimation(float delayTime){
 		yield return new WaitForSeconds (delayTime);

@@ -148,6 +148,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "iTweenStatue":
 				
+				targetHitName.GetComponent<Collider> ().enabled = false;
 				targetHitName.GetComponentInParent<SimpleTargetAnim> ().StopItween ();
 				FallAnimation ();
                 

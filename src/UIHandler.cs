@@ -681,7 +681,7 @@ public class UIHandler : MonoBehaviour
                 }
                 else if (tag == "watch")
                 {
-                    ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CoinVideoAds);
+                    ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CoinVideoAds, AddFreecoins);
                 }
                 else if (tag == StaticVariables._backButtonString)
                 {

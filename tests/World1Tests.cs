@@ -190,6 +190,9 @@ public class World1Tests
         s.Do("tap ExitLevel/Yes");
         s.Do("wait 1");
         Assert.Equal("Target Not Completed.", GameSteps.Text("LFText"));
+        s.Do("tap LevelFailed/watch");
+        s.Do("wait 0.2");
+        Assert.Equal(1500, PlayerPrefs.GetInt(StaticVariables._sTotalCoins));
         Assert.Empty(Engine.Errors);
         s.Do("tap LevelFailed/Home");
         s.Do("wait 0.5");
@@ -217,23 +220,26 @@ public class World1Tests
         Assert.Empty(Engine.Errors);
     }
 
-    // Level 11: reveal door, swinging statue, pot on a stand, swing pot; level 13: wheel door, pendulum, kite.
-    // A shot at a target still shut away (behind the closed door, on the wheel before its door opens) counts nothing.
+    // Level 11: reveal door, swinging statue, pot on a stand, swing pot; level 13: wheel door, pendulum, kite; level 21
+    // opens with the swinging statue. Two shots at a target still shut away (behind the closed door, on the wheel before
+    // its door opens) count nothing, and at the statue count once: a fallen statue takes no second hit.
     [Theory]
-    [InlineData(11)]
-    [InlineData(13)]
-    public void TargetSetProgression(int level)
+    [InlineData(11, 0)]
+    [InlineData(13, 0)]
+    [InlineData(21, 1)]
+    public void TargetSetProgression(int level, int counted)
     {
         Session s = GameSteps.Start(1, level, arrows: 30);
         LevelDatas data = InGameLevelsManager.Instance._levelDatas[(level + 1) / 2 - 1];
         GameSteps.WalkToShootPosition(s);
         GameSteps.ShootAt(s, GameSteps.SetTargets()[0]);
-        Assert.Equal(0, StaticVariables._iTotalTargetsHitInLevel);
+        GameSteps.ShootAt(s, GameSteps.SetTargets()[0]);
+        Assert.Equal(counted, StaticVariables._iTotalTargetsHitInLevel);
         for (int i = 0; i < data._TargetPositions.Length; i++)
         {
             Assert.Same(data._TargetPositions[i], InGameLevelsManager.Instance._ArrowRefPosition);
             Assert.Same(data._TargetPositions[i], UpArrowLocator.target);
-            Assert.Equal(data._iTargetInEachProbs[i], StaticVariables._iCurrentSetOfTargets);
+            Assert.Equal(data._iTargetInEachProbs.Take(i + 1).Sum() - StaticVariables._iTotalTargetsHitInLevel, StaticVariables._iCurrentSetOfTargets);
             Assert.True(data._allProps[i].activeSelf);
             if (i > 0) { Assert.False(data._allProps[i - 1].activeSelf); GameSteps.WalkToShootPosition(s); }
             GameSteps.ClearSet(s);

@@ -19,7 +19,8 @@ public class World2Tests
     static EnemyAI Animal(string animal) { return Session.Find(animal).GetComponentInChildren<EnemyAI>(); }
     static int Blips() { return Session.Find("EnemyMap/Blips").transform.Cast<Transform>().Count(t => t.gameObject.activeSelf); }
 
-    // Level 1 lists a goat for a head shot and a goat anywhere; the sheep beside them is not listed.
+    // Level 1 lists a goat for a head shot and a goat anywhere; the sheep beside them is not listed. A second arrow
+    // into the dying goat counts nothing and play goes on.
     [Fact]
     public void J17_MissionShotsKillAndPayForestReward()
     {
@@ -37,7 +38,9 @@ public class World2Tests
         Assert.Equal("1/2", GameSteps.Text("TargetCount"));
         Assert.Equal(Animals.eCHARACTERSTATE.Death, Animal("Goat1").mEnemyState);
         Assert.Equal(2, Blips());
-        s.Do("wait 2");
+        GameSteps.Shoot(s);
+        s.Do("wait 1");
+        Assert.Equal("1/2", GameSteps.Text("TargetCount"));
         Assert.False(GameSteps.Shown("Goat1"));
 
         GameSteps.ShootAt(s, Part("Sheep3", "BodyCollider"));
