@@ -46,7 +46,16 @@ public class Session
                     Frames(1);
                     break;
                 }
-            case "stick": TCKJoystick.SetValue(Num(p[1]), Num(p[2])); Frames(1); break;
+            case "stick":
+                {
+                    // Only a shown stick can be held, but a finger lets go of a hidden one too.
+                    TCKJoystick j = TCKJoystick.myScript;
+                    float x = Num(p[1]), y = Num(p[2]);
+                    if (j == null || (x != 0 || y != 0) && !(j.gameObject.activeInHierarchy && j.GetComponentInParent<Canvas>().enabled)) Say("the joystick is hidden");
+                    else TCKJoystick.SetValue(x, y);
+                    Frames(1);
+                    break;
+                }
             case "drag": Drag(Num(p[1]), Num(p[2])); break;
             case "key":
                 Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true));

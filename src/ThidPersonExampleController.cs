@@ -197,6 +197,7 @@ public class ThidPersonExampleController : MonoBehaviour
             _selfAnim.SetBool("GetBow", false);
             _selfAnim.SetTrigger("RemoveBow");
             movementObj.GetComponent<Canvas>().enabled = true;
+            movementObj.SetActive(true);
 
             sliderGameObj.SetActive(false);
 

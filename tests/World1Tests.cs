@@ -170,6 +170,7 @@ public class World1Tests
         s.Do("key Escape");
         s.Do("wait 1.5");
         Assert.Equal(e_GAME_UI_STATE.GamePlay, StaticVariables.mGameState);
+        GameSteps.WalkToShootPosition(s);
         s.Do("tap Pause");
         s.Do("wait 0.6");
         int time = StaticVariables._iTotalTimeForLevelsinsec;
@@ -185,6 +186,9 @@ public class World1Tests
         Assert.True(GameSteps.Shown("Pause"));
         s.Do("wait 2");
         Assert.True(StaticVariables._iTotalTimeForLevelsinsec < time);
+        Assert.Equal("the joystick is hidden\n", s.Do("stick 0 1"));
+        GameSteps.ClearSet(s);
+        GameSteps.WalkToShootPosition(s);
         s.Do("key Escape");
         s.Do("wait 0.6");
         s.Do("tap ExitLevel/Yes");

@@ -15,10 +15,9 @@ namespace TouchControlsKit
         void OnEnable() { if (myScript == null) myScript = this; }
         void OnDestroy() { if (myScript == this) myScript = null; }
 
-        // Sets both axes on the current joystick, creating a joystick object if the scene has none.
+        // Sets both axes on the current joystick.
         public static void SetValue(float x, float y)
         {
-            if (myScript == null) myScript = new GameObject("TCKJoystick").AddComponent<TCKJoystick>();
             myScript.Value_X = x;
             myScript.Value_Y = y;
         }
