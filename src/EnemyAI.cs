@@ -499,7 +499,10 @@ public class EnemyAI : Animals{
 		gameObject.layer = 0;
 		SoundManager.Instance.AnimalSound (mEnemyType);
 		GetComponent<EnemyAI> ().enabled = false;
-		foreach (Collider c in GetComponentsInChildren<Collider>()) c.enabled = false;
+		// A dying body takes no second arrow.
+		foreach (Collider c in GetComponentsInChildren<Collider>()){
+			c.enabled = false;
+		}
 	}
 	IEnumerator BackToIdleAnimation(float delayTime){
 		yield return new WaitForSeconds (delayTime);
