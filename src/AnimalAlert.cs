@@ -16,8 +16,8 @@ public class AnimalAlert : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         mg_player = GameObject.Find("Main Camera");
-        GetChildrenGameObject();
         chickenChild = new GameObject[this.transform.childCount];
+        GetChildrenGameObject();
     }
 	
 	// Update is called once per frame
@@ -73,8 +73,8 @@ public class AnimalAlert : MonoBehaviour {
 
     public void GetChildrenSCript()
     {
-        // chickenControl is filled at the same indices as chickenChild.
-        for (int i = 0; i < chickenChild.Length; i++)
+        // chickenControl is filled at the same indices as chickenChild, up to its first empty slot.
+        for (int i = 0; i < chickenChild.Length && chickenChild[i] != null; i++)
         {
             chickenControl[i] = chickenChild[i].GetComponent<AnimalAnimControl>();
         }

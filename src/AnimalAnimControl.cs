@@ -62,7 +62,7 @@ public class AnimalAnimControl : MonoBehaviour {
         {
             Vector3 targetPosition = mt_endPoint.localPosition;
             targetPosition.y = this.transform.localPosition.y;
-            Quaternion targetRotation = Quaternion.LookRotation(mt_endPoint.localPosition - this.transform.localPosition);
+            Quaternion targetRotation = Quaternion.LookRotation(targetPosition - this.transform.localPosition);
             this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, targetRotation, Time.deltaTime * 5);
 
             this.transform.Translate(Vector3.forward * Time.deltaTime * mf_walkSpeed);
@@ -84,7 +84,7 @@ public class AnimalAnimControl : MonoBehaviour {
             {
                 Vector3 targetPosition = mv_iniPosi;
                 targetPosition.y = this.transform.localPosition.y;
-                Quaternion targetRotation = Quaternion.LookRotation(mv_iniPosi - this.transform.localPosition);
+                Quaternion targetRotation = Quaternion.LookRotation(targetPosition - this.transform.localPosition);
                 this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, targetRotation, Time.deltaTime * 5);
 
                 this.transform.Translate(Vector3.forward * Time.deltaTime * mf_walkSpeed);
@@ -104,7 +104,7 @@ public class AnimalAnimControl : MonoBehaviour {
         {
             mb_runAway = true;
             mb_justEat = false;
-            anim_control.SetBool("IdleAnimal", false);
+            anim_control.SetBool("idleAnimal", false);
             anim_control.SetBool("walkAnimal", false);
             anim_control.SetBool("RunAway", true);
         }
@@ -116,7 +116,7 @@ public class AnimalAnimControl : MonoBehaviour {
         // wandering.
         mb_runAway = false;
         mb_justEat = true;
-        anim_control.SetBool("IdleAnimal", true);
+        anim_control.SetBool("idleAnimal", true);
         anim_control.SetBool("walkAnimal", false);
         anim_control.SetBool("RunAway", false);
     }

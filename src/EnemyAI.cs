@@ -60,6 +60,7 @@ public class EnemyAI : Animals{
 		// again while the animal moves.
 		mf_OriginalFollowSpeed = _followSpeed;
 		m_OriginalPos = this.transform.position;
+		_spawnPosition = this.transform.position;
 		_followSpeed = 0f;
 		_defeatMe = false;
 		_attackAble = false;
@@ -121,7 +122,7 @@ public class EnemyAI : Animals{
 						
 						_frontObs = true;
 					}
-				}else if (_hitObj.transform.tag != "Ground" || _hitObj.transform.tag != "Untagged") {
+				}else if (_hitObj.transform.tag != "Ground" && _hitObj.transform.tag != "Untagged") {
 					
 					PlayerMovement ();
 					
@@ -164,7 +165,7 @@ public class EnemyAI : Animals{
 	}
 	/// <summary>
 	/// For 2 seconds the animal stops and stops attacking; the first speed seen is kept in
-	/// OldFollowSpeed.
+	/// OldFollowSpeed and given back after.
 	/// </summary>
 	void OnFishHitsWithTrigger(){
 		if (isInAttackMode) {
@@ -183,6 +184,7 @@ public class EnemyAI : Animals{
 	void enableDefaultMode(){
 
 		isInAttackMode = false;
+		_followSpeed = OldFollowSpeed;
 
 	}
 
@@ -246,7 +248,7 @@ public class EnemyAI : Animals{
 	}
 
 	void PlayerMovement(){
-		if(mCharacterType == eCHARACTER_PROPERTY.Idle){
+		if(mCharacterType == eCHARACTER_PROPERTY.Idle || isInAttackMode){
 			return;
 		}
 		// WalkAway animals, or any animal when the player is not in first person, only wander.
@@ -493,6 +495,8 @@ public class EnemyAI : Animals{
 	public void OnDeathChangeProperties(){
 		
 		b_ISDead = true;
+		// Death replaces a hit clip that is still playing.
+		b_IsHitAnimation = false;
 		AnimationControl (eCHARACTERSTATE.Death);
 
 		// Moving to the Default layer makes the body count as an ordinary object.

@@ -8,10 +8,13 @@ public class LightingEffect : MonoBehaviour
 	public int _iLightingCount = 5;
 	public float _fLightingStartTimer = 3f;
 	bool isOff= true,isCheckTimer;
+	float _fLightingDelayValue, _fOffDelayValue;
 	
 	void Awake()
 	{
 		_light = GetComponent<Light>();
+		_fLightingDelayValue = _fLightingDelay;
+		_fOffDelayValue = _fOffDelay;
 	}
 	
 	void Update () 
@@ -32,8 +35,8 @@ public class LightingEffect : MonoBehaviour
 					}
 					else
 					{
-						// Every gap after the first flash is 0.5 s, whatever the Inspector sets.
-						_fLightingDelay = 0.5f;
+						// Every gap after a flash is the Inspector's lightning delay.
+						_fLightingDelay = _fLightingDelayValue;
 						isCheckTimer  = false;
 						_light.enabled = true;
 						isOff = false;
@@ -44,8 +47,8 @@ public class LightingEffect : MonoBehaviour
 					_fOffDelay -= Time.deltaTime;
 					if(_fOffDelay <= 0f)
 					{
-						// Each flash stays lit for 0.1 s, the same as the default.
-						_fOffDelay =0.1f;
+						// Each flash stays lit for the Inspector's off delay.
+						_fOffDelay =_fOffDelayValue;
 						isOff = true;
 						_light.enabled = false;
 						isCheckTimer = true;

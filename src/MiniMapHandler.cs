@@ -17,7 +17,7 @@ public class MiniMapHandler : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		v_centerPos = Vector2.zero;
+		v_centerPos = new Vector2(Screen.width / 2f, Screen.height / 2f);
 
 		if(mg_Player == null)
 		{
@@ -58,7 +58,7 @@ public class MiniMapHandler : MonoBehaviour
 				mg_EnemyIndicator.SetActive(true);
 			}
 			// Inside this condition, indicator is visible
-			float angle = Mathf.Atan2(enemyPos.y- v_centerPos.x , enemyPos.x -v_centerPos.x) *180f/Mathf.PI;
+			float angle = Mathf.Atan2(enemyPos.y- v_centerPos.y , enemyPos.x -v_centerPos.x) *180f/Mathf.PI;
 			
 			if(angle<0) 
 				angle += 360;
@@ -66,11 +66,11 @@ public class MiniMapHandler : MonoBehaviour
 			float testvalue;
 			if(Screen.width > Screen.height)
 			{
-				testvalue = Screen.width/Screen.height; 
+				testvalue = (float)Screen.width/Screen.height; 
 			}
 			else
 			{
-				testvalue = Screen.height/Screen.width;
+				testvalue = (float)Screen.height/Screen.width;
 			}
 			
 			float edgevalue = 360f/(testvalue+1f);

@@ -122,6 +122,26 @@ public class World2Tests
         Assert.Empty(Engine.Errors);
     }
 
+    // The flock beside the path (chickens in theme 1) wanders level on the ground, also toward an end point set higher
+    // than the chicken; it runs, none idle, while the camera passes within 2 m, and stands idle once it has passed.
+    [Fact]
+    public void AmbientFlockWandersAndFleesThePassingCamera()
+    {
+        Session s = Start(1);
+        AnimalAnimControl[] flock = Session.Find("Chickens").GetComponentsInChildren<AnimalAnimControl>();
+        Session.Find("Chickens/EndPoint1").transform.localPosition += new Vector3(0f, 0.3f, 0f);
+        s.Do("wait 3");
+        Assert.Equal(-1.5f, flock[0].transform.localPosition.y, 3);
+
+        s.Do("stick 0 1");
+        for (int i = 0; i < 30 && !flock[0].mb_runAway; i++) s.Do("wait 0.1");
+        Assert.All(flock, c => Assert.True(c.mb_runAway && c.GetComponent<Animator>().GetBool("RunAway") && !c.GetComponent<Animator>().GetBool("idleAnimal")));
+        GameSteps.WalkToShootPosition(s);
+        s.Do("wait 0.5");
+        Assert.All(flock, c => Assert.True(!c.mb_runAway && c.GetComponent<Animator>().GetBool("idleAnimal") && !c.GetComponent<Animator>().GetBool("RunAway")));
+        Assert.Empty(Engine.Errors);
+    }
+
     // Level 9: the wolf (Walk_Attack) only wanders, its blip hidden, until the player aims and its 10 s delay has run;
     // then it comes for the player, and on reaching it the level fails.
     [Fact]

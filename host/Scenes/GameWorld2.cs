@@ -145,18 +145,19 @@ public static partial class Scenes
         string kind = theme == 1 ? "CHICKEN" : "BOAR";
         AnimalAlert alert = Go(kind == "CHICKEN" ? "Chickens" : "Boars", null, new Vector3(1.2f, 1.5f, 2f)).AddComponent<AnimalAlert>();
         Transform flock = alert.transform;
-        AnimalAnimControl[] members = new AnimalAnimControl[3];
         for (int i = 0; i < 3; i++)
         {
             GameObject g = Go(kind, flock, new Vector3(1.5f + i, -1.5f, i - 1f));
             g.AddComponent<Animator>();
-            AnimalAnimControl c = members[i] = g.AddComponent<AnimalAnimControl>();
+            AnimalAnimControl c = g.AddComponent<AnimalAnimControl>();
             c.mf_walkSpeed = kind == "CHICKEN" ? 0.5f : 0.8f;
             c.mb_justEat = i == 2;
             c.mt_endPoint = Go("EndPoint" + (i + 1), flock, g.transform.localPosition + new Vector3(3f, 0f, 2f)).transform;
         }
-        alert.chickenChild = new GameObject[members.Length];
-        alert.chickenControl = members;
+        // As the Inspector leaves them: no animals listed and three empty control slots, which AnimalAlert fills
+        // from its children.
+        alert.chickenChild = new GameObject[0];
+        alert.chickenControl = new AnimalAnimControl[3];
         Go("Villager", null, new Vector3(-4f, 0f, 3f)).AddComponent<Animator>().gameObject.AddComponent<SideCharacters>();
     }
 }
