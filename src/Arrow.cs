@@ -66,13 +66,13 @@ public class Arrow : ArrowProperties
 
     void callAfterComeDelayToNormalCamera()
     {
-        // Once this sets the flag, a later collision no longer schedules the camera return or
-        // reports the hit to TargetHitManager.
+        // From here on the effect camera no longer switches on, but an arrow still flying keeps
+        // turning, and its collision still reports the hit to TargetHitManager.
         if (isCollisionDetected)
         {
             return;
         }
-        isCollisionDetected = true;
+        IsDifferentCameraView = true;
         Invoke("BackToNormalCamera", 1f);
     }
 
@@ -141,7 +141,8 @@ public class Arrow : ArrowProperties
             StaticVariables._isInstructionAvalaible = true;
             InstructionHandler.Instance.ShowInstruction(4);
         }
-        IsDifferentCameraView = false;
+        // The effect camera is removed below, so no later ray switches back to it.
+        IsDifferentCameraView = true;
         if (_CameraObj != null)
         {
             _CameraObj.SetActive(false);

@@ -177,7 +177,7 @@ public class ThidPersonExampleController : MonoBehaviour
 
             _selfAnim.SetBool("Walk", false);
             // Zooms the field of view from 60 to 30 over two seconds through ChangeFieldOfView;
-            // SwitchToFirstCam sets it back to 60.
+            // un-aiming stops it and SwitchToFirstCam sets it back to 60.
             iTween.ValueTo(this.gameObject, iTween.Hash("from", 60, "to", 30, "time", 2f, "onupdate", "ChangeFieldOfView"));
 
             if (StaticVariables._iSelectedWorld == 1)
@@ -193,6 +193,9 @@ public class ThidPersonExampleController : MonoBehaviour
         }
         else
         {
+            // An aim undone within 0.5 s must not switch to the aim camera afterwards.
+            CancelInvoke("AfterGetBow");
+            iTween.Stop(gameObject);
             alreadyAim = false;
             _selfAnim.SetBool("GetBow", false);
             _selfAnim.SetTrigger("RemoveBow");

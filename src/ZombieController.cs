@@ -282,7 +282,7 @@ public class ZombieController : MonoBehaviour
                 }
                 else if (_zombieCharacteristics.mZombieFunctioningType == ZombieFunctioningType.CrawlEat_CrawlWalk)
                 {
-                    changeState(ZombieState.CrawlIdle);
+                    changeState(ZombieState.CrawlWalk);
                 }
                 else if (_zombieCharacteristics.mZombieFunctioningType == ZombieFunctioningType.CrawlWalk_StandUp_Walk ||
                     _zombieCharacteristics.mZombieFunctioningType == ZombieFunctioningType.CrawlWalk_StandUp_Run)

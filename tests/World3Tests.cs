@@ -92,7 +92,7 @@ public class World3Tests
         Assert.Equal(2, Blips());
         s.Do("wait 2.5");
         Assert.Contains(zombies, z => z.mZombieState == ZombieState.Walk);
-        Assert.Contains(zombies, z => z.mZombieState == ZombieState.CrawlIdle);
+        Assert.Contains(zombies, z => z.mZombieState == ZombieState.CrawlWalk);
         Transform player = Session.Find("Player").transform;
         ZombieController first = zombies.OrderBy(z => (z.transform.position - player.position).magnitude).First();
         float far = (first.transform.position - player.position).magnitude;
@@ -123,7 +123,7 @@ public class World3Tests
     [InlineData(1, ZombieFunctioningType.Walk, "None Walk Attack")]
     [InlineData(3, ZombieFunctioningType.Run, "None Run Attack")]
     [InlineData(8, ZombieFunctioningType.Walk_Run, "None Walk Run Attack")]
-    [InlineData(5, ZombieFunctioningType.CrawlEat_CrawlWalk, "None CrawlIdle Attack")]
+    [InlineData(5, ZombieFunctioningType.CrawlEat_CrawlWalk, "None CrawlWalk Attack")]
     [InlineData(11, ZombieFunctioningType.CrawlWalk_StandUp_Walk, "None CrawlWalk CrawlToStand Walk Attack")]
     [InlineData(14, ZombieFunctioningType.CrawlWalk_StandUp_Run, "None CrawlWalk CrawlToStand Run Attack")]
     [InlineData(15, ZombieFunctioningType.Walk_FollowPath, "None Walk Attack")]
