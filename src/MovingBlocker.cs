@@ -32,7 +32,9 @@ public class MovingBlocker : MonoBehaviour {
 
 		for(int ind = 0; ind < mg_wheelArray.Length; ind++)
 		{
-			// Each leg spins every wheel 1080 degrees, three full turns, at linear speed.
+			// Each leg spins every wheel 1080 degrees, three full turns, at linear speed. A leg
+			// shorter than the spin stops the last leg's spin first, so the spins don't stack.
+			iTween.Stop (mg_wheelArray[ind].gameObject);
 			iTween.RotateAdd (mg_wheelArray[ind].gameObject, iTween.Hash ("y", -1080, "speed", 50, "delay", 0, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
 		}
 

@@ -25,7 +25,8 @@ public class RevealTargetShot : MonoBehaviour {
 
 		iTween.MoveTo (mg_sliderDoor, iTween.Hash ("y", 1.2f, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
 
-		// Each call queues another HideTarget; earlier pending hides are not cancelled.
+		// A reveal again while open starts the close time over.
+		CancelInvoke ("HideTarget");
 		Invoke ("HideTarget", mf_closeTime);
 	}
 

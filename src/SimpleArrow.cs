@@ -18,9 +18,11 @@ public class SimpleArrow : MonoBehaviour
     void Update()
     {
         
-        // Points the arrow along its flight path each frame; a zero velocity gives a zero-vector
-        // look rotation.
-        transform.rotation = Quaternion.LookRotation(_thisRigid.velocity);
+        // Points the arrow along its flight path each frame; an arrow at rest keeps its rotation.
+        if (_thisRigid.velocity != Vector3.zero)
+        {
+            transform.rotation = Quaternion.LookRotation(_thisRigid.velocity);
+        }
 
     }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 
 /// <summary>
 /// Handles an arrow hitting a target and applies the effect for the selected world.
@@ -180,9 +181,8 @@ public class TargetHitManager : MonoBehaviour
 				AnimationStop ();
 				AddForceToTarget ();
 
-				// RemoveColliderGroup reads mCol_target when it runs, so a second kite hit within
-				// five seconds replaces the list it disables.
-				this.Invoke ("RemoveColliderGroup",5);
+				// Each kite's own colliders go, even when a second kite is hit within five seconds.
+				StartCoroutine (RemoveColliderGroup (mCol_target));
                 
                 CallGameManager();
 
@@ -320,9 +320,9 @@ public class TargetHitManager : MonoBehaviour
                     break;
             }
 
-            // Runs after every world 2 hit, even when the name matched no case, and reads mg_arrow
-            // when it fires.
-            Invoke("DisableArrowAfterDelayForForest", 0.1f);
+            // Runs after every world 2 hit, even when the name matched no case, and hides this
+            // hit's arrow even when another arrow hits within the delay.
+            StartCoroutine(DisableArrowAfterDelayForForest(arrowObj));
         }
         else if (StaticVariables._iSelectedWorld == 3)
         {
@@ -354,9 +354,10 @@ public class TargetHitManager : MonoBehaviour
         }
     }
 
-    void DisableArrowAfterDelayForForest()
+    IEnumerator DisableArrowAfterDelayForForest(GameObject _arrow)
     {
-        mg_arrow.GetComponent<Arrow>()._ArrowObj.SetActive(false);
+        yield return new WaitForSeconds(0.1f);
+        _arrow.GetComponent<Arrow>()._ArrowObj.SetActive(false);
     }
 
     /// <summary>
@@ -398,11 +399,12 @@ public class TargetHitManager : MonoBehaviour
 		GameManager._manager.SetFinishedLevelTarget ();
 	}
 
-	public void RemoveColliderGroup()
+	public IEnumerator RemoveColliderGroup(Collider[] _colliders)
 	{
-		for (int i = 0; i < mCol_target.Length; i++) 
+		yield return new WaitForSeconds (5);
+		for (int i = 0; i < _colliders.Length; i++) 
 		{
-			mCol_target[i].enabled = false;
+			_colliders[i].enabled = false;
 		}
 	}
 
