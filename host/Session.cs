@@ -148,8 +148,9 @@ public class Session
         Say("buttons: " + string.Join(", ", buttons));
         BulletCamera cam = UnityEngine.Object.FindObjectOfType<BulletCamera>();
         if (cam == null || !StaticVariables._bISCharacterInFPS) return;
-        // In the aim view: the drag that turns the aim onto each target in sight.
-        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Target"))
+        // In the aim view: the drag that turns the aim onto each target in sight, and onto the boards that open a wheel or a door.
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Target").Concat(UnityEngine.Object.FindObjectsOfType<OpenWheelDoor>().Select(b => b.gameObject))
+            .Concat(UnityEngine.Object.FindObjectsOfType<RevealTargetShot>().Select(b => b.gameObject)))
         {
             Vector3 d = g.transform.position - cam.transform.position;
             float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, pitch = Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg;

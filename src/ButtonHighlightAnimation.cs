@@ -51,8 +51,8 @@ public class ButtonHighlightAnimation : MonoBehaviour
 	{
 		if(GetComponent<iTween>())
 		{
-			iTween.StopByName(_Moveanimation);
-			iTween.StopByName(_Scaleanimation);
+			iTween.StopByName(gameObject, _Moveanimation);
+			iTween.StopByName(gameObject, _Scaleanimation);
 		}
 
 		gameObject.transform.localScale = Vector3.one;

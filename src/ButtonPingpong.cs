@@ -14,6 +14,8 @@ public class ButtonPingpong : MonoBehaviour
 
 	[SerializeField]
 	private float delayTime = 0.25f; 
+
+	IEnumerator _delayedStart;
 	
 	void OnEnable()
 	{
@@ -31,11 +33,12 @@ public class ButtonPingpong : MonoBehaviour
 
 	void InvokeMenthed()
 	{
-		if(this.gameObject != null)
+		if(_delayedStart != null)
 		{
-			StopCoroutine(StartWithDelay());
+			StopCoroutine(_delayedStart);
 		}
 
-		StartCoroutine(StartWithDelay());
+		_delayedStart = StartWithDelay();
+		StartCoroutine(_delayedStart);
 	}
 }

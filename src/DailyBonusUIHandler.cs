@@ -52,6 +52,7 @@ public class DailyBonusUIHandler : MonoBehaviour {
 
 					// Only Hours, Minutes and Seconds are shown, so the text reads up to 23:59:59
 					// and drops any whole days.
+					_NextClaimDay = System.DateTime.Today.AddHours(24); // the next midnight, also once one has passed
 					TimeSpan _DiffOfTime = _NextClaimDay - System.DateTime.Now;
 
 

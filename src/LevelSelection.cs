@@ -106,7 +106,7 @@ public class LevelSelection : MonoBehaviour {
 	public GameObject _WatchVideo;
 	public Text mTAdCount;
 	/// <summary>
-	/// Per-slot ad progress is stored in PlayerPrefs under StaticVariables._AdcountSave + slot, not
+	/// Per-slot ad progress is stored in PlayerPrefs under StaticVariables._AdcountSave + kind, world and slot, not
 	/// in this field.
 	/// </summary>
 	int AdCount;
@@ -1634,11 +1634,10 @@ public class LevelSelection : MonoBehaviour {
 		
 		int AdCount;
 			
-			// The same key is read for bow slot n and arrow slot n, so ad views for one count
-			// toward the other.
-			AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+_PurchaseBow);
+			// Views count per world and apart from the arrow slot's.
+			AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+"Bow"+StaticVariables._iSelectedWorld+_PurchaseBow);
 			if (AdMaxCount - 1 > AdCount) {
-				PlayerPrefs.SetInt (StaticVariables._AdcountSave+_PurchaseBow, AdCount+1);
+				PlayerPrefs.SetInt (StaticVariables._AdcountSave+"Bow"+StaticVariables._iSelectedWorld+_PurchaseBow, AdCount+1);
 
 				
 			} else {
@@ -1823,7 +1822,7 @@ public class LevelSelection : MonoBehaviour {
 			break;
 		}
 		// Remaining views are the maximum minus the views so far. Bow 1 has a maximum of 0.
-		mTAdCount.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + _PurchaseBow1)).ToString ();
+		mTAdCount.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Bow" + StaticVariables._iSelectedWorld + _PurchaseBow1)).ToString ();
 
 	}
 
@@ -1933,7 +1932,7 @@ public class LevelSelection : MonoBehaviour {
 			break;
 		}
 		
-		AdCount_Arrow.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + _PurchaseBow1)).ToString ();
+		AdCount_Arrow.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Arrow" + StaticVariables._iSelectedWorld + _PurchaseBow1)).ToString ();
 	}
 	/// <summary>
 	/// Ad unlock for arrows, with the same 3, 5 and 7 view thresholds as bows.
@@ -1953,9 +1952,9 @@ public class LevelSelection : MonoBehaviour {
 			AdMaxCount = 7;
 			break;
 		}
-		int AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+_PurchaseBow);
+		int AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+_PurchaseBow);
 		if (AdMaxCount - 1 > AdCount) {
-			PlayerPrefs.SetInt (StaticVariables._AdcountSave+_PurchaseBow, AdCount+1);
+			PlayerPrefs.SetInt (StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+_PurchaseBow, AdCount+1);
 			
 			
 		} else {

@@ -16,6 +16,9 @@ public class MenuTitleEffects : MonoBehaviour
 	
 	void Start()
 	{
+		// The title slides in from above its place in the scene, and back out there.
+		_titleOriginalPos = _Title.transform.localPosition;
+		_titleStartPos = _titleOriginalPos + new Vector3(0f, 1500f, 0f);
 	}
 	
     void OnEnable()

@@ -287,7 +287,7 @@ public class UIHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Called after the last level of a world; moves on to the next world, or wraps back to world 1
+    /// Called after the last level of a world; unlocks and moves on to the next world, or wraps back to world 1
     /// from the last world.
     /// </summary>
     void OnUnlockCheck()
@@ -299,6 +299,7 @@ public class UIHandler : MonoBehaviour
         {
             Debug.Log("Unlock check - TRUE");
             StaticVariables.b_IsShowWorldSelectionInStart = true;
+            PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, StaticVariables._iSelectedWorld + 1);
             StaticVariables._iSelectedWorld += 1;
             StaticVariables._iCurrentLevelNo = 1;
         }

@@ -198,6 +198,20 @@ public class LevelSelectionTests
         NoErrors();
     }
 
+    // Views for a bow count apart from those for the arrow of the same slot, and apart in each world.
+    [Fact]
+    public void AdViewsCountPerSlotKindAndWorld()
+    {
+        Session s = Open("TotalArrowsAvaliable=10 TotalWorldsUnlocked=2", ToBowPanel);
+        Do(s, "tap Bow2", "tap WatchVideo", "wait 0.3", "tap WatchVideo", "wait 0.3");
+        Assert.Equal("1", Get<Text>("WatchVideo/AdCount").text);
+        Do(s, "tap Arrow", "tap Arrow2");
+        Assert.Equal("3", Get<Text>("PurchaseArrowVideo/AdCount").text);
+        Do(s, "tap BowArrowPanel/Back", "wait 1.5", "key Escape", "wait 1.5", "tap World2", "tap WorldCard2", "wait 1.5", "tap Level1", "wait 2", "tap Bow2");
+        Assert.Equal("3", Get<Text>("WatchVideo/AdCount").text);
+        NoErrors();
+    }
+
     [Fact]
     public void UpgradeCostsItsSlotSetsItsDigitOnceAndTooFewCoinsOpenTheShop()
     {

@@ -312,6 +312,24 @@ public class World1Tests
         Assert.Empty(Engine.Errors);
     }
 
+    // Next after a world's last level unlocks the next world and opens it at level 1 in the world choice.
+    [Fact]
+    public void LastLevelOfAWorldUnlocksTheNextWorld()
+    {
+        Session s = GameSteps.Start(1, 30);
+        UIHandler.Instance.OnshowLevelCompleteUI();
+        s.Do("wait 3");
+        s.Do("tap Next");
+        s.Do("wait 1");
+        Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount));
+        Assert.Equal(2, StaticVariables._iSelectedWorld);
+        Assert.Equal(1, StaticVariables._iCurrentLevelNo);
+        s.Do("wait 3");
+        Assert.Equal("LevelSelection", s.Scene);
+        Assert.Equal("", GameSteps.Text("WorldCard2/Text"));
+        Assert.Empty(Engine.Errors);
+    }
+
     // At zero the offer opens and the clock stops there; the video gives 30 s and play goes on, a refusal fails
     // the level as a time-out.
     [Theory]

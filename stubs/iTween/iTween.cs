@@ -53,10 +53,9 @@ public class iTween : MonoBehaviour
         foreach (iTween t in target.GetComponents<iTween>()) t.Kill();
     }
 
-    public static void StopByName(string name)
+    public static void StopByName(GameObject target, string name)
     {
-        live.RemoveAll(t => t == null);
-        foreach (iTween t in live.ToArray()) if (t.tweenName == name) t.Kill();
+        foreach (iTween t in target.GetComponents<iTween>()) if (t.tweenName == name) t.Kill();
     }
 
     public static GameObject CameraFadeAdd()
