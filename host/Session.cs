@@ -86,13 +86,13 @@ public class Session
         return found.FirstOrDefault(g => g.GetComponents<IEventSystemHandler>().Length > 0) ?? found.FirstOrDefault();
     }
 
-    /// <summary>Not scaled to nothing, and not on a page parked off-screen: the game's pop-up effects
-    /// park a closed page at x = -1500 or 1500 on its canvas.</summary>
+    /// <summary>Not scaled to nothing, not under a switched-off canvas, and not on a page parked off-screen: the
+    /// game's pop-up effects park a closed page at x = -1500 or 1500 on its canvas.</summary>
     public static bool OnScreen(GameObject g)
     {
         for (Transform t = g.transform; t != null; t = t.parent)
         {
-            if (t.localScale.x == 0f || t.localScale.y == 0f) return false;
+            if (t.localScale.x == 0f || t.localScale.y == 0f || t.GetComponent<Canvas>() != null && !t.GetComponent<Canvas>().enabled) return false;
             if (t.parent != null && t.parent.GetComponent<Canvas>() != null && Mathf.Abs(t.localPosition.x) >= 1500f) return false;
         }
         return true;

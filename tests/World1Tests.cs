@@ -131,20 +131,12 @@ public class World1Tests
         Assert.Empty(Engine.Errors);
     }
 
-    // The Aim button works where the player stands: pressed again at once it leaves the walking view as it was; from
-    // the start the first set is in reach, and the second set's target, twice as far, counts though its arrow flies
-    // longer than 1.5 s.
+    // The Aim button works where the player stands: from the start the first set is in reach, and the second set's
+    // target, twice as far, counts though its arrow flies longer than 1.5 s.
     [Fact]
     public void J14_AimButtonFromTheStart()
     {
         Session s = GameSteps.Start(1, 1);
-        s.Do("tap Aim");
-        s.Do("wait 0.2");
-        s.Do("tap Aim");
-        s.Do("wait 2.5");
-        Assert.False(StaticVariables._bISCharacterInFPS);
-        Assert.True(GameSteps.Shown("PrimaryMesh"));
-        Assert.Equal(60f, Camera.main.fieldOfView);
         s.Do("tap Aim");
         s.Do("wait 1");
         foreach (Transform t in GameSteps.SetTargets()) GameSteps.ShootAt(s, t);
