@@ -51,7 +51,7 @@ public class Session
                     // Only a shown stick can be held, but a finger lets go of a hidden one too.
                     TCKJoystick j = TCKJoystick.myScript;
                     float x = Num(p[1]), y = Num(p[2]);
-                    if (j == null || (x != 0 || y != 0) && !(j.gameObject.activeInHierarchy && j.GetComponentInParent<Canvas>().enabled)) Say("the joystick is hidden");
+                    if (j == null || (x != 0 || y != 0) && !(j.gameObject.activeInHierarchy && OnScreen(j.gameObject))) Say("the joystick is hidden");
                     else TCKJoystick.SetValue(x, y);
                     Frames(1);
                     break;
@@ -92,7 +92,7 @@ public class Session
     {
         for (Transform t = g.transform; t != null; t = t.parent)
         {
-            if (t.localScale.x == 0f || t.localScale.y == 0f || t.GetComponent<Canvas>() != null && !t.GetComponent<Canvas>().enabled) return false;
+            if (t.localScale.x == 0f || t.localScale.y == 0f || t.GetComponent<Canvas>() is Canvas c && !c.enabled) return false;
             if (t.parent != null && t.parent.GetComponent<Canvas>() != null && Mathf.Abs(t.localPosition.x) >= 1500f) return false;
         }
         return true;
