@@ -1,4 +1,4 @@
-// Level selection (J9-J13) through the host's LevelSelection scene, and the rules those jobs rest on.
+// Level selection through the host's LevelSelection scene, and the rules it rests on.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -41,7 +41,7 @@ public class LevelSelectionTests
     static void NoErrors() { Assert.Empty(Engine.Errors); }
 
     [Fact]
-    public void J9_LockedWorldShowsItsPriceAndUnlocksWithCoins()
+    public void LockedWorldShowsItsPriceAndUnlocksWithCoins()
     {
         Session s = Open("TotalCoinsAvaliable=15000", "tap World2");
         Assert.Equal("Get 40 Stars to Unlock\nor\nUnlock with 10000 Coins", Get<Text>("WorldCard2/Text").text);
@@ -60,7 +60,7 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void J10_LevelTilesShowLockAndStarsAndATileSetsTheLevelScene()
+    public void LevelTilesShowLockAndStarsAndATileSetsTheLevelScene()
     {
         Session s = Open("TotalArrowsAvaliable=10 TotalUnlockedLevelsInWorld1=2 StarsCollectedInEachLevel1_1=3 StarsCollectedInEachLevel1_2=1",
             "tap WorldCard1", "wait 1.5");
@@ -77,7 +77,7 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void J11_BowBoughtUpgradedArrowBoughtAndEquipped()
+    public void BowBoughtUpgradedArrowBoughtAndEquipped()
     {
         Session s = Open("TotalCoinsAvaliable=20000 TotalArrowsAvaliable=10", ToBowPanel);
         Do(s, "tap BowNext", "tap PurchaseBow");
@@ -99,7 +99,7 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void J12_ArrowPackAddsArrowsAndStartsTheLevel()
+    public void ArrowPackAddsArrowsAndStartsTheLevel()
     {
         Session s = Open("TotalCoinsAvaliable=1000", ToBowPanel);
         Do(s, "tap ArrowPack", "tap Pack1");
@@ -113,7 +113,7 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void J13_FreeCoinPagePaysEachRewardOnceAndHidesUsedButtons()
+    public void FreeCoinPagePaysEachRewardOnceAndHidesUsedButtons()
     {
         Session s = Open("TotalArrowsAvaliable=10", ToBowPanel);
         Do(s, "tap Freecoin", "wait 1", "tap youtube", "tap facebook", "tap watchad", "wait 0.2");

@@ -1,5 +1,5 @@
-// Menu jobs J1-J8 through the host's MenuScene (and LoadingScene, Introduction), then the rules they
-// rest on: the daily streak, the rewards by day, the hourly cooldown and purchases that stay unpaid.
+// The menu through the host's MenuScene (and LoadingScene, Introduction), then the rules it
+// rests on: the daily streak, the rewards by day, the hourly cooldown and purchases that stay unpaid.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -42,7 +42,7 @@ public class MenuTests
     static bool Shows(Session s, string text) { return s.Do("show").Contains(text); }
 
     [Fact]
-    public void J1_StartSeedsDefaultsAndFirstLaunchShowsOneTimeBonus()
+    public void StartSeedsDefaultsAndFirstLaunchShowsOneTimeBonus()
     {
         Session s = TestKit.Start("MenuScene");
         Assert.Equal(1, PlayerPrefs.GetInt("TotalWorldsUnlocked"));
@@ -78,7 +78,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_PagesOpenAndCloseBackKeyGoesBackPlayLoadsLevelSelection()
+    public void PagesOpenAndCloseBackKeyGoesBackPlayLoadsLevelSelection()
     {
         Session s = Menu(true);
         foreach (string[] page in new[] { new[] { "Store", "Unlock all levels", "tap Back" }, new[] { "Settings", "Promo Code", "key Escape" }, new[] { "Rate", "Do you like the game?", "tap close" } })
@@ -103,7 +103,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_SoundTogglesAndIntroPlaysTheIntroduction()
+    public void SoundTogglesAndIntroPlaysTheIntroduction()
     {
         Session s = Menu(true);
         s.Do("tap Settings");
@@ -133,7 +133,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_DailyBonusPageLightsTheDayClaimsOnceAndBackReturns()
+    public void DailyBonusPageLightsTheDayClaimsOnceAndBackReturns()
     {
         Session s = Menu(false, () => { PlayerPrefs.SetInt("ARCHERY_OneTimeBonus", 1); Daily(1, 2, 1); });
         string page = s.Do("show");
@@ -165,7 +165,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_HourlyBonusClaimsWhenDueAndRestartsTheFourHours()
+    public void HourlyBonusClaimsWhenDueAndRestartsTheFourHours()
     {
         Session s = Menu(true, () => Hourly(-0.1));
         Button button = Session.Find("HourlyBonusButton").GetComponent<Button>();
@@ -196,7 +196,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_CoinPacksStayUnpaidAndCoinVideosAdd500()
+    public void CoinPacksStayUnpaidAndCoinVideosAdd500()
     {
         Session s = Menu(true, () => PlayerPrefs.SetInt(StaticVariables._sTotalCoins, 100));
         s.Do("tap coin");
@@ -218,7 +218,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_StoreUnlocksAndTheOfferReachBillingUnpaid()
+    public void StoreUnlocksAndTheOfferReachBillingUnpaid()
     {
         Session s = Menu(true);
         s.Do("tap Store");
@@ -279,7 +279,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J8_ServicesReachTheStandInsAndAchievementsSubmitWhenMet()
+    public void ServicesReachTheStandInsAndAchievementsSubmitWhenMet()
     {
         Session s = Menu(true);
         Assert.Contains("text Text: Sign In", s.Do("show"));

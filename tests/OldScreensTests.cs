@@ -1,4 +1,4 @@
-// J19: the older world, level and upgrade screens in the host's OldScreens scene.
+// The older world, level and upgrade screens in the host's OldScreens scene.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,7 +9,7 @@ public class OldScreensTests
     static string Txt(string path) { return At<Text>(path).text; }
 
     [Fact]
-    public void Job_WorldsLevelsUpgradesAndThemeLoadThroughLoadingScene()
+    public void WorldsLevelsUpgradesAndThemeLoadThroughLoadingScene()
     {
         StaticVariables._SceneToLoad = "";
         Session s = TestKit.Start("OldScreens", () =>

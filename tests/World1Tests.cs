@@ -1,4 +1,4 @@
-// World 1 and the level screens (J14-J16) through the host's World1_Theme1/2 scenes; GameSteps holds the steps
+// World 1 and the level screens through the host's World1_Theme1/2 scenes; GameSteps holds the steps
 // the world 2/3 tests may reuse.
 using System;
 using System.Collections.Generic;
@@ -105,7 +105,7 @@ public static class GameSteps
 public class World1Tests
 {
     [Fact]
-    public void J14_WalkAimShootHitAndNextSet()
+    public void WalkAimShootHitAndNextSet()
     {
         Session s = GameSteps.Start(1, 1, tutorial: true);
         Assert.Equal("Touch and drag to move the player.", GameSteps.Text("InstructionText"));
@@ -134,7 +134,7 @@ public class World1Tests
     // The Aim button works where the player stands: from the start the first set is in reach, and the second set's
     // target, twice as far, counts though its arrow flies longer than 1.5 s.
     [Fact]
-    public void J14_AimButtonFromTheStart()
+    public void AimButtonFromTheStart()
     {
         Session s = GameSteps.Start(1, 1);
         s.Do("tap Aim");
@@ -153,7 +153,7 @@ public class World1Tests
     }
 
     [Fact]
-    public void J15_LevelCompletePaysUnlocksAndRetries()
+    public void LevelCompletePaysUnlocksAndRetries()
     {
         Session s = GameSteps.Start(1, 1);
         GameSteps.PlayLevel(s);
@@ -182,7 +182,7 @@ public class World1Tests
     }
 
     [Fact]
-    public void J16_BackKeyPauseResumeQuitAndHome()
+    public void BackKeyPauseResumeQuitAndHome()
     {
         Session s = GameSteps.Start(1, 3);
         s.Do("key Escape");

@@ -1,4 +1,4 @@
-// World 2, the forest (J17), through the host's World2_Theme1/2 scenes; the steps come from GameSteps.
+// World 2, the forest, through the host's World2_Theme1/2 scenes; the steps come from GameSteps.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -22,7 +22,7 @@ public class World2Tests
     // Level 1 lists a goat for a head shot and a goat anywhere; the sheep beside them is not listed. A second arrow
     // into the dying goat counts nothing and play goes on.
     [Fact]
-    public void J17_MissionShotsKillAndPayForestReward()
+    public void MissionShotsKillAndPayForestReward()
     {
         Session s = GameSteps.Start(2, 1);
         s.Do("wait 1");

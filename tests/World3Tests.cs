@@ -1,4 +1,4 @@
-// World 3 zombies (J18) through the host's World3_Theme1/2 scenes, and the rules the job rests on.
+// World 3 zombies through the host's World3_Theme1/2 scenes, and the rules they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -80,7 +80,7 @@ public class World3Tests
     static int Blips() { return Session.Find("ZombieMap/Blips").transform.Cast<Transform>().Count(b => b.gameObject.activeSelf); }
 
     [Fact]
-    public void J18_ZombiesRiseOnAimComeAndDieAndAllKilledCompletesTheLevel()
+    public void ZombiesRiseOnAimComeAndDieAndAllKilledCompletesTheLevel()
     {
         Session s = Play(5);   // entry 3: a crawl-eat and a walker, then two runners
         Assert.Equal("0/4", GameSteps.Text("TargetCount"));

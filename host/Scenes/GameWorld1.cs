@@ -137,13 +137,13 @@ public static partial class Scenes
                     // Two pots on a wheel that take hits only once the OpenWheelDoor board beside it is shot.
                     GameObject wheel = Place("Wheel", At(h), facing);
                     wheel.AddComponent<Animator>();
-                    GameObject a = W1Target(named("Pot"), wheel.transform, new Vector3(-0.6f, 0f, 0f), 0.3f);
-                    GameObject b = W1Target(named("PotMed_2"), wheel.transform, new Vector3(0.6f, 0f, 0f), 0.3f);
+                    GameObject leftPot = W1Target(named("Pot"), wheel.transform, new Vector3(-0.6f, 0f, 0f), 0.3f);
+                    GameObject rightPot = W1Target(named("PotMed_2"), wheel.transform, new Vector3(0.6f, 0f, 0f), 0.3f);
                     GameObject board = GameSolid("OpenWheelDoor", set, At(h, Mathf.Sign(yaw) * 6f), new Vector3(0.8f, 0.8f, 0.1f));
                     board.transform.localRotation = facing;
                     OpenWheelDoor door = board.AddComponent<OpenWheelDoor>();
                     door.mg_wheelDoor = wheel;
-                    door.mcol_targetArray = new[] { a.GetComponent<Collider>(), b.GetComponent<Collider>() };
+                    door.mcol_targetArray = new[] { leftPot.GetComponent<Collider>(), rightPot.GetComponent<Collider>() };
                     door.mf_moveDistance = 2f;
                     break;
                 }

@@ -87,9 +87,9 @@ public static partial class Scenes
     /// </summary>
     static EnemyAI W2Animal(Transform set, eENEMY_TYPE type, eCHARACTER_PROPERTY character, float yaw, float distance, int n, ref int attackers)
     {
-        float s = W2Sizes[type], a = yaw * Mathf.Deg2Rad;
+        float size = W2Sizes[type], angle = yaw * Mathf.Deg2Rad;
         string name = type == eENEMY_TYPE.Dear_RunningAway ? "Deer" : type.ToString();
-        GameObject root = Go(name + n, set, new Vector3(Mathf.Sin(a) * distance, 0f, Mathf.Cos(a) * distance));
+        GameObject root = Go(name + n, set, new Vector3(Mathf.Sin(angle) * distance, 0f, Mathf.Cos(angle) * distance));
         GameObject[] points = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
@@ -99,9 +99,9 @@ public static partial class Scenes
         GameObject body = Go(name, root.transform);
         body.transform.localRotation = Quaternion.Euler(0f, yaw + 90f, 0f);  // side-on to the shoot point
         body.layer = 30;
-        W2Part("Head", body.transform, new Vector3(0f, 1.25f * s, 0.9f * s)).AddComponent<SphereCollider>().radius = 0.25f * s;
-        W2Part("BodyCollider", body.transform, new Vector3(0f, 0.85f * s, 0f)).AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 1.5f) * s;
-        W2Part("LegCollider", body.transform, new Vector3(0f, 0.3f * s, 0f)).AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.55f, 1.2f) * s;
+        W2Part("Head", body.transform, new Vector3(0f, 1.25f * size, 0.9f * size)).AddComponent<SphereCollider>().radius = 0.25f * size;
+        W2Part("BodyCollider", body.transform, new Vector3(0f, 0.85f * size, 0f)).AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 1.5f) * size;
+        W2Part("LegCollider", body.transform, new Vector3(0f, 0.3f * size, 0f)).AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.55f, 1.2f) * size;
         body.AddComponent<ForestAnimalsAIScript>();
 
         EnemyAI ai = body.AddComponent<EnemyAI>();

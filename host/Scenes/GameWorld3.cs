@@ -91,30 +91,30 @@ public static partial class Scenes
 
     /// <summary>A spawn point ahead of the set's shoot point, facing it, with a grave slab (theme 1) or a shutter (theme 2) that
     /// moves as each zombie rises, and for the path types two path points that lead it round to one side first.</summary>
-    static void W3SpawnPoint(Transform set, string spec, int index, int of, int theme, GameObject burst)
+    static void W3SpawnPoint(Transform set, string spec, int index, int pointCount, int theme, GameObject burst)
     {
         string code = spec.Substring(0, spec.Length - 1);
         ZombieFunctioningType type = W3Types[code];
-        float x = of == 1 ? 0f : -5f + 10f * index / (of - 1);
+        float x = pointCount == 1 ? 0f : -5f + 10f * index / (pointCount - 1);
         GameObject point = Go("ZombieGenerationPoint" + (index + 1), set, new Vector3(x, 0f, W3SpawnDistance));
         point.transform.LookAt(set.position);
-        ZombieGenerationPointController g = point.AddComponent<ZombieGenerationPointController>();
-        g.i_TotalZombiesToCreate = int.Parse(spec.Substring(spec.Length - 1));
-        g.f_RandomDelayForWalkTime = 1.5f;
-        g.f_InitialDelaytime = 1f + 1.5f * index;
-        g.f_DelayBetweenZombies = 6f;
-        g._ZombieCreateParticle = burst;
+        ZombieGenerationPointController generator = point.AddComponent<ZombieGenerationPointController>();
+        generator.i_TotalZombiesToCreate = int.Parse(spec.Substring(spec.Length - 1));
+        generator.f_RandomDelayForWalkTime = 1.5f;
+        generator.f_InitialDelaytime = 1f + 1.5f * index;
+        generator.f_DelayBetweenZombies = 6f;
+        generator._ZombieCreateParticle = burst;
         if (theme == 1)
         {
-            g._ZombieCreateObjAnimationType = ZombieGenerationPointController.eZombieCreateObjectAnimation.BrokenSlapShakeMove;
-            g._ZombieCreatePointObj = GameSolid("GraveSlab", point.transform, new Vector3(0f, 0.1f, -0.8f), new Vector3(1f, 0.2f, 0.6f));
+            generator._ZombieCreateObjAnimationType = ZombieGenerationPointController.eZombieCreateObjectAnimation.BrokenSlapShakeMove;
+            generator._ZombieCreatePointObj = GameSolid("GraveSlab", point.transform, new Vector3(0f, 0.1f, -0.8f), new Vector3(1f, 0.2f, 0.6f));
         }
         else
         {
-            g._ZombieCreateObjAnimationType = ZombieGenerationPointController.eZombieCreateObjectAnimation.ShutterOpen;
-            g._ZombieCreatePointObj = Go("Shutter", point.transform, new Vector3(0f, 2.5f, 0.5f));
-            g._fShutterOpenTime = 0.6f;
-            g._fShutterCloseDelay = 1.5f;
+            generator._ZombieCreateObjAnimationType = ZombieGenerationPointController.eZombieCreateObjectAnimation.ShutterOpen;
+            generator._ZombieCreatePointObj = Go("Shutter", point.transform, new Vector3(0f, 2.5f, 0.5f));
+            generator._fShutterOpenTime = 0.6f;
+            generator._fShutterCloseDelay = 1.5f;
         }
         GameObject[] path = new GameObject[0];
         if (code.EndsWith("P"))
@@ -127,7 +127,7 @@ public static partial class Scenes
             };
         }
         bool crawl = code.StartsWith("C");
-        g.mZombieCharacteristics = new ZombieCharacteristics
+        generator.mZombieCharacteristics = new ZombieCharacteristics
         {
             mZombieFunctioningType = type,
             _fIdleTime = crawl ? 2.5f : 1.5f + 0.5f * index,

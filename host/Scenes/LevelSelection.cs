@@ -16,11 +16,11 @@ public static class LevelSelectionScene
     static LevelSelection ls;
 
     /// <summary>A button that sends its scene name (or another) to LevelSelection.OnButtonClick.</summary>
-    static Button B(string name, Transform parent, string click = null, string caption = null, bool active = true)
+    static Button SelectionButton(string name, Transform parent, string click = null, string caption = null, bool active = true)
     {
-        string n = click ?? name;
+        string message = click ?? name;
         LevelSelection target = ls;
-        return Btn(name, parent, () => target.OnButtonClick(n), caption, active);
+        return Btn(name, parent, () => target.OnButtonClick(message), caption, active);
     }
 
     /// <summary>Panels slide in and out; pop-ups (with a title) scale their title and body, which is returned.</summary>
@@ -76,13 +76,13 @@ public static class LevelSelectionScene
         ls._WorldSelectBtns = new Image[5];
         for (int i = 1; i <= 5; i++)
         {
-            ls._WorldBGs[i - 1] = B("WorldCard" + i, panel.transform, "" + i, titles[i - 1]).GetComponent<Image>();
-            ls._WorldSelectBtns[i - 1] = B("World" + i, panel.transform).GetComponent<Image>();
+            ls._WorldBGs[i - 1] = SelectionButton("WorldCard" + i, panel.transform, "" + i, titles[i - 1]).GetComponent<Image>();
+            ls._WorldSelectBtns[i - 1] = SelectionButton("World" + i, panel.transform).GetComponent<Image>();
         }
         ls._WorldSelectBtnsSPR = Sprites("WorldTab", 2);
         ls._CoinCountWorld = Label("Coins", panel.transform);
         ls._StarCount = Label("Stars", panel.transform);
-        foreach (string b in new[] { "Back", "coin", "watch", "More" }) B(b, panel.transform);
+        foreach (string b in new[] { "Back", "coin", "watch", "More" }) SelectionButton(b, panel.transform);
     }
 
     static void BuildLevels(Transform canvas)
@@ -139,9 +139,9 @@ public static class LevelSelectionScene
         }
         strip.AddComponent<ScrollViewpositioning>().MyContent = strip;
 
-        ls._LvlPlayButton = B("Play", panel.transform);
-        ls._goUnlockButton = B("UnlockAllLevels", panel.transform).gameObject;
-        foreach (string b in new[] { "Back", "coin", "watch", "MoreGames" }) B(b, panel.transform);
+        ls._LvlPlayButton = SelectionButton("Play", panel.transform);
+        ls._goUnlockButton = SelectionButton("UnlockAllLevels", panel.transform).gameObject;
+        foreach (string b in new[] { "Back", "coin", "watch", "MoreGames" }) SelectionButton(b, panel.transform);
     }
 
     static void BuildBowArrow(Transform canvas)
@@ -152,35 +152,35 @@ public static class LevelSelectionScene
         ls._BowArrowSelectionUI = panel;
         ls._BGForSelectionPage = Img("Background", p);
         ls._BGImages = Sprites("SelectionBG", 2);
-        ls._BowSelect = B("Bow", p).GetComponent<Image>();
-        ls._ArrowSelect = B("Arrow", p).GetComponent<Image>();
-        ls._ArrowPackSelect = B("ArrowPack", p).GetComponent<Image>();
+        ls._BowSelect = SelectionButton("Bow", p).GetComponent<Image>();
+        ls._ArrowSelect = SelectionButton("Arrow", p).GetComponent<Image>();
+        ls._ArrowPackSelect = SelectionButton("ArrowPack", p).GetComponent<Image>();
         ls._BowArrowSelectImages = Sprites("Tab", 2);
         ls._coinCount = Label("Coins", p);
         ls._ArrowCount = Label("Arrows", p);
         ls._BowArrowSelectionIndicator = Label("Indicator", p);
-        ls._BowArrowPlayButton = B("Play", p).GetComponent<Image>();
-        foreach (string b in new[] { "Back", "CoinBuy", "Freecoin", "watch", "DiamondBuy" }) B(b, p);
+        ls._BowArrowPlayButton = SelectionButton("Play", p).GetComponent<Image>();
+        foreach (string b in new[] { "Back", "CoinBuy", "Freecoin", "watch", "DiamondBuy" }) SelectionButton(b, p);
 
         // Bow section: bows 1-4, buy / video / equip, four upgrade buttons (child 0 bought, 1 cost, 2 lock), stat bars.
-        LevelSelection l = ls;
+        LevelSelection target = ls;
         Transform bow = Ui("BowSection", p, false).transform;
         ls._BowSection = bow.gameObject;
-        ls._PrevBowBtn = Btn("BowPrev", bow, () => l.BowNextPrevClick("BowPrev")).gameObject;
-        ls._NextBowBtn = Btn("BowNext", bow, () => l.BowNextPrevClick("BowNext")).gameObject;
-        for (int i = 1; i <= 4; i++) B("Bow" + i, bow);
-        Button buyBow = B("PurchaseBow", bow, caption: "");
+        ls._PrevBowBtn = Btn("BowPrev", bow, () => target.BowNextPrevClick("BowPrev")).gameObject;
+        ls._NextBowBtn = Btn("BowNext", bow, () => target.BowNextPrevClick("BowNext")).gameObject;
+        for (int i = 1; i <= 4; i++) SelectionButton("Bow" + i, bow);
+        Button buyBow = SelectionButton("PurchaseBow", bow, caption: "");
         ls._BowBuyButton = buyBow.gameObject;
         ls._BowUpgradeButtonCostText = ls._BowBuyCost = buyBow.GetComponentInChildren<Text>(true);
-        ls._BowEquipButton = B("Equip", bow).gameObject;
-        ls._WatchVideo = B("WatchVideo", bow).gameObject;
+        ls._BowEquipButton = SelectionButton("Equip", bow).gameObject;
+        ls._WatchVideo = SelectionButton("WatchVideo", bow).gameObject;
         ls.mTAdCount = Label("AdCount", ls._WatchVideo.transform);
-        ls._FbConnect = B("FbConnect", bow).gameObject;
+        ls._FbConnect = SelectionButton("FbConnect", bow).gameObject;
         Image[] upgrades = new Image[4];
         ls._bowUpgradeCostText = new Text[4];
         for (int i = 0; i < 4; i++)
         {
-            Button up = B("BowUpgrade" + (i + 1), bow);
+            Button up = SelectionButton("BowUpgrade" + (i + 1), bow);
             Img("Bought", up.transform, false);
             ls._bowUpgradeCostText[i] = Label("Cost", up.transform);
             Img("Lock", up.transform);
@@ -213,14 +213,14 @@ public static class LevelSelectionScene
         // Arrow section: arrows 1-4, buy / video / equip, the four arrow stat bars.
         Transform arrow = Ui("ArrowSection", p, false).transform;
         ls._ArrowSection = arrow.gameObject;
-        ls._PrevArrowBtn = Btn("ArrowPrev", arrow, () => l.ArrowNextPrevClick("ArrowPrev")).gameObject;
-        ls._NextArrowBtn = Btn("ArrowNext", arrow, () => l.ArrowNextPrevClick("ArrowNext")).gameObject;
-        for (int i = 1; i <= 4; i++) B("Arrow" + i, arrow);
-        Button buyArrow = B("PurchaseArrow", arrow, caption: "");
+        ls._PrevArrowBtn = Btn("ArrowPrev", arrow, () => target.ArrowNextPrevClick("ArrowPrev")).gameObject;
+        ls._NextArrowBtn = Btn("ArrowNext", arrow, () => target.ArrowNextPrevClick("ArrowNext")).gameObject;
+        for (int i = 1; i <= 4; i++) SelectionButton("Arrow" + i, arrow);
+        Button buyArrow = SelectionButton("PurchaseArrow", arrow, caption: "");
         ls._ArrowBuyButton = buyArrow.gameObject;
         ls._ArrowUpdateBtnCostText = ls._ArrowBuyCost = buyArrow.GetComponentInChildren<Text>(true);
-        ls._ArrowEquipButton = B("Equip", arrow).gameObject;
-        ls._WatchVideoBtn = B("PurchaseArrowVideo", arrow).gameObject;
+        ls._ArrowEquipButton = SelectionButton("Equip", arrow).gameObject;
+        ls._WatchVideoBtn = SelectionButton("PurchaseArrowVideo", arrow).gameObject;
         ls.AdCount_Arrow = Label("AdCount", ls._WatchVideoBtn.transform);
         ls.Normal = Img("Normal", arrow);
         ls.Fire = Img("Fire", arrow);
@@ -275,25 +275,25 @@ public static class LevelSelectionScene
     {
         // World unlock pop-up: stars or coins.
         GameObject unlock = Ui("UnlockWorldPopUp", canvas, false);
-        Transform u = Effects(unlock, "Unlock World");
+        Transform unlockBody = Effects(unlock, "Unlock World");
         UnlockWorldScript uws = unlock.AddComponent<UnlockWorldScript>();
-        uws._UnlockUsingStarsButton = B("UnlockUsingStars", u).GetComponent<Image>();
-        uws._UnlcokUsingCoinsButton = B("UnlockUsingCoins", u).GetComponent<Image>();
-        uws._StarsReqCount = Label("StarsNeeded", u);
-        uws._StarsAvaCount = Label("StarsHave", u);
-        uws._CoinsReqCount = Label("CoinsNeeded", u);
-        uws._CoinsAvaCount = Label("CoinsHave", u);
-        uws._CoinCountCommon = Label("Coins", u);
-        uws._StarsCountCommon = Label("Stars", u);
-        B("Close", u);
-        B("coin", u);
+        uws._UnlockUsingStarsButton = SelectionButton("UnlockUsingStars", unlockBody).GetComponent<Image>();
+        uws._UnlcokUsingCoinsButton = SelectionButton("UnlockUsingCoins", unlockBody).GetComponent<Image>();
+        uws._StarsReqCount = Label("StarsNeeded", unlockBody);
+        uws._StarsAvaCount = Label("StarsHave", unlockBody);
+        uws._CoinsReqCount = Label("CoinsNeeded", unlockBody);
+        uws._CoinsAvaCount = Label("CoinsHave", unlockBody);
+        uws._CoinCountCommon = Label("Coins", unlockBody);
+        uws._StarsCountCommon = Label("Stars", unlockBody);
+        SelectionButton("Close", unlockBody);
+        SelectionButton("coin", unlockBody);
         ls._UnlockWorldPopUp = unlock;
 
         // No-arrows pop-up.
         GameObject noArrows = Ui("NoArrowsPopUp", canvas, false);
-        Transform n = Effects(noArrows, "No Arrows");
-        Label("Message", n, "You have no arrows left. Buy an arrow pack or a free-arrow pass.");
-        B("Ok", n);
+        Transform noArrowsBody = Effects(noArrows, "No Arrows");
+        Label("Message", noArrowsBody, "You have no arrows left. Buy an arrow pack or a free-arrow pass.");
+        SelectionButton("Ok", noArrowsBody);
         ls._NoArrowsPopUP = noArrows;
 
         // Coin shop: tag 1 the coin video, tags 2-6 the coin packs (billing).
@@ -315,20 +315,20 @@ public static class LevelSelectionScene
         sph._CoinsText = new[] { shopCoins };
         sph._Title = Label("ShopTitle", shop.transform, "Coin Shop");
         sph._RemoveAds = Label("RemoveAds", shop.transform);
-        B("Close", shop.transform);
+        SelectionButton("Close", shop.transform);
         ls._CoinShop = shop;
 
         // Free-coin page: social rewards and the coin video.
         GameObject free = Ui("FreeCoinPage", canvas, false);
         Effects(free);
         Transform f = free.transform;
-        ls._btnYouTube = B("youtube", f).gameObject;
-        ls._btnFacebook = B("facebook", f).gameObject;
-        ls._btnTwitter = B("twitter", f).gameObject;
-        ls._btnInstagram = B("instagram", f).gameObject;
-        ls._btnDownload = B("download", f).gameObject;
-        B("watchad", f);
-        B("Close", f);
+        ls._btnYouTube = SelectionButton("youtube", f).gameObject;
+        ls._btnFacebook = SelectionButton("facebook", f).gameObject;
+        ls._btnTwitter = SelectionButton("twitter", f).gameObject;
+        ls._btnInstagram = SelectionButton("instagram", f).gameObject;
+        ls._btnDownload = SelectionButton("download", f).gameObject;
+        SelectionButton("watchad", f);
+        SelectionButton("Close", f);
         free.AddComponent<UpdateCoinCount>()._CoinText = Label("FreeCoins", f);
         ls.FreeCoinPage = free;
     }

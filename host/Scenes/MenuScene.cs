@@ -27,7 +27,7 @@ public static partial class Scenes
         handler.AddComponent<DailyBonusScript>();
         Transform canvas = Ui("Canvas").transform;
         canvas.gameObject.AddComponent<Canvas>();
-        Button B(string name, Transform parent, string caption = null)
+        Button MenuButton(string name, Transform parent, string caption = null)
         {
             Button b = Btn(name, parent, () => mh.OnButtonClick(name), caption);
             b.gameObject.AddComponent<ButtonClickEffect>();
@@ -46,18 +46,18 @@ public static partial class Scenes
         title.transform.localPosition = new Vector3(0f, 500f, 0f);
         Label("Text", title.transform, "Archery");
         Transform main = Ui("MainButtons", menu.transform).transform;
-        Button play = B("Play", main, "Play"), store = B("Store", main, "Store"), settings = B("Settings", main, "Settings");
-        Button ach = B("Achievements", main, "Achievements"), lb = B("Leaderboard", main, "Leaderboard");
-        Button sign = B("SignIn", main, "Sign In"), more = B("MoreGames", main, "More Games"), daily = B("DailyBonus", main, "Daily Bonus");
+        Button play = MenuButton("Play", main, "Play"), store = MenuButton("Store", main, "Store"), settings = MenuButton("Settings", main, "Settings");
+        Button ach = MenuButton("Achievements", main, "Achievements"), lb = MenuButton("Leaderboard", main, "Leaderboard");
+        Button sign = MenuButton("SignIn", main, "Sign In"), more = MenuButton("MoreGames", main, "More Games"), daily = MenuButton("DailyBonus", main, "Daily Bonus");
         foreach (Button b in new[] { play, store, settings, ach, lb, sign, more, daily }) b.transform.localScale = Vector3.zero;
         Img("Glow", play.transform).gameObject.AddComponent<ButtonGlowAnimation>();
         Transform top = Ui("TopBar", menu.transform).transform;
         Coins(top);
-        B("coin", top, "+");
-        B("watch", top, "Free Coins");
+        MenuButton("coin", top, "+");
+        MenuButton("watch", top, "Free Coins");
         Transform side = Ui("SideBar", menu.transform).transform;
-        Button rate = B("Rate", side, "Rate Us");
-        Button offer = B("Offer", side, "Offer");
+        Button rate = MenuButton("Rate", side, "Rate Us");
+        Button offer = MenuButton("Offer", side, "Offer");
         offer.gameObject.AddComponent<ButtonPingpong>();
         MenuHourlyBonus(side);
         MenuPopUpEffects menuFx = menu.AddComponent<MenuPopUpEffects>();
@@ -76,17 +76,17 @@ public static partial class Scenes
         GameObject storeUi = MenuPage("StoreUI", canvas);
         Label("Title", storeUi.transform, "Store");
         Text coinInShop = Coins(storeUi.transform);
-        Button U(string name, string what)
+        Button StoreUnlockButton(string name, string what)
         {
-            Button b = B(name, storeUi.transform, "");
+            Button b = MenuButton(name, storeUi.transform, "");
             Label("Title", b.transform, what);
             return b;
         }
-        Button allLevels = U("AllLevels", "Unlock all levels"), allBows = U("AllBows", "Unlock all bows");
-        Button allArrows = U("AllArrows", "Unlock all arrows"), unlockAll = U("UnlockAll", "Unlock everything");
-        B("CoinShop", storeUi.transform, "Coin Shop");
-        B("watch", storeUi.transform, "Free Coins");
-        B("Back", storeUi.transform, "Back");
+        Button allLevels = StoreUnlockButton("AllLevels", "Unlock all levels"), allBows = StoreUnlockButton("AllBows", "Unlock all bows");
+        Button allArrows = StoreUnlockButton("AllArrows", "Unlock all arrows"), unlockAll = StoreUnlockButton("UnlockAll", "Unlock everything");
+        MenuButton("CoinShop", storeUi.transform, "Coin Shop");
+        MenuButton("watch", storeUi.transform, "Free Coins");
+        MenuButton("Back", storeUi.transform, "Back");
 
         // ---- settings ----
         GameObject settingsUi = MenuPage("SettingsUI", canvas);
@@ -96,12 +96,12 @@ public static partial class Scenes
         Button sound = Btn("Sound", settingsUi.transform, () => mh.OnButtonClick("Sound"));
         Img("Icon", sound.transform);
         sound.gameObject.AddComponent<ButtonClickEffect>();
-        Button promo = B("PromoCode", settingsUi.transform, "Promo Code");
-        B("intro", settingsUi.transform, "Intro");
-        B("coin", settingsUi.transform, "+");
-        B("watch", settingsUi.transform, "Free Coins");
-        Button settingsMore = B("MoreGames", settingsUi.transform, "More Games");
-        Button settingsBack = B("Back", settingsUi.transform, "Back");
+        Button promo = MenuButton("PromoCode", settingsUi.transform, "Promo Code");
+        MenuButton("intro", settingsUi.transform, "Intro");
+        MenuButton("coin", settingsUi.transform, "+");
+        MenuButton("watch", settingsUi.transform, "Free Coins");
+        Button settingsMore = MenuButton("MoreGames", settingsUi.transform, "More Games");
+        Button settingsBack = MenuButton("Back", settingsUi.transform, "Back");
         Setting_UI setUi = settingsUi.AddComponent<Setting_UI>();
         setUi.Ttl_Bar = settingsTitle.gameObject; setUi.Panel_Set = settingsPanel.gameObject;
         setUi.Btn_Home = settingsBack.gameObject; setUi.Btn_Sound = sound.gameObject; setUi.Btn_Mg = settingsMore.gameObject;
@@ -123,7 +123,7 @@ public static partial class Scenes
             shop._BuyCost[i] = b.transform.GetChild(0).GetComponent<Text>();
             shop._rewardsText[i] = Label("Coins", b.transform, packCoins[i] + " coins");
         }
-        B("Close", shopUi.transform, "Close");
+        MenuButton("Close", shopUi.transform, "Close");
 
         // ---- daily bonus: seven day slots, the countdown, Claim and Back ----
         GameObject dailyUi = MenuPage("DailyBonusUI", canvas);
@@ -146,42 +146,42 @@ public static partial class Scenes
         ButtonScalingAnimationScript claimPulse = claim.gameObject.AddComponent<ButtonScalingAnimationScript>();
         claimPulse.StartOnEnable = true;
         claimPulse.scaleVal = 0.1f;
-        B("Back", dailyUi.transform, "Back");
+        MenuButton("Back", dailyUi.transform, "Back");
 
         // ---- one-time bonus (first launch): Back takes the 50 arrows ----
         GameObject oneTimeUi = MenuPage("OneTimeBonusUI", canvas);
         Label("Title", oneTimeUi.transform, "Welcome Bonus");
         Label("Reward", oneTimeUi.transform, "50 arrows");
-        B("Back", oneTimeUi.transform, "Collect");
+        MenuButton("Back", oneTimeUi.transform, "Collect");
 
         // ---- rate: the first page asks, the second sends to the store page ----
         GameObject rateUi = MenuPage("RateUI", canvas);
         Label("Text", rateUi.transform, "Do you like the game?");
-        B("rate1", rateUi.transform, "Yes");
-        B("close", rateUi.transform, "Close");
+        MenuButton("rate1", rateUi.transform, "Yes");
+        MenuButton("close", rateUi.transform, "Close");
         GameObject rateUi2 = MenuPage("RateUI2", canvas);
         Label("Text", rateUi2.transform, "Please rate us 5 stars");
-        B("rate2", rateUi2.transform, "Rate");
-        B("No", rateUi2.transform, "Later");
-        B("close", rateUi2.transform, "Close");
+        MenuButton("rate2", rateUi2.transform, "Rate");
+        MenuButton("No", rateUi2.transform, "Later");
+        MenuButton("close", rateUi2.transform, "Close");
 
         // ---- the offer (discount) page, opened by the Offer button; hidden until then ----
         GameObject offerUi = MenuPage("OfferUI", canvas, false);
         Label("Title", offerUi.transform, "Special Offer");
         Text oldCost = Label("OldCost", offerUi.transform), newCost = Label("NewCost", offerUi.transform);
         Text offerContent = Label("OfferContent", offerUi.transform, "All levels, bows and arrows");
-        B("Discount", offerUi.transform, "Buy");
-        B("CloseDiscount", offerUi.transform, "Close");
+        MenuButton("Discount", offerUi.transform, "Buy");
+        MenuButton("CloseDiscount", offerUi.transform, "Close");
 
         // ---- exit and cloud-save pages (no button of the menu opens them) ----
         GameObject exitUi = MenuPage("ExitUI", canvas);
         Label("Text", exitUi.transform, "Exit the game?");
-        B("PlayOn", exitUi.transform, "Play On");
-        B("Exit", exitUi.transform, "Exit");
+        MenuButton("PlayOn", exitUi.transform, "Play On");
+        MenuButton("Exit", exitUi.transform, "Exit");
         GameObject cloudUi = MenuPage("CloudDataUI", canvas);
         Label("Text", cloudUi.transform, "Load your saved progress?");
-        B("Yes", cloudUi.transform, "Yes");
-        B("No", cloudUi.transform, "No");
+        MenuButton("Yes", cloudUi.transform, "Yes");
+        MenuButton("No", cloudUi.transform, "No");
 
         // ---- the fade canvas: fades out at start, in before LoadingScene ----
         GameObject fade = Ui("FadeCanvas");

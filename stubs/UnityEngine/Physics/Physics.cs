@@ -104,8 +104,7 @@ namespace UnityEngine
                 rb.transform.position += disp * Mathf.Max(0f, best - 1e-3f / len);
                 rb.velocity = Vector3.zero;
                 if (!collisionPairs.Add(new Pair(mine, other))) continue;
-                Rigidbody orb = body[other];
-                Post(mine, "OnCollisionEnter", new Collision { collider = other, rigidbody = orb, contacts = new[] { new ContactPoint() } });
+                Post(mine, "OnCollisionEnter", new Collision { collider = other, rigidbody = body[other], contacts = new[] { new ContactPoint() } });
                 Post(other, "OnCollisionEnter", new Collision { collider = mine, rigidbody = rb, contacts = new[] { new ContactPoint() } });
             }
 
