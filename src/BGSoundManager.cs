@@ -18,9 +18,9 @@ public class BGSoundManager : MonoBehaviour
 
 			if(_instance == null)
 			{
-				GameObject temp = new GameObject("BGSoundManager");
+				GameObject musicObject = new GameObject("BGSoundManager");
 
-				_instance = temp.AddComponent<BGSoundManager>();
+				_instance = musicObject.AddComponent<BGSoundManager>();
 			}
 
 			return _instance;

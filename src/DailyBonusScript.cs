@@ -30,12 +30,12 @@ public class DailyBonusScript : MonoBehaviour
 
 			DateTime prevDate = DateTime.Parse(PlayerPrefs.GetString(_dailyBonusStrin));
 
-			TimeSpan temp = (curDate - prevDate);
+			TimeSpan sinceLastLaunch = (curDate - prevDate);
 
 			int _curDaysCount = PlayerPrefs.GetInt(_dailyBonusDaysCount);
 
 			// Exactly one day after a claimed bonus extends the streak.
-			if(temp.TotalDays == 1 && PlayerPrefs.GetInt(_dailyBonusClaimed) == 1)
+			if(sinceLastLaunch.TotalDays == 1 && PlayerPrefs.GetInt(_dailyBonusClaimed) == 1)
 			{
 				_curDaysCount += 1;
 
@@ -44,7 +44,7 @@ public class DailyBonusScript : MonoBehaviour
 
 
 			}
-			else if(temp.TotalDays <= 0)
+			else if(sinceLastLaunch.TotalDays <= 0)
 			{
 				if(PlayerPrefs.GetInt(_dailyBonusClaimed) == 0)
 				{

@@ -115,11 +115,9 @@ public class DailyBonusUIHandler : MonoBehaviour {
 
 	public void OnClaimClick(){
 
-		// The local names are crossed with the keys: _gainedArrow holds the coin total and
-		// _gainedCoins the arrow total, and they are written back to the same keys they were read
-		// from.
-		int _gainedArrow = PlayerPrefs.GetInt (StaticVariables._sTotalCoins);
-		int _gainedCoins = PlayerPrefs.GetInt (StaticVariables._sTotalArrows);
+		// Both totals are written back to the same keys they were read from.
+		int _totalCoins = PlayerPrefs.GetInt (StaticVariables._sTotalCoins);
+		int _totalArrows = PlayerPrefs.GetInt (StaticVariables._sTotalArrows);
 
 		int _currentDayIndex = PlayerPrefs.GetInt (DailyBonusScript._dailyBonusDaysCount);
 
@@ -135,38 +133,38 @@ public class DailyBonusUIHandler : MonoBehaviour {
 		switch(_currentDayIndex){
 
 		case 0x1:
-			_gainedArrow += 250;
+			_totalCoins += 250;
 			break;
 
 		case 0x2:
-			_gainedArrow += 500;
+			_totalCoins += 500;
 			break;
 		case 0x3:
-			_gainedArrow += 750;
-			_gainedCoins += 10;
+			_totalCoins += 750;
+			_totalArrows += 10;
 			break;
 		case 0x4:
-			_gainedArrow += 1000;
-			_gainedCoins += 15;
+			_totalCoins += 1000;
+			_totalArrows += 15;
 			break;
 		case 0x5:
-			_gainedArrow += 2000;
-			_gainedCoins += 25;
+			_totalCoins += 2000;
+			_totalArrows += 25;
 			break;
 
 		case 0x6:
-			_gainedArrow += 3000;
-			_gainedCoins += 50;
+			_totalCoins += 3000;
+			_totalArrows += 50;
 			break;
 		case 0x7:
-			_gainedArrow += 5000;
-			_gainedCoins += 100;
+			_totalCoins += 5000;
+			_totalArrows += 100;
 			break;
 			
 		}
 				
-		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, _gainedArrow);
-		PlayerPrefs.SetInt (StaticVariables._sTotalArrows, _gainedCoins);
+		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, _totalCoins);
+		PlayerPrefs.SetInt (StaticVariables._sTotalArrows, _totalArrows);
 		PlayerPrefs.SetInt (DailyBonusScript._dailyBonusClaimed, 1);
 		OnCloseClick ();
 	}

@@ -313,13 +313,13 @@ public class ExternalInterfaceHandler : MonoBehaviour
 		/// </summary>
 		public string getStringForBuyButtons(int buttonId)
 		{			
-			string tempStr = "Buy";
+			string buttonText = "Buy";
 			if(MyAdsManager.myScript)
 			{
-				tempStr = PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
+				buttonText = PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
 			}		
 			
-			return tempStr;
+			return buttonText;
 			
 		}
 		 

@@ -15,8 +15,8 @@ public class HourlyBonus : MonoBehaviour {
 	/// </summary>
 	public static bool isHourlyBonusAvaliable = true;
 
-	private string _LastBonusEnabledTime = "LastBonusEnabledTime";
-	private string _NextBonusEnableTime = "NextBonusTime";
+	private string _LastBonusEnabledTimeKey = "LastBonusEnabledTime";
+	private string _NextBonusEnableTimeKey = "NextBonusTime";
 
 
 	public Image _HourlyBonusButton;
@@ -78,19 +78,19 @@ public class HourlyBonus : MonoBehaviour {
 	/// once the stored time has passed.
 	/// </summary>
 	private void CheckForBonusOnStart() {
-		if (PlayerPrefs.HasKey (_LastBonusEnabledTime) == false) {
+		if (PlayerPrefs.HasKey (_LastBonusEnabledTimeKey) == false) {
 			isHourlyBonusAvaliable = false;
-			PlayerPrefs.SetString (_LastBonusEnabledTime, System.DateTime.Now.ToString ());
+			PlayerPrefs.SetString (_LastBonusEnabledTimeKey, System.DateTime.Now.ToString ());
 
-			PlayerPrefs.SetString (_NextBonusEnableTime, System.DateTime.Now.AddHours(hourDiff).ToString());
+			PlayerPrefs.SetString (_NextBonusEnableTimeKey, System.DateTime.Now.AddHours(hourDiff).ToString());
 			EnableButtonIfHourlyBonusAvaliable ();
 		} else {
 
 			// DateTime.Parse reads the string ToString wrote using the current culture; a device
 			// culture change between runs can make Parse throw.
-			_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTime));
+			_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTimeKey));
 
-			_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTime));
+			_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTimeKey));
 
 			isHourlyBonusAvaliable = false;
 
@@ -99,20 +99,20 @@ public class HourlyBonus : MonoBehaviour {
 		}
 		// Both branches end here, so the fields are always read from the saved strings, including
 		// the ones written just above.
-		_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTime));
-		_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTime));
+		_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTimeKey));
+		_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTimeKey));
 
 	}
 
 
 	private void OnBonusClaimResetValues() {
 
-		PlayerPrefs.SetString (_LastBonusEnabledTime, System.DateTime.Now.ToString ());
+		PlayerPrefs.SetString (_LastBonusEnabledTimeKey, System.DateTime.Now.ToString ());
 
-		PlayerPrefs.SetString (_NextBonusEnableTime, System.DateTime.Now.AddHours (hourDiff).ToString ());
+		PlayerPrefs.SetString (_NextBonusEnableTimeKey, System.DateTime.Now.AddHours (hourDiff).ToString ());
 
-		_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTime));
-		_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTime));
+		_LastClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_LastBonusEnabledTimeKey));
+		_NExtClaimedTime = System.DateTime.Parse (PlayerPrefs.GetString (_NextBonusEnableTimeKey));
 
 		isHourlyBonusAvaliable = false;
 
@@ -126,9 +126,9 @@ public class HourlyBonus : MonoBehaviour {
 
 		// Arrows are kept in PlayerPrefs, so the grant is written straight to storage before the
 		// cooldown resets.
-		int iTotalCoins = PlayerPrefs.GetInt (StaticVariables._sTotalArrows);
-		iTotalCoins += _hourlyBonusArrowCount;
-		PlayerPrefs.SetInt (StaticVariables._sTotalArrows, iTotalCoins);
+		int iTotalArrows = PlayerPrefs.GetInt (StaticVariables._sTotalArrows);
+		iTotalArrows += _hourlyBonusArrowCount;
+		PlayerPrefs.SetInt (StaticVariables._sTotalArrows, iTotalArrows);
 
 	
 

@@ -16,7 +16,7 @@ public class InAppOffers : MonoBehaviour {
     public Sprite[] _Offers;
     public Text _BuyCost1;
 
-    private string isOfferClaimed = "Archery_IsOfferClaimed";
+    private string offerClaimedKey = "Archery_IsOfferClaimed";
 
 	/// <summary>
 	/// The button starts hidden, so any day outside 1 to 3 never shows an offer.
@@ -32,7 +32,7 @@ public class InAppOffers : MonoBehaviour {
 		if (_iOfferDaysCount >= 1 && _iOfferDaysCount <= 3) {
 			// The day number is appended to the key, so each day's claim is tracked on its own,
 			// e.g. "Archery_IsOfferClaimed2".
-			isOfferClaimed += _iOfferDaysCount;
+			offerClaimedKey += _iOfferDaysCount;
 			if (_iOfferDaysCount >= 1 && _iOfferDaysCount <= 3) {
 				if (_OfferBtn != null) {
 					_OfferBtn.SetActive (true);
@@ -40,7 +40,7 @@ public class InAppOffers : MonoBehaviour {
 
 				switch (_iOfferDaysCount) {
 				case 1:
-					if (PlayerPrefs.HasKey (isOfferClaimed) == true) {
+					if (PlayerPrefs.HasKey (offerClaimedKey) == true) {
 						if (_OfferBtn != null) {
 							_OfferBtn.SetActive (false);
 						}
@@ -50,7 +50,7 @@ public class InAppOffers : MonoBehaviour {
 					
 					break;
 				case 2:
-					if (PlayerPrefs.HasKey (isOfferClaimed) == true) {
+					if (PlayerPrefs.HasKey (offerClaimedKey) == true) {
 						if (_OfferBtn != null) {
 							_OfferBtn.SetActive (false);
 						}
@@ -59,7 +59,7 @@ public class InAppOffers : MonoBehaviour {
 					}
 					break;
 				case 3:
-					if (PlayerPrefs.HasKey (isOfferClaimed) == true) {
+					if (PlayerPrefs.HasKey (offerClaimedKey) == true) {
 						if (_OfferBtn != null) {
 							_OfferBtn.SetActive (false);
 						}

@@ -51,18 +51,18 @@ public class LoadingPage : MonoBehaviour {
         string _inst = string.Empty;
         // The integer Range excludes its maximum, giving 0 to 6, so 5 and 6 both show the last
         // tip.
-        int ite = Random.Range(0, 7);
-        if(ite==0)
+        int tipIndex = Random.Range(0, 7);
+        if(tipIndex==0)
             _inst="Each track has alternative routes.Some are ideal for performaing tricks, others are good for speed.";
-        else if (ite == 1)
+        else if (tipIndex == 1)
             _inst = "Perform more stunts and earn coins.";
-        else if (ite == 2)
+        else if (tipIndex == 2)
             _inst = "Upgrade your character and have more chances to earn coins.";
-        else if (ite == 3)
+        else if (tipIndex == 3)
             _inst = "Come back daily to get suprise gifts from daily bonus.";
-        else if (ite == 4)
+        else if (tipIndex == 4)
             _inst = "10xp = 1 coins, So earn more points through stunts and earn more coins.";
-        else if (ite == 5 || ite > 5)
+        else if (tipIndex == 5 || tipIndex > 5)
             _inst = "Perform combo stunts and get more XP points.";
         
         return _inst;

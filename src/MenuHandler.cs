@@ -135,41 +135,41 @@ public class MenuHandler : MonoBehaviour {
 
         for (int _iWorld = 1; _iWorld <= StaticVariables._iTotalWorlds; _iWorld++)
         {
-            string _sKey = StaticVariables._sLevelsUnlockedInWorld + _iWorld;
-            if (!PlayerPrefs.HasKey(_sKey))
+            string _sLevelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld + _iWorld;
+            if (!PlayerPrefs.HasKey(_sLevelsUnlockedKey))
             {
-                PlayerPrefs.SetInt(_sKey, 1);
+                PlayerPrefs.SetInt(_sLevelsUnlockedKey, 1);
             }
-            string _sKey2 = StaticVariables._sStarsForLevels + _iWorld;
+            string _sLevelStarsKey = StaticVariables._sStarsForLevels + _iWorld;
             for (int _iLevel = 1; _iLevel <= StaticVariables._iTotalLevels; _iLevel++)
             {
-                _sKey2 = StaticVariables._sStarsForLevels + _iWorld + "_" + _iLevel;
-                if (!PlayerPrefs.HasKey(_sKey2))
+                _sLevelStarsKey = StaticVariables._sStarsForLevels + _iWorld + "_" + _iLevel;
+                if (!PlayerPrefs.HasKey(_sLevelStarsKey))
                 {
-                    PlayerPrefs.SetInt(_sKey2, 0);
+                    PlayerPrefs.SetInt(_sLevelStarsKey, 0);
                 }
             }
             // Four upgrade slots per world, seeded with 10000. SetDataFromCloud also uses 10000 as
             // its fallback when comparing these slots.
             for (int _iUpgradeIndex = 1; _iUpgradeIndex <= 4; _iUpgradeIndex++)
             {
-                string _sTemp = StaticVariables._sUpgradedStateOfBow + _iWorld + "_" + _iUpgradeIndex;
-                if (!PlayerPrefs.HasKey(_sTemp))
+                string _sUpgradeKey = StaticVariables._sUpgradedStateOfBow + _iWorld + "_" + _iUpgradeIndex;
+                if (!PlayerPrefs.HasKey(_sUpgradeKey))
                 {
-                    PlayerPrefs.SetInt(_sTemp, 10000);
+                    PlayerPrefs.SetInt(_sUpgradeKey, 10000);
                 }
             }
 
-            string _sKey3 = StaticVariables._sTotalUnlockedBowPerWorld + _iWorld;
-            if (!PlayerPrefs.HasKey(_sKey3))
+            string _sBowsUnlockedKey = StaticVariables._sTotalUnlockedBowPerWorld + _iWorld;
+            if (!PlayerPrefs.HasKey(_sBowsUnlockedKey))
             {
-                PlayerPrefs.SetInt(_sKey3, 1000);//one digit per bow in the world, in the order listed in the world scene; 1000 means only the first bow is unlocked.
+                PlayerPrefs.SetInt(_sBowsUnlockedKey, 1000);//one digit per bow in the world, in the order listed in the world scene; 1000 means only the first bow is unlocked.
             }
 
-            string _sKey4 = StaticVariables._sTotalUnlockedArrowPerWorld + _iWorld;
-            if (!PlayerPrefs.HasKey(_sKey4))
+            string _sArrowsUnlockedKey = StaticVariables._sTotalUnlockedArrowPerWorld + _iWorld;
+            if (!PlayerPrefs.HasKey(_sArrowsUnlockedKey))
             {
-                PlayerPrefs.SetInt(_sKey4, 1000);//one digit per arrow in the world, in the order listed in the world scene; 1000 means only the first arrow is unlocked.
+                PlayerPrefs.SetInt(_sArrowsUnlockedKey, 1000);//one digit per arrow in the world, in the order listed in the world scene; 1000 means only the first arrow is unlocked.
             }
         }
     }
@@ -191,20 +191,20 @@ public class MenuHandler : MonoBehaviour {
     void CheckForBuyButtonVisibilities()
     {
         int _iLevelCount = 0, _iArrowCount = 0, _iBowCount = 0;
-        for (int _iTempWorldCount = 1; _iTempWorldCount <= StaticVariables._iTotalWorlds; _iTempWorldCount++)
+        for (int _iWorld = 1; _iWorld <= StaticVariables._iTotalWorlds; _iWorld++)
         {
-            string _sTempKey = StaticVariables._sLevelsUnlockedInWorld + _iTempWorldCount;
-            if (PlayerPrefs.GetInt(_sTempKey) == StaticVariables._iTotalLevels)
+            string _sLevelsKey = StaticVariables._sLevelsUnlockedInWorld + _iWorld;
+            if (PlayerPrefs.GetInt(_sLevelsKey) == StaticVariables._iTotalLevels)
             {
                 _iLevelCount++;
             }
-            string _sTempKey2 = StaticVariables._sTotalUnlockedBowPerWorld + _iTempWorldCount;
-            if (PlayerPrefs.GetInt(_sTempKey2) == 1111)
+            string _sBowsKey = StaticVariables._sTotalUnlockedBowPerWorld + _iWorld;
+            if (PlayerPrefs.GetInt(_sBowsKey) == 1111)
             {
                 _iBowCount++;
             }
-            string _sTempKey3 = StaticVariables._sTotalUnlockedArrowPerWorld + _iTempWorldCount;
-            if (PlayerPrefs.GetInt(_sTempKey3) == 1111)
+            string _sArrowsKey = StaticVariables._sTotalUnlockedArrowPerWorld + _iWorld;
+            if (PlayerPrefs.GetInt(_sArrowsKey) == 1111)
             {
                 _iArrowCount++;
             }
@@ -240,9 +240,9 @@ public class MenuHandler : MonoBehaviour {
     /// </summary>
     void UnlockAllLevels()
     {
-        for (int _iTempWorldCount = 1; _iTempWorldCount <= StaticVariables._iTotalWorlds; _iTempWorldCount++)
+        for (int _iWorld = 1; _iWorld <= StaticVariables._iTotalWorlds; _iWorld++)
         {
-            string _sTempKey = StaticVariables._sLevelsUnlockedInWorld + _iTempWorldCount;
+            string _sTempKey = StaticVariables._sLevelsUnlockedInWorld + _iWorld;
             PlayerPrefs.SetInt(_sTempKey, StaticVariables._iTotalLevels);
         }
         PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, StaticVariables._iTotalWorlds);
@@ -253,18 +253,18 @@ public class MenuHandler : MonoBehaviour {
 
     public void UnlockAllArrows()
     {
-        for (int _iTempWorldCount = 1; _iTempWorldCount <= StaticVariables._iTotalWorlds; _iTempWorldCount++)
+        for (int _iWorld = 1; _iWorld <= StaticVariables._iTotalWorlds; _iWorld++)
         {
-            string _sTempKey = StaticVariables._sTotalUnlockedArrowPerWorld + _iTempWorldCount;
+            string _sTempKey = StaticVariables._sTotalUnlockedArrowPerWorld + _iWorld;
             PlayerPrefs.SetInt(_sTempKey, 1111);
         }
         CheckForBuyButtonVisibilities();
     }
     public void UnlockAllBows()
     {
-        for (int _iTempWorldCount = 1; _iTempWorldCount <= StaticVariables._iTotalWorlds; _iTempWorldCount++)
+        for (int _iWorld = 1; _iWorld <= StaticVariables._iTotalWorlds; _iWorld++)
         {
-            string _sTempKey = StaticVariables._sTotalUnlockedBowPerWorld + _iTempWorldCount;
+            string _sTempKey = StaticVariables._sTotalUnlockedBowPerWorld + _iWorld;
             PlayerPrefs.SetInt(_sTempKey, 1111);
         }
         CheckForBuyButtonVisibilities();
@@ -577,8 +577,8 @@ public class MenuHandler : MonoBehaviour {
     /// </summary>
     public void AddFreecoins(eBUTTON_CALL_STATE _btnstate)
     {
-        int _iTotalStars = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
-        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _iTotalStars + 500);
+        int _iTotalCoins = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
+        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _iTotalCoins + 500);
     }
     /// <summary>
     /// Purchase callback. Discount grants exactly the same content as the full bundle.
@@ -738,12 +738,12 @@ public class MenuHandler : MonoBehaviour {
     /// The old price uses the same shop index, 3, as the combined unlock button. The new price uses
     /// the last product id. The panel waits Delay seconds before it fills in and appears.
     /// </summary>
-    public IEnumerator ShowOfferPage(string Text, float Delay)
+    public IEnumerator ShowOfferPage(string offerText, float Delay)
     {
         yield return new WaitForSeconds(Delay);
         txt_OldCost.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(3);
         txt_newCost.text = ExternalInterfaceHandler.Instance.getStringForBuyButtons(AdsManager.Instance.productIds.Length-1);
-        txt_OfferContent.text = "" + Text;
+        txt_OfferContent.text = "" + offerText;
         _OfferUI.SetActive(true);
         // The page's Discount and CloseDiscount buttons are answered in the Menu state.
         StartCoroutine(_OfferUI.GetComponent<MenuPopUpEffects>().OnEntryAnimation(e_MENU_STATE.Menu));
@@ -830,35 +830,35 @@ public class MenuHandler : MonoBehaviour {
     /// </summary>
     void SetDataFromCloud(string _sDataFromCloud)
     {
-        string[] _sDataInBP = _sDataFromCloud.Split('_');
+        string[] _sCloudFields = _sDataFromCloud.Split('_');
         string _sKey = string.Empty;
         int _iTempVal = 0;
-        int _iTempVal2 = int.Parse(_sDataInBP[0]);
-        if (_iTempVal2 > PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount, 1))
+        int _iCloudWorldCount = int.Parse(_sCloudFields[0]);
+        if (_iCloudWorldCount > PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount, 1))
         {
-            PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, _iTempVal2);
+            PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, _iCloudWorldCount);
         }
 
         // The levels field has the form "count(stars1/stars2/...)", for example "5(3/2/0/...)".
         // Without a '(' the whole field is skipped.
-        string[] _sTempArr1 = _sDataInBP[1].Split('(');
-        if (_sTempArr1.Length > 1)
+        string[] _sWorld1LevelParts = _sCloudFields[1].Split('(');
+        if (_sWorld1LevelParts.Length > 1)
         {
             _sKey = StaticVariables._sLevelsUnlockedInWorld + 1;
-            _iTempVal = int.Parse(_sTempArr1[0]);
+            _iTempVal = int.Parse(_sWorld1LevelParts[0]);
             if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1))
             {
                 PlayerPrefs.SetInt(_sKey, _iTempVal);
             }
-            string[] _sTempArr2 = _sTempArr1[1].Split('/');
+            string[] _sWorld1Stars = _sWorld1LevelParts[1].Split('/');
             // Stars are merged only when there is an entry for every level. A shorter list is
             // ignored rather than partly applied.
-            if (_sTempArr2.Length >= StaticVariables._iTotalLevels)
+            if (_sWorld1Stars.Length >= StaticVariables._iTotalLevels)
             {
                 for (int _iTempWorldLevel = 1; _iTempWorldLevel <= StaticVariables._iTotalLevels; _iTempWorldLevel++)
                 {
                     _sKey = StaticVariables._sStarsForLevels + 1 + "_" + _iTempWorldLevel;
-                    _iTempVal = int.Parse(_sTempArr2[_iTempWorldLevel - 1]);
+                    _iTempVal = int.Parse(_sWorld1Stars[_iTempWorldLevel - 1]);
                     if (_iTempVal > PlayerPrefs.GetInt(_sKey, 0))
                     {
                         PlayerPrefs.SetInt(_sKey, _iTempVal);
@@ -870,25 +870,25 @@ public class MenuHandler : MonoBehaviour {
 
         // The bows field has the form "code(u1/u2/u3/u4)": the unlock code followed by the four
         // upgrade slots. The codes are compared as plain integers, so 1100 beats 1000.
-        string[] _sTempArr5 = _sDataInBP[2].Split('(');
-        if (_sTempArr5.Length > 1)
+        string[] _sWorld1BowParts = _sCloudFields[2].Split('(');
+        if (_sWorld1BowParts.Length > 1)
         {
-            string _sKey2 = StaticVariables._sTotalUnlockedBowPerWorld + 1;
-            int _iTempVal3 = int.Parse(_sTempArr5[0]);
-            if (_iTempVal3 > PlayerPrefs.GetInt(_sKey2, 1))
+            string _sBowUnlockKey = StaticVariables._sTotalUnlockedBowPerWorld + 1;
+            int _iCloudBowCode = int.Parse(_sWorld1BowParts[0]);
+            if (_iCloudBowCode > PlayerPrefs.GetInt(_sBowUnlockKey, 1))
             {
-                PlayerPrefs.SetInt(_sKey2, _iTempVal3);
+                PlayerPrefs.SetInt(_sBowUnlockKey, _iCloudBowCode);
             }
-            string[] _sTempArr6 = _sTempArr5[1].Split('/');
-            if (_sTempArr6.Length >= 4)
+            string[] _sWorld1BowUpgrades = _sWorld1BowParts[1].Split('/');
+            if (_sWorld1BowUpgrades.Length >= 4)
             {
                 for (int _iUpgradeIndex = 1; _iUpgradeIndex <= 4; _iUpgradeIndex++)
                 {
-                    string _sTemp = StaticVariables._sUpgradedStateOfBow + 1 + "_" + _iUpgradeIndex;
-                    _iTempVal = int.Parse(_sTempArr6[_iUpgradeIndex - 1]);
-                    if (_iTempVal > PlayerPrefs.GetInt(_sTemp, 10000))
+                    string _sUpgradeKey = StaticVariables._sUpgradedStateOfBow + 1 + "_" + _iUpgradeIndex;
+                    _iTempVal = int.Parse(_sWorld1BowUpgrades[_iUpgradeIndex - 1]);
+                    if (_iTempVal > PlayerPrefs.GetInt(_sUpgradeKey, 10000))
                     {
-                        PlayerPrefs.SetInt(_sTemp, _iTempVal);
+                        PlayerPrefs.SetInt(_sUpgradeKey, _iTempVal);
                     }
                 }
             }
@@ -896,28 +896,28 @@ public class MenuHandler : MonoBehaviour {
 
         // The arrows field is a bare code with no parenthesised part.
         _sKey = StaticVariables._sTotalUnlockedArrowPerWorld + 1;
-        _iTempVal = int.Parse(_sDataInBP[3]);
+        _iTempVal = int.Parse(_sCloudFields[3]);
         if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1000))
         {
             PlayerPrefs.SetInt(_sKey, _iTempVal);
         }
 
-        string[] _sTempArr3 = _sDataInBP[4].Split('(');
-        if (_sTempArr3.Length > 1)
+        string[] _sWorld2LevelParts = _sCloudFields[4].Split('(');
+        if (_sWorld2LevelParts.Length > 1)
         {
             _sKey = StaticVariables._sLevelsUnlockedInWorld + 2;
-            _iTempVal = int.Parse(_sTempArr3[0]);
+            _iTempVal = int.Parse(_sWorld2LevelParts[0]);
             if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1))
             {
                 PlayerPrefs.SetInt(_sKey, _iTempVal);
             }
-            string[] _sTempArr4 = _sTempArr3[1].Split('/');
-            if (_sTempArr4.Length >= StaticVariables._iTotalLevels)
+            string[] _sWorld2Stars = _sWorld2LevelParts[1].Split('/');
+            if (_sWorld2Stars.Length >= StaticVariables._iTotalLevels)
             {
                 for (int _iTempWorldLevel = 1; _iTempWorldLevel <= StaticVariables._iTotalLevels; _iTempWorldLevel++)
                 {
                     _sKey = StaticVariables._sStarsForLevels + 2 + "_" + _iTempWorldLevel;
-                    _iTempVal = int.Parse(_sTempArr4[_iTempWorldLevel - 1]);
+                    _iTempVal = int.Parse(_sWorld2Stars[_iTempWorldLevel - 1]);
                     if (_iTempVal > PlayerPrefs.GetInt(_sKey, 0))
                     {
                         PlayerPrefs.SetInt(_sKey, _iTempVal);
@@ -926,53 +926,53 @@ public class MenuHandler : MonoBehaviour {
             }
         }
 
-        string[] _sTempArr7 = _sDataInBP[5].Split('(');
-        if (_sTempArr7.Length > 1)
+        string[] _sWorld2BowParts = _sCloudFields[5].Split('(');
+        if (_sWorld2BowParts.Length > 1)
         {
-            string _sKey2 = StaticVariables._sTotalUnlockedBowPerWorld + 2;
-            int _iTempVal3 = int.Parse(_sTempArr7[0]);
-            if (_iTempVal3 > PlayerPrefs.GetInt(_sKey2, 1))
+            string _sBowUnlockKey = StaticVariables._sTotalUnlockedBowPerWorld + 2;
+            int _iCloudBowCode = int.Parse(_sWorld2BowParts[0]);
+            if (_iCloudBowCode > PlayerPrefs.GetInt(_sBowUnlockKey, 1))
             {
-                PlayerPrefs.SetInt(_sKey2, _iTempVal3);
+                PlayerPrefs.SetInt(_sBowUnlockKey, _iCloudBowCode);
             }
-            string[] _sTempArr8 = _sTempArr7[1].Split('/');
-            if (_sTempArr8.Length >= 4)
+            string[] _sWorld2BowUpgrades = _sWorld2BowParts[1].Split('/');
+            if (_sWorld2BowUpgrades.Length >= 4)
             {
                 for (int _iUpgradeIndex = 1; _iUpgradeIndex <= 4; _iUpgradeIndex++)
                 {
-                    string _sTemp = StaticVariables._sUpgradedStateOfBow + 2 + "_" + _iUpgradeIndex;
-                    _iTempVal = int.Parse(_sTempArr8[_iUpgradeIndex - 1]);
-                    if (_iTempVal > PlayerPrefs.GetInt(_sTemp, 10000))
+                    string _sUpgradeKey = StaticVariables._sUpgradedStateOfBow + 2 + "_" + _iUpgradeIndex;
+                    _iTempVal = int.Parse(_sWorld2BowUpgrades[_iUpgradeIndex - 1]);
+                    if (_iTempVal > PlayerPrefs.GetInt(_sUpgradeKey, 10000))
                     {
-                        PlayerPrefs.SetInt(_sTemp, _iTempVal);
+                        PlayerPrefs.SetInt(_sUpgradeKey, _iTempVal);
                     }
                 }
             }
         }
 
         _sKey = StaticVariables._sTotalUnlockedArrowPerWorld + 2;
-        _iTempVal = int.Parse(_sDataInBP[6]);
+        _iTempVal = int.Parse(_sCloudFields[6]);
         if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1000))
         {
             PlayerPrefs.SetInt(_sKey, _iTempVal);
         }
 
-        string[] _sTempArr9 = _sDataInBP[7].Split('(');
-        if (_sTempArr9.Length > 1)
+        string[] _sWorld3LevelParts = _sCloudFields[7].Split('(');
+        if (_sWorld3LevelParts.Length > 1)
         {
             _sKey = StaticVariables._sLevelsUnlockedInWorld + 3;
-            _iTempVal = int.Parse(_sTempArr9[0]);
+            _iTempVal = int.Parse(_sWorld3LevelParts[0]);
             if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1))
             {
                 PlayerPrefs.SetInt(_sKey, _iTempVal);
             }
-            string[] _sTempArr10 = _sTempArr9[1].Split('/');
-            if (_sTempArr10.Length >= StaticVariables._iTotalLevels)
+            string[] _sWorld3Stars = _sWorld3LevelParts[1].Split('/');
+            if (_sWorld3Stars.Length >= StaticVariables._iTotalLevels)
             {
                 for (int _iTempWorldLevel = 1; _iTempWorldLevel <= StaticVariables._iTotalLevels; _iTempWorldLevel++)
                 {
                     _sKey = StaticVariables._sStarsForLevels + 3 + "_" + _iTempWorldLevel;
-                    _iTempVal = int.Parse(_sTempArr10[_iTempWorldLevel - 1]);
+                    _iTempVal = int.Parse(_sWorld3Stars[_iTempWorldLevel - 1]);
                     if (_iTempVal > PlayerPrefs.GetInt(_sKey, 0))
                     {
                         PlayerPrefs.SetInt(_sKey, _iTempVal);
@@ -981,50 +981,50 @@ public class MenuHandler : MonoBehaviour {
             }
         }
 
-        string[] _sTempArr11 = _sDataInBP[8].Split('(');
-        if (_sTempArr11.Length > 1)
+        string[] _sWorld3BowParts = _sCloudFields[8].Split('(');
+        if (_sWorld3BowParts.Length > 1)
         {
-            string _sKey2 = StaticVariables._sTotalUnlockedBowPerWorld + 3;
-            int _iTempVal3 = int.Parse(_sTempArr11[0]);
-            if (_iTempVal3 > PlayerPrefs.GetInt(_sKey2, 1))
+            string _sBowUnlockKey = StaticVariables._sTotalUnlockedBowPerWorld + 3;
+            int _iCloudBowCode = int.Parse(_sWorld3BowParts[0]);
+            if (_iCloudBowCode > PlayerPrefs.GetInt(_sBowUnlockKey, 1))
             {
-                PlayerPrefs.SetInt(_sKey2, _iTempVal3);
+                PlayerPrefs.SetInt(_sBowUnlockKey, _iCloudBowCode);
             }
-            string[] _sTempArr12 = _sTempArr11[1].Split('/');
-            if (_sTempArr12.Length >= 4)
+            string[] _sWorld3BowUpgrades = _sWorld3BowParts[1].Split('/');
+            if (_sWorld3BowUpgrades.Length >= 4)
             {
                 for (int _iUpgradeIndex = 1; _iUpgradeIndex <= 4; _iUpgradeIndex++)
                 {
-                    string _sTemp = StaticVariables._sUpgradedStateOfBow + 3 + "_" + _iUpgradeIndex;
-                    _iTempVal = int.Parse(_sTempArr12[_iUpgradeIndex - 1]);
-                    if (_iTempVal > PlayerPrefs.GetInt(_sTemp, 10000))
+                    string _sUpgradeKey = StaticVariables._sUpgradedStateOfBow + 3 + "_" + _iUpgradeIndex;
+                    _iTempVal = int.Parse(_sWorld3BowUpgrades[_iUpgradeIndex - 1]);
+                    if (_iTempVal > PlayerPrefs.GetInt(_sUpgradeKey, 10000))
                     {
-                        PlayerPrefs.SetInt(_sTemp, _iTempVal);
+                        PlayerPrefs.SetInt(_sUpgradeKey, _iTempVal);
                     }
                 }
             }
         }
 
         _sKey = StaticVariables._sTotalUnlockedArrowPerWorld + 3;
-        _iTempVal = int.Parse(_sDataInBP[9]);
+        _iTempVal = int.Parse(_sCloudFields[9]);
         if (_iTempVal > PlayerPrefs.GetInt(_sKey, 1000))
         {
             PlayerPrefs.SetInt(_sKey, _iTempVal);
         }
 
-        int _iSavedCoins = int.Parse(_sDataInBP[10]);
+        int _iSavedCoins = int.Parse(_sCloudFields[10]);
         if (_iSavedCoins > PlayerPrefs.GetInt(StaticVariables._sTotalCoins, 0))
         {
             PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _iSavedCoins);
         }
 
-        int _iSavedTotalStars = int.Parse(_sDataInBP[11]);
+        int _iSavedTotalStars = int.Parse(_sCloudFields[11]);
         if (_iSavedTotalStars > PlayerPrefs.GetInt(StaticVariables._sTotalStarsInGame, 0))
         {
             PlayerPrefs.SetInt(StaticVariables._sTotalStarsInGame, _iSavedTotalStars);
         }
 
-        int _iSavedTotalArrows = int.Parse(_sDataInBP[12]);
+        int _iSavedTotalArrows = int.Parse(_sCloudFields[12]);
         if (_iSavedTotalArrows > PlayerPrefs.GetInt(StaticVariables._sTotalArrows, 0))
         {
             PlayerPrefs.SetInt(StaticVariables._sTotalArrows, _iSavedTotalArrows);

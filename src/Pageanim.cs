@@ -12,13 +12,13 @@ public class Pageanim : MonoBehaviour {
 
 	void OnEnable()
 	{
-		float test = 0.4f;
+		float itemDelay = 0.4f;
 		for(int i=0;i<Allobjs.Length;i++)
 		{
-			iTween.PunchScale(Allobjs[i].gameObject, iTween.Hash("x", Volume,"y", Volume, "time", Timetofinish,"delay", test,"easetype", "easeoutback"));
+			iTween.PunchScale(Allobjs[i].gameObject, iTween.Hash("x", Volume,"y", Volume, "time", Timetofinish,"delay", itemDelay,"easetype", "easeoutback"));
 			// Each item starts Delay seconds after the one before it, beginning at 0.4 s; with
 			// 0.1, the third starts at 0.6 s.
-			test+=Delay;
+			itemDelay+=Delay;
 		}
 		if(_ScrollView!=null){
 			OnenablechangeScroll();
@@ -29,16 +29,16 @@ public class Pageanim : MonoBehaviour {
 	void OnenablechangeScroll()
 	{
 		{
-			float fnew = 1.0f;
+			float scrollFraction = 1.0f;
 			
-			string _SCompleteName = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
+			string _sLevelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
 			
-			int iCurrLevel = PlayerPrefs.GetInt(_SCompleteName);
-			// An unlocked count of 15 gives fnew 0.5 and x 3000; a count of 30 gives 0.
-			fnew = 1.0f -  (iCurrLevel/30.0f) ;
+			int iCurrLevel = PlayerPrefs.GetInt(_sLevelsUnlockedKey);
+			// An unlocked count of 15 gives scrollFraction 0.5 and x 3000; a count of 30 gives 0.
+			scrollFraction = 1.0f -  (iCurrLevel/(float)StaticVariables._iTotalLevels) ;
 			
 			if(_ScrollView)
-				_ScrollView.GetComponent<UnityEngine.UI.ScrollRect>().content.anchoredPosition = new Vector2(6000*fnew,_ScrollView.GetComponent<UnityEngine.UI.ScrollRect>().content.anchoredPosition.y);
+				_ScrollView.GetComponent<UnityEngine.UI.ScrollRect>().content.anchoredPosition = new Vector2(6000*scrollFraction,_ScrollView.GetComponent<UnityEngine.UI.ScrollRect>().content.anchoredPosition.y);
 		}
 		lastWorld = StaticVariables._iSelectedWorld;
 	}

@@ -8,7 +8,7 @@ using System.Collections;
 /// </summary>
 public class ShareContentScript : MonoBehaviour
 {
-    int shareContent;
+    int shareFactIndex;
     public Text _shareFactText, _shareRewardText;
     public GameObject _ShareBtn, _CloseBtn;
     /// <summary>
@@ -20,9 +20,9 @@ public class ShareContentScript : MonoBehaviour
     public IEnumerator OnEntryAnimation(e_GAME_UI_STATE nextState)
     {
         // The int overload excludes the upper bound, so the index falls between 0 and Length-1.
-        shareContent = Random.Range(0, _ShareFact.Length);
-        _shareFactText.text = string.Empty + _ShareFact[shareContent];
-        StaticVariables._StrinToShare = _ShareFact[shareContent];
+        shareFactIndex = Random.Range(0, _ShareFact.Length);
+        _shareFactText.text = string.Empty + _ShareFact[shareFactIndex];
+        StaticVariables._StrinToShare = _ShareFact[shareFactIndex];
 
         // Removes any running tween first so that an older move cannot fight the new slide-in.
         if (GetComponent<iTween>())
