@@ -13,7 +13,7 @@ public class ArrowPurchaseHandler : MonoBehaviour
 	/// <summary>
 	/// Hours of free arrows granted by the current purchase; 0 means the purchase gives none.
 	/// </summary>
-	private int isUpdateTimer ;
+	private int freeArrowHours ;
 
 
 	void Awake()
@@ -65,7 +65,7 @@ public class ArrowPurchaseHandler : MonoBehaviour
 	public void OnArrowPurchase(int tag)
 	{
 		// Reset so hours from an earlier purchase do not carry over.
-		isUpdateTimer = 0;
+		freeArrowHours = 0;
 
 		int _iCurArrowVal = 0;
 		int iCoinsSpentForArrow = 0;
@@ -103,22 +103,22 @@ public class ArrowPurchaseHandler : MonoBehaviour
 			iCoinsSpentForArrow += StaticVariables._iArrow7CoinCount;
 			break;
 		case 8:
-			isUpdateTimer = 1;
+			freeArrowHours = 1;
 			iCoinsSpentForArrow += StaticVariables._iArrow8CoinCount;
 			break;
 		case 9:
-			isUpdateTimer = 24;
+			freeArrowHours = 24;
 			iCoinsSpentForArrow += StaticVariables._iArrow9CoinCount;
 			break;
 		}
 
 		int _currenttotalCoinBalance = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
-		if(isUpdateTimer != 0 && PlayerPrefs.HasKey(StaticVariables._ArrowFreeTime))
+		if(freeArrowHours != 0 && PlayerPrefs.HasKey(StaticVariables._ArrowFreeTime))
 		{
-			DateTime tempdate = DateTime.Parse(PlayerPrefs.GetString(StaticVariables._ArrowFreeTime));
+			DateTime freeTimeEnd = DateTime.Parse(PlayerPrefs.GetString(StaticVariables._ArrowFreeTime));
 
 			// A pass purchase is refused while the stored end time is more than an hour ahead.
-			if((tempdate - DateTime.Now).TotalHours > 1)
+			if((freeTimeEnd - DateTime.Now).TotalHours > 1)
 			{
 				return;
 			}
@@ -150,7 +150,7 @@ public class ArrowPurchaseHandler : MonoBehaviour
 		
 		PlayerPrefs.SetInt(StaticVariables._sTotalArrows,_currenttotalArrowsBalance );
 
-		if(isUpdateTimer != 0)
+		if(freeArrowHours != 0)
 		{
 			updateArrowFreeTime();
 		}
@@ -178,29 +178,29 @@ public class ArrowPurchaseHandler : MonoBehaviour
 	public void updateCoinAndArrowCountInGame()
 	{
 		// The arrow total goes to _ArrowCount and the coin total to _CoinCount.
-		int _tcoin = PlayerPrefs.GetInt(StaticVariables._sTotalArrows);
-		int _tArrow = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
+		int _totalArrows = PlayerPrefs.GetInt(StaticVariables._sTotalArrows);
+		int _totalCoins = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
 		
 		if(_ArrowCount)
 		{
-			_ArrowCount.GetComponent<Text>().text = ""+_tcoin;
+			_ArrowCount.GetComponent<Text>().text = ""+_totalArrows;
 		}
 		
 		if(_CoinCount)
 		{
-			_CoinCount.GetComponent<Text>().text =""+_tArrow;
+			_CoinCount.GetComponent<Text>().text =""+_totalCoins;
 		}
 	}
 
 	void updateArrowFreeTime()
 	{
-		DateTime temptime = DateTime.Now;
+		DateTime freeTimeEnd = DateTime.Now;
 		
 		// A new end time replaces the stored one rather than extending it; for example, buying at
 		// 10:00 with tag 9 ends at 10:00 the next day.
-		temptime = temptime.AddHours(isUpdateTimer);
+		freeTimeEnd = freeTimeEnd.AddHours(freeArrowHours);
 		
-		PlayerPrefs.SetString(StaticVariables._ArrowFreeTime , temptime.ToString());
+		PlayerPrefs.SetString(StaticVariables._ArrowFreeTime , freeTimeEnd.ToString());
 		
 		TimerForFreeArrows.SetActive(true);
 		TimerForFreeArrows.GetComponent<FreeArrowTimer>().UpdateNewTimer();

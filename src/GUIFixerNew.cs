@@ -17,7 +17,7 @@ public class GUIFixerNew : MonoBehaviour {
 	
 	public List<Component> GUIObjs;
 	
-	int TextValue;
+	int screenWidth;
 	float GUITextureHeight;
 	float GUITextureWidth;
 	
@@ -26,7 +26,7 @@ public class GUIFixerNew : MonoBehaviour {
 	{	
 		GUIPageWidth = 1280.0f;
 		GUIPageHeight = 800.0f;
-		TextValue = Screen.width;
+		screenWidth = Screen.width;
 		if(GUIObj != null)
 		{
 			GUIObjs = new List<Component> ( GUIObj.GetComponentsInChildren(typeof(GUITexture)) );
@@ -61,7 +61,7 @@ public class GUIFixerNew : MonoBehaviour {
 		for(int k=0;k<Texts.Length;k++)
 		{
 			// Font size follows screen width, for example 1280 / 55 = 23 with integer division.
-			Texts[k].fontSize = TextValue/55;
+			Texts[k].fontSize = screenWidth/55;
 		}
 		for(int z=0;z<FullScreenTex.Length;z++)
 		{
@@ -72,11 +72,11 @@ public class GUIFixerNew : MonoBehaviour {
 	}
 	
 	
-	void GuiTextureSizer(GUITexture GUITextureName)
+	void GuiTextureSizer(GUITexture guiTexture)
 	{
 			// Keeps each texture's share of the reference page, for example a 640-pixel-wide
 			// texture fills half of any screen width.
-			GUITextureName.pixelInset = new Rect (0,0,Screen.width * (GUITextureName.texture.width/GUIPageWidth), Screen.height * (GUITextureName.texture.height/GUIPageHeight));
+			guiTexture.pixelInset = new Rect (0,0,Screen.width * (guiTexture.texture.width/GUIPageWidth), Screen.height * (guiTexture.texture.height/GUIPageHeight));
 	}	
 	
 }

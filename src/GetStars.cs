@@ -10,14 +10,14 @@ public class GetStars : MonoBehaviour {
 
 	void Awake () {
 	
-		int ui = 0;
+		int starIndex = 0;
 		_stars= new GameObject[StarBase.transform.childCount];
 		
 		foreach (Transform child in StarBase.transform )
 		{
-			_stars[ui]=child.gameObject;
-			_stars[ui].SetActive(false);
-			ui++;
+			_stars[starIndex]=child.gameObject;
+			_stars[starIndex].SetActive(false);
+			starIndex++;
 		}
 	}
 
@@ -30,12 +30,12 @@ public class GetStars : MonoBehaviour {
 	{
 		
 		// The object name must hold an integer from its sixth character on, or Parse throws.
-		int i = int.Parse(gameObject.name.Substring(5));
+		int levelNo = int.Parse(gameObject.name.Substring(5));
 		if(LevelSelection.Instance!=null){
 			
-			string _SCompleteName = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
+			string levelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
 			
-			Sprite sprite = LevelSelection.Instance.getSpriteForLevel(i) as Sprite;
+			Sprite sprite = LevelSelection.Instance.getSpriteForLevel(levelNo);
 			
 			GameObject gameObjectLocal = gameObject;
 			
@@ -45,25 +45,24 @@ public class GetStars : MonoBehaviour {
 			gameObjectLocal.transform.GetChild(0).GetComponent<Image>().color = new Color(1,1,1,1f);
 			
 			if(transform.GetComponentInChildren<Text>()){
-				transform.GetComponentInChildren<Text> ().text = ("" + i);
+				transform.GetComponentInChildren<Text> ().text = ("" + levelNo);
 			}
 			
 			// Unlocked when the level number is at most the stored count for this world; a missing
 			// key reads as 0 and locks every level.
-			if(i <= (PlayerPrefs.GetInt(_SCompleteName)))
+			if(levelNo <= (PlayerPrefs.GetInt(levelsUnlockedKey)))
 			{
 			
 				GetComponent<Button>().interactable = true;
 				
-				int iCounting = i;
-				string _SCompleteNameTemp = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld+ "_"+iCounting;
-				int iCountLevel =  PlayerPrefs.GetInt(_SCompleteNameTemp);
+				string starsKey = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld+ "_"+levelNo;
+				int starCount =  PlayerPrefs.GetInt(starsKey);
 				
 				for(int ctr = 0; ctr < _stars.Length; ctr++)
 				{
 					// A stored count N lights the first N stars; for example, 2 shows _stars[0]
 					// and _stars[1].
-					if(iCountLevel-1 >= ctr)
+					if(starCount-1 >= ctr)
 					{
 						_stars[ctr].SetActive(true);
 					}

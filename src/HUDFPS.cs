@@ -45,8 +45,7 @@ public class HUDFPS : MonoBehaviour
             
 
 
-            string format = System.String.Format("{0:F2} FPS", fps);
-            GetComponent<GUIText>().text = format;
+            GetComponent<GUIText>().text = System.String.Format("{0:F2} FPS", fps);
             // Below 10 FPS the text is red, below 30 it is yellow, otherwise green.
             if (fps < 10)
 

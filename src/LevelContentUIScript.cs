@@ -13,11 +13,11 @@ public class LevelContentUIScript : MonoBehaviour {
 	void OnEnable() {
 
 		int NoOfStars = 0;
-		string[] value = gameObject.name.Split ('_');
+		string[] nameParts = gameObject.name.Split ('_');
 
 		// The object name must contain "_" followed by an integer, such as "Level_7", or int.Parse
 		// throws.
-		int _levelNo = int.Parse(value [1]);
+		int _levelNo = int.Parse(nameParts [1]);
 
 		string _sStarsKey = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld + "_" + _levelNo;
 		NoOfStars = PlayerPrefs.GetInt (_sStarsKey);

@@ -215,13 +215,13 @@ public class LevelSelection : MonoBehaviour {
 				PlayerPrefs.SetInt(tempLevelString, 1);
 			}
 
-			string tempLevelLevelString = StaticVariables._sStarsForLevels + i;
+			string starsKey = StaticVariables._sStarsForLevels + i;
 			for (int j = 1; j <= StaticVariables._iTotalLevels; j++) {
 				// Star key per level, such as stars prefix + "2_7" for world 2, level 7. Each
 				// starts at 0.
-				tempLevelLevelString = StaticVariables._sStarsForLevels + i + "_" + j;
-				if (!PlayerPrefs.HasKey(tempLevelLevelString)) {
-					PlayerPrefs.SetInt(tempLevelLevelString, 0);
+				starsKey = StaticVariables._sStarsForLevels + i + "_" + j;
+				if (!PlayerPrefs.HasKey(starsKey)) {
+					PlayerPrefs.SetInt(starsKey, 0);
 				}
 			}
 
@@ -241,17 +241,17 @@ public class LevelSelection : MonoBehaviour {
 			// Ownership per world is a 4-digit string. The thousands digit is item 1 and the ones
 			// digit is item 4, so 1000 means only item 1 is owned and 1111 means all four are
 			// owned.
-			string _temp = StaticVariables._sTotalUnlockedBowPerWorld + i;
+			string bowKey = StaticVariables._sTotalUnlockedBowPerWorld + i;
 
-			if (!PlayerPrefs.HasKey(_temp)) {
-				PlayerPrefs.SetInt(_temp, 1000);
+			if (!PlayerPrefs.HasKey(bowKey)) {
+				PlayerPrefs.SetInt(bowKey, 1000);
 			}
 
 
-			string _tempArrow = StaticVariables._sTotalUnlockedArrowPerWorld + i;
+			string arrowKey = StaticVariables._sTotalUnlockedArrowPerWorld + i;
 
-			if (!PlayerPrefs.HasKey(_tempArrow)) {
-				PlayerPrefs.SetInt(_tempArrow, 1000);
+			if (!PlayerPrefs.HasKey(arrowKey)) {
+				PlayerPrefs.SetInt(arrowKey, 1000);
 			}
 
 		}
@@ -276,15 +276,15 @@ public class LevelSelection : MonoBehaviour {
 				_iLevelsComCount ++;
 			}
 
-			string _temp = StaticVariables._sTotalUnlockedBowPerWorld + i;
+			string bowKey = StaticVariables._sTotalUnlockedBowPerWorld + i;
 
 			// Counts a world only when all four bows are owned (1111).
-			if (PlayerPrefs.GetInt(_temp) == 1111)
+			if (PlayerPrefs.GetInt(bowKey) == 1111)
 				_iBowComCount++;
 
-			string _tempArrow = StaticVariables._sTotalUnlockedArrowPerWorld + i;
+			string arrowKey = StaticVariables._sTotalUnlockedArrowPerWorld + i;
 
-			if (PlayerPrefs.GetInt (_tempArrow) == 1111)
+			if (PlayerPrefs.GetInt (arrowKey) == 1111)
 				_iArrowComCount++;
 		}
 
@@ -348,8 +348,8 @@ public class LevelSelection : MonoBehaviour {
 
 		for (int i = 1; i <= StaticVariables._iTotalWorlds; i++) {
 			
-			string _temp = StaticVariables._sTotalUnlockedArrowPerWorld + i;
-			PlayerPrefs.SetInt(_temp, 1111);
+			string arrowKey = StaticVariables._sTotalUnlockedArrowPerWorld + i;
+			PlayerPrefs.SetInt(arrowKey, 1111);
 
 		}
 		
@@ -359,8 +359,8 @@ public class LevelSelection : MonoBehaviour {
 
 		for (int i = 1; i <= StaticVariables._iTotalWorlds; i++) {
 			
-			string _temp = StaticVariables._sTotalUnlockedBowPerWorld + i;
-			PlayerPrefs.SetInt(_temp, 1111);
+			string bowKey = StaticVariables._sTotalUnlockedBowPerWorld + i;
+			PlayerPrefs.SetInt(bowKey, 1111);
 			
 		}
 		CheckForBuyButtonVisibilities (); 
@@ -958,11 +958,10 @@ public class LevelSelection : MonoBehaviour {
 		}
 		StaticVariables._iSelectedWorld = selected;
 			
-		int tempWorldInt = StaticVariables._iSelectedWorld;
 
 		// The unlocked world count is a count, not a list. World n is open only when n <= count,
 		// so worlds unlock in order.
-		if(tempWorldInt > PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount)){
+		if(StaticVariables._iSelectedWorld > PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount)){
 			StaticVariables.mMenuState = e_MENU_STATE.None;
 			
 			if(selected == 2){
@@ -1001,19 +1000,18 @@ public class LevelSelection : MonoBehaviour {
 	/// "World2_Theme1" and level 4 gives "World2_Theme2".
 	/// </summary>
 	void SetSceneNameBasedOnLevelSelected(){
-		int temp = StaticVariables._iCurrentLevelNo;
 
 
-		string _tempString = "World"+StaticVariables._iSelectedWorld+"_Theme";
+		string sceneName = "World"+StaticVariables._iSelectedWorld+"_Theme";
 		
-		if( temp %2 != 0){ 
-			_tempString+="1";
+		if( StaticVariables._iCurrentLevelNo %2 != 0){ 
+			sceneName+="1";
 		}else{
-			_tempString+="2";
+			sceneName+="2";
 
 		}
 
-		StaticVariables._SceneToLoad = _tempString;
+		StaticVariables._SceneToLoad = sceneName;
 	}
 
 
@@ -1175,24 +1173,24 @@ public class LevelSelection : MonoBehaviour {
 	/// </summary>
 	public Sprite getSpriteForLevel(int levelNo){
 		levelNo = (levelNo-1)%(10);
-		Sprite temp = null;
+		Sprite sprite = null;
 		if(StaticVariables._iSelectedWorld == 1 && levelNo < World1_LevelSelectionImgs.Length){
-			temp = World1_LevelSelectionImgs[levelNo];
+			sprite = World1_LevelSelectionImgs[levelNo];
 		}
 		else if(StaticVariables._iSelectedWorld == 2 && levelNo < World2_LevelSelectionImgs.Length){
-			temp = World2_LevelSelectionImgs[levelNo];
+			sprite = World2_LevelSelectionImgs[levelNo];
 		}
 		else if(StaticVariables._iSelectedWorld == 3 && levelNo < World3_LevelSelectionImgs.Length){
-			temp = World3_LevelSelectionImgs[levelNo];
+			sprite = World3_LevelSelectionImgs[levelNo];
 		}
 		else if(StaticVariables._iSelectedWorld == 4 && levelNo < World4_LevelSelectionImgs.Length){
-			temp = World4_LevelSelectionImgs[levelNo];
+			sprite = World4_LevelSelectionImgs[levelNo];
 		}
 		else if(StaticVariables._iSelectedWorld == 5 && levelNo < World5_LevelSelectionImgs.Length){
-			temp = World5_LevelSelectionImgs[levelNo];
+			sprite = World5_LevelSelectionImgs[levelNo];
 		}
 
-		return temp;
+		return sprite;
 	}
 	#endregion
 
@@ -1499,24 +1497,24 @@ public class LevelSelection : MonoBehaviour {
 	void EnableSelectedArrow3DModel(){
 		DisableAllBowsAndArrows ();
 		EnableParticle (true);
-		int tempselectedBow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
+		int arrowIndex = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
 		
 		// Arrow models use the same world * 4 layout as bows, but the stats below use only the
 		// arrow number.
-		tempselectedBow = tempselectedBow + (tempWorldSelected-1) * 4;
-		tempselectedBow = tempselectedBow - 1;
-		Vector3 scale =  _Arrow3DModels[tempselectedBow].transform.localScale;
-		_Arrow3DModels[tempselectedBow].transform.localScale -= new Vector3 (5f, 5f, 5f);
-		_Arrow3DModels[tempselectedBow].SetActive(true);
-		iTween.ScaleTo (_Arrow3DModels [tempselectedBow], iTween.Hash ("scale", scale, "time",  0.25f,"easetype", iTween.EaseType.easeOutBack,"islocal",true));
+		arrowIndex = arrowIndex + (tempWorldSelected-1) * 4;
+		arrowIndex = arrowIndex - 1;
+		Vector3 scale =  _Arrow3DModels[arrowIndex].transform.localScale;
+		_Arrow3DModels[arrowIndex].transform.localScale -= new Vector3 (5f, 5f, 5f);
+		_Arrow3DModels[arrowIndex].SetActive(true);
+		iTween.ScaleTo (_Arrow3DModels [arrowIndex], iTween.Hash ("scale", scale, "time",  0.25f,"easetype", iTween.EaseType.easeOutBack,"islocal",true));
 
-		tempselectedBow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow)-1;
-		fNormal = _ArrowUpgrades [tempselectedBow].Normal;
-		fFire = _ArrowUpgrades [tempselectedBow].Fire;
-		fLazer = _ArrowUpgrades [tempselectedBow].Lazer;
-		fFantansy = _ArrowUpgrades [tempselectedBow].Fantasy;
-		arrowCost = _ArrowUpgrades [tempselectedBow].CostOfArrow;
+		arrowIndex = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow)-1;
+		fNormal = _ArrowUpgrades [arrowIndex].Normal;
+		fFire = _ArrowUpgrades [arrowIndex].Fire;
+		fLazer = _ArrowUpgrades [arrowIndex].Lazer;
+		fFantansy = _ArrowUpgrades [arrowIndex].Fantasy;
+		arrowCost = _ArrowUpgrades [arrowIndex].CostOfArrow;
 		_ArrowUpdateBtnCostText.text = ""+arrowCost;
 
 		Normal.fillAmount = fNormal;
@@ -1566,9 +1564,9 @@ public class LevelSelection : MonoBehaviour {
 		ExternalInterfaceHandler.Instance.ShowToastMsg ("Congratulations! Bow Unlocked Successfully");
 		int _PurchaseBow = PlayerPrefs.GetInt (StaticVariables._sSelectedBow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int BowPurchaseStateINT = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 5;
 		bool foundBow = false;
 		// Counter 4 to 1 reads the ones digit up to the thousands digit, which matches item 4 to
@@ -1576,30 +1574,30 @@ public class LevelSelection : MonoBehaviour {
 		// example, 1000 with item 3 becomes 1010.
 		while (counter != _PurchaseBow && counter >= 0) {
 			counter--;
-			int temp1 = BowPurchaseStateINT % 10;
+			int digit = BowPurchaseStateINT % 10;
 			BowPurchaseStateINT = BowPurchaseStateINT / 10;
 
 
-			if (temp1 != 1 && counter == _PurchaseBow) {
+			if (digit != 1 && counter == _PurchaseBow) {
 				
-				int tempdatasave = PlayerPrefs.GetInt (temp);
+				int newOwnershipState = PlayerPrefs.GetInt (ownershipKey);
 
 				if (counter == 4) {
 
-					tempdatasave += 1;
+					newOwnershipState += 1;
 
 				} else if (counter == 3) {
 
-					tempdatasave += 10;
+					newOwnershipState += 10;
 
 
 
 				} else if (counter == 2) {
 
-					tempdatasave += 100;
+					newOwnershipState += 100;
 
 				}
-				PlayerPrefs.SetInt (temp, tempdatasave);
+				PlayerPrefs.SetInt (ownershipKey, newOwnershipState);
 			}
 		}
 		CheckForBowBuyOrEquipButton();
@@ -1642,38 +1640,38 @@ public class LevelSelection : MonoBehaviour {
 				
 			} else {
 				
-				string temp = StaticVariables._sTotalUnlockedBowPerWorld + StaticVariables._iSelectedWorld;
+				string ownershipKey = StaticVariables._sTotalUnlockedBowPerWorld + StaticVariables._iSelectedWorld;
 				
-				int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+				int BowPurchaseStateINT = PlayerPrefs.GetInt (ownershipKey);
 				int counter = 5;
 				ExternalInterfaceHandler.Instance.ShowToastMsg ("Congratulations! Bow Unlocked Successfully");
 				bool foundBow = false;
 				while (counter != _PurchaseBow && counter >= 0) {
 					counter--;
-					int temp1 = BowPurchaseStateINT % 10;
+					int digit = BowPurchaseStateINT % 10;
 					BowPurchaseStateINT = BowPurchaseStateINT / 10;
 					
 					
-					if (temp1 != 1 && counter == _PurchaseBow) {
+					if (digit != 1 && counter == _PurchaseBow) {
 						
-						int tempdatasave = PlayerPrefs.GetInt (temp);
+						int newOwnershipState = PlayerPrefs.GetInt (ownershipKey);
 						
 						if (counter == 4) {
 							
-							tempdatasave += 1;
+							newOwnershipState += 1;
 							
 						} else if (counter == 3) {
 							
-							tempdatasave += 10;
+							newOwnershipState += 10;
 							
 							
 							
 						} else if (counter == 2) {
 							
-							tempdatasave += 100;
+							newOwnershipState += 100;
 							
 						}
-						PlayerPrefs.SetInt (temp, tempdatasave);
+						PlayerPrefs.SetInt (ownershipKey, newOwnershipState);
 					}
 				}
 			}
@@ -1687,28 +1685,28 @@ public class LevelSelection : MonoBehaviour {
 		
 		int _PurchaseBow = PlayerPrefs.GetInt(StaticVariables._sSelectedBow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int BowPurchaseStateINT = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 5;
 		bool foundBow = false;
 		while(counter != _PurchaseBow && counter >=0)
 		{
 			counter--;
-			int temp1 = BowPurchaseStateINT % 10;
+			int digit = BowPurchaseStateINT % 10;
 			BowPurchaseStateINT = BowPurchaseStateINT / 10;
 			
-			if (temp1 != 1 && counter == _PurchaseBow) {
+			if (digit != 1 && counter == _PurchaseBow) {
 				
-				int tempdatasave = PlayerPrefs.GetInt (temp);
+				int newOwnershipState = PlayerPrefs.GetInt (ownershipKey);
 				if (counter == 4) {
-					tempdatasave += 1;
+					newOwnershipState += 1;
 				} else if (counter == 3) {
-					tempdatasave += 10;
+					newOwnershipState += 10;
 				} else if (counter == 2) {
-					tempdatasave += 100;
+					newOwnershipState += 100;
 				}
-				PlayerPrefs.SetInt (temp, tempdatasave);
+				PlayerPrefs.SetInt (ownershipKey, newOwnershipState);
 			}
 		}
 		CheckForBowBuyOrEquipButton();
@@ -1721,18 +1719,18 @@ public class LevelSelection : MonoBehaviour {
 	void CheckForBowBuyOrEquipButton(){
 		int _PurchaseBow = PlayerPrefs.GetInt(StaticVariables._sSelectedBow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedBowPerWorld+StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int BowPurchaseStateINT = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 0;
 
 		bool foundBow = false;
 		while (BowPurchaseStateINT > 0) {
 			counter++;
-			int temp1 = BowPurchaseStateINT % 10;
+			int digit = BowPurchaseStateINT % 10;
 			BowPurchaseStateINT = BowPurchaseStateINT / 10;
 			// Digit position p from the right is item 5 - p, so the ones digit is item 4.
-			if (temp1 == 1 && 5 - counter == _PurchaseBow) {
+			if (digit == 1 && 5 - counter == _PurchaseBow) {
 				foundBow = true;
 			}
 		}
@@ -1808,21 +1806,21 @@ public class LevelSelection : MonoBehaviour {
 
 
 		int _PurchaseBow1 = PlayerPrefs.GetInt (StaticVariables._sSelectedBow);
-		int AdMaxCount1 = 0;
+		int AdMaxCount = 0;
 		switch (_PurchaseBow1) {
 			
 		case 2:
-			AdMaxCount1 = 3;
+			AdMaxCount = 3;
 			break;
 		case 3:
-			AdMaxCount1 = 5;
+			AdMaxCount = 5;
 			break;
 		case 4:
-			AdMaxCount1 = 7;
+			AdMaxCount = 7;
 			break;
 		}
 		// Remaining views are the maximum minus the views so far. Bow 1 has a maximum of 0.
-		mTAdCount.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Bow" + StaticVariables._iSelectedWorld + _PurchaseBow1)).ToString ();
+		mTAdCount.text = (AdMaxCount - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Bow" + StaticVariables._iSelectedWorld + _PurchaseBow1)).ToString ();
 
 	}
 
@@ -1853,58 +1851,58 @@ public class LevelSelection : MonoBehaviour {
 		PlayerPrefs.SetInt(StaticVariables._sTotalCoins, coinCount);
 		UpdateCoinAndArrowCount();
 
-		int _PurchaseBow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
+		int selectedArrow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedArrowPerWorld+StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedArrowPerWorld+StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int arrowOwnershipDigits = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 5;
-		bool foundBow = false;
-		while(counter != _PurchaseBow && counter >=0)
+		bool foundArrow = false;
+		while(counter != selectedArrow && counter >=0)
 		{
 			counter--;
-			int temp1 = BowPurchaseStateINT % 10;
-			BowPurchaseStateINT = BowPurchaseStateINT / 10;
+			int digit = arrowOwnershipDigits % 10;
+			arrowOwnershipDigits = arrowOwnershipDigits / 10;
 			
-			if (temp1 != 1 && counter == _PurchaseBow) {
+			if (digit != 1 && counter == selectedArrow) {
 				
-				int tempdatasave = PlayerPrefs.GetInt (temp);
+				int newOwnershipState = PlayerPrefs.GetInt (ownershipKey);
 				if (counter == 4) {
-					tempdatasave += 1;
+					newOwnershipState += 1;
 				} else if (counter == 3) {
-					tempdatasave += 10;
+					newOwnershipState += 10;
 				} else if (counter == 2) {
-					tempdatasave += 100;
+					newOwnershipState += 100;
 				}
 				
-				PlayerPrefs.SetInt (temp, tempdatasave);
+				PlayerPrefs.SetInt (ownershipKey, newOwnershipState);
 			}
 		}
 		CheckForArrowEquipButton();
 	}
 
 	void CheckForArrowEquipButton(){
-		int _PurchaseBow = PlayerPrefs.GetInt(StaticVariables._sSelectedArrow);
+		int selectedArrow = PlayerPrefs.GetInt(StaticVariables._sSelectedArrow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int arrowOwnershipDigits = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 0;
-		bool foundBow = false;
+		bool foundArrow = false;
 
-		while (BowPurchaseStateINT > 0) {
+		while (arrowOwnershipDigits > 0) {
 			
 			counter++;
-			int temp1 = BowPurchaseStateINT % 10;
-			BowPurchaseStateINT = BowPurchaseStateINT / 10;
-			if (temp1 == 1 && 5 - counter == _PurchaseBow) {
+			int digit = arrowOwnershipDigits % 10;
+			arrowOwnershipDigits = arrowOwnershipDigits / 10;
+			if (digit == 1 && 5 - counter == selectedArrow) {
 				
-				foundBow = true;
+				foundArrow = true;
 			}
 		}
 
-		if(foundBow){
-			previouslySelectedArrow = _PurchaseBow;
+		if(foundArrow){
+			previouslySelectedArrow = selectedArrow;
 			EnablePlayButton ();
 			_ArrowBuyButton.SetActive(false);
 			_ArrowEquipButton.SetActive(true);
@@ -1917,30 +1915,9 @@ public class LevelSelection : MonoBehaviour {
 			_WatchVideoBtn.SetActive (true);
 		}
 
-		int _PurchaseBow1 = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
-		int AdMaxCount1 = 0;
-		switch (_PurchaseBow1) {
-			
-		case 2:
-			AdMaxCount1 = 3;
-			break;
-		case 3:
-			AdMaxCount1 = 5;
-			break;
-		case 4:
-			AdMaxCount1 = 7;
-			break;
-		}
-		
-		AdCount_Arrow.text = (AdMaxCount1 - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Arrow" + StaticVariables._iSelectedWorld + _PurchaseBow1)).ToString ();
-	}
-	/// <summary>
-	/// Ad unlock for arrows, with the same 3, 5 and 7 view thresholds as bows.
-	/// </summary>
-	public void WatchAddFOrArrow(eBUTTON_CALL_STATE mState) {
-		int _PurchaseBow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
+		int adArrow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
 		int AdMaxCount = 0;
-		switch (_PurchaseBow) {
+		switch (adArrow) {
 			
 		case 2:
 			AdMaxCount = 3;
@@ -1952,45 +1929,66 @@ public class LevelSelection : MonoBehaviour {
 			AdMaxCount = 7;
 			break;
 		}
-		int AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+_PurchaseBow);
+		
+		AdCount_Arrow.text = (AdMaxCount - PlayerPrefs.GetInt (StaticVariables._AdcountSave + "Arrow" + StaticVariables._iSelectedWorld + adArrow)).ToString ();
+	}
+	/// <summary>
+	/// Ad unlock for arrows, with the same 3, 5 and 7 view thresholds as bows.
+	/// </summary>
+	public void WatchAddFOrArrow(eBUTTON_CALL_STATE mState) {
+		int selectedArrow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
+		int AdMaxCount = 0;
+		switch (selectedArrow) {
+			
+		case 2:
+			AdMaxCount = 3;
+			break;
+		case 3:
+			AdMaxCount = 5;
+			break;
+		case 4:
+			AdMaxCount = 7;
+			break;
+		}
+		int AdCount = PlayerPrefs.GetInt(StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+selectedArrow);
 		if (AdMaxCount - 1 > AdCount) {
-			PlayerPrefs.SetInt (StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+_PurchaseBow, AdCount+1);
+			PlayerPrefs.SetInt (StaticVariables._AdcountSave+"Arrow"+StaticVariables._iSelectedWorld+selectedArrow, AdCount+1);
 			
 			
 		} else {
 			
-			string temp = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
+			string ownershipKey = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
 			
-			int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+			int arrowOwnershipDigits = PlayerPrefs.GetInt (ownershipKey);
 			int counter = 5;
 			ExternalInterfaceHandler.Instance.ShowToastMsg ("Congratulations! Arrow Unlocked Successfully");
-			bool foundBow = false;
-			while (counter != _PurchaseBow && counter >= 0) {
+			bool foundArrow = false;
+			while (counter != selectedArrow && counter >= 0) {
 				counter--;
-				int temp1 = BowPurchaseStateINT % 10;
-				BowPurchaseStateINT = BowPurchaseStateINT / 10;
+				int digit = arrowOwnershipDigits % 10;
+				arrowOwnershipDigits = arrowOwnershipDigits / 10;
 				
 				
-				if (temp1 != 1 && counter == _PurchaseBow) {
+				if (digit != 1 && counter == selectedArrow) {
 					
-					int tempdatasave = PlayerPrefs.GetInt (temp);
+					int newOwnershipState = PlayerPrefs.GetInt (ownershipKey);
 					
 					if (counter == 4) {
 						
-						tempdatasave += 1;
+						newOwnershipState += 1;
 						
 					} else if (counter == 3) {
 						
-						tempdatasave += 10;
+						newOwnershipState += 10;
 						
 						
 						
 					} else if (counter == 2) {
 						
-						tempdatasave += 100;
+						newOwnershipState += 100;
 						
 					}
-					PlayerPrefs.SetInt (temp, tempdatasave);
+					PlayerPrefs.SetInt (ownershipKey, newOwnershipState);
 				}
 			}
 			
@@ -2034,11 +2032,11 @@ public class LevelSelection : MonoBehaviour {
 	/// </summary>
 	void UpdateTotalStarsCount(){
 		int _iTotalStarCount = 0;
-		string temp = "";
+		string starsKey = "";
 		for(int i=1; i<=StaticVariables._iTotalWorlds; i++){
 			for(int j=1; j<=StaticVariables._iTotalLevels; j++){
-				temp = StaticVariables._sStarsForLevels + i + "_" + j;
-				_iTotalStarCount += PlayerPrefs.GetInt(temp);
+				starsKey = StaticVariables._sStarsForLevels + i + "_" + j;
+				_iTotalStarCount += PlayerPrefs.GetInt(starsKey);
 			}
 		}
 		
@@ -2063,40 +2061,40 @@ public class LevelSelection : MonoBehaviour {
 	private bool CheckForSelectedArrowPurchased(){
 		int _Arrow = PlayerPrefs.GetInt (StaticVariables._sSelectedArrow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedArrowPerWorld + StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int arrowOwnershipDigits = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 0;
-		bool foundBow = false;
-		while (BowPurchaseStateINT > 0) {
+		bool foundArrow = false;
+		while (arrowOwnershipDigits > 0) {
 			
 			counter++;
-			int temp1 = BowPurchaseStateINT % 10;
-			BowPurchaseStateINT = BowPurchaseStateINT / 10;
+			int digit = arrowOwnershipDigits % 10;
+			arrowOwnershipDigits = arrowOwnershipDigits / 10;
 			
-			if (temp1 == 1 && 5 - counter == _Arrow) {
+			if (digit == 1 && 5 - counter == _Arrow) {
 				
-				foundBow = true;
+				foundArrow = true;
 			}
 		}
-		return foundBow;
+		return foundArrow;
 	}
 	private bool CheckForSelectedBowPurchased(){
 		int _PurchaseBow = PlayerPrefs.GetInt (StaticVariables._sSelectedBow);
 		int tempWorldSelected = StaticVariables._iSelectedWorld;
-		string temp = StaticVariables._sTotalUnlockedBowPerWorld + StaticVariables._iSelectedWorld;
+		string ownershipKey = StaticVariables._sTotalUnlockedBowPerWorld + StaticVariables._iSelectedWorld;
 		
-		int BowPurchaseStateINT = PlayerPrefs.GetInt (temp);
+		int BowPurchaseStateINT = PlayerPrefs.GetInt (ownershipKey);
 		int counter = 0;
 		bool foundBow = false;
 		while (BowPurchaseStateINT > 0) {
 			
 			
 			counter++;
-			int temp1 = BowPurchaseStateINT % 10;
+			int digit = BowPurchaseStateINT % 10;
 			BowPurchaseStateINT = BowPurchaseStateINT / 10;
 			
-			if (temp1 == 1 && 5 - counter == _PurchaseBow) {
+			if (digit == 1 && 5 - counter == _PurchaseBow) {
 				
 				foundBow = true;
 			}

@@ -6,14 +6,14 @@ public class TextSizer : MonoBehaviour
 
 
 	public GUIText[] Texts;
-	private int TextValue;
+	private int screenWidth;
 	public int Value;
 
 	void Awake ()
 	{
 		// Font size is screen width divided by Value; at 1080 pixels wide with the default 50 this
 		// gives 21 (integer division).
-		TextValue = Screen.width;
+		screenWidth = Screen.width;
 		// Zero is treated as unset and becomes 50, which also avoids dividing by zero in Start.
 		if(Value == 0)
 		{
@@ -26,7 +26,7 @@ public class TextSizer : MonoBehaviour
 
 		for (int i = 0; i < Texts.Length; i++) 
 		{
-			Texts[i].fontSize = TextValue / Value ;
+			Texts[i].fontSize = screenWidth / Value ;
 		}
 	}
 	

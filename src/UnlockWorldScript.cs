@@ -50,7 +50,7 @@ public class UnlockWorldScript : MonoBehaviour {
 			_UnlockUsingStarsButton.raycastTarget = true;
 			_UnlockUsingStarsButton.GetComponent<Button>().interactable = true;
 			_UnlockUsingStarsButton.GetComponent<Button>().enabled = true;
-			_UnlockUsingStarsButton.color = new Color(1,1,1,1);
+			_UnlockUsingStarsButton.color = Color.white;
 		}
 		
 

@@ -68,23 +68,23 @@ public class UpgradePage : MonoBehaviour
 			Tab_Bows.color = new Color (1f, 1f, 1f, 1f);
 			Tab_Arrows.color = new Color (1f, 1f, 1f, 0.5f);
 			Tab_ArrowsPacks.color = new Color (1f, 1f, 1f, 0.5f);
-			TabCanvas [0].gameObject.SetActive (true);
-			TabCanvas [1].gameObject.SetActive (false);
-			TabCanvas [2].gameObject.SetActive (false);
+			TabCanvas [0].SetActive (true);
+			TabCanvas [1].SetActive (false);
+			TabCanvas [2].SetActive (false);
 
-			BowsObj.gameObject.SetActive (true);
-			ArrowsObj.gameObject.SetActive (false);
+			BowsObj.SetActive (true);
+			ArrowsObj.SetActive (false);
 
 			// The bow arrays must hold at least 20 entries or the loop throws; on opening the tab
 			// the first bow is shown again regardless of the saved choice.
 			for (int i = 0; i < 20; i++) {
 				if (i == 0) {
-					Bows [i].gameObject.SetActive (true);
-					BowDetails [i].gameObject.SetActive (true);
+					Bows [i].SetActive (true);
+					BowDetails [i].SetActive (true);
 
 				} else {
-					Bows [i].gameObject.SetActive (false);
-					BowDetails [i].gameObject.SetActive (false);
+					Bows [i].SetActive (false);
+					BowDetails [i].SetActive (false);
 
 				}
 			}
@@ -95,21 +95,21 @@ public class UpgradePage : MonoBehaviour
 			Tab_Bows.color = new Color (1f, 1f, 1f, 0.5f);
 			Tab_Arrows.color = new Color (1f, 1f, 1f, 1f);
 			Tab_ArrowsPacks.color = new Color (1f, 1f, 1f, 0.5f);
-			TabCanvas [1].gameObject.SetActive (true);
-			TabCanvas [0].gameObject.SetActive (false);
-			TabCanvas [2].gameObject.SetActive (false);
+			TabCanvas [1].SetActive (true);
+			TabCanvas [0].SetActive (false);
+			TabCanvas [2].SetActive (false);
 
-			BowsObj.gameObject.SetActive (false);
-			ArrowsObj.gameObject.SetActive (true);
+			BowsObj.SetActive (false);
+			ArrowsObj.SetActive (true);
 
 			for (int i = 0; i < 20; i++) {
 				if (i == 0) {
-					Arrows [i].gameObject.SetActive (true);
-					ArrowDetails [i].gameObject.SetActive (true);
+					Arrows [i].SetActive (true);
+					ArrowDetails [i].SetActive (true);
 
 				} else {
-					Arrows [i].gameObject.SetActive (false);
-					ArrowDetails [i].gameObject.SetActive (false);
+					Arrows [i].SetActive (false);
+					ArrowDetails [i].SetActive (false);
 
 				}
 			}
@@ -118,13 +118,13 @@ public class UpgradePage : MonoBehaviour
 			Tab_Bows.color = new Color (1f, 1f, 1f, 0.5f);
 			Tab_Arrows.color = new Color (1f, 1f, 1f, 0.5f);
 			Tab_ArrowsPacks.color = new Color (1f, 1f, 1f, 1f);
-			TabCanvas [2].gameObject.SetActive (true);
-			TabCanvas [0].gameObject.SetActive (false);
-			TabCanvas [1].gameObject.SetActive (false);
+			TabCanvas [2].SetActive (true);
+			TabCanvas [0].SetActive (false);
+			TabCanvas [1].SetActive (false);
 
 			// The pack tab hides both the bow and the arrow views.
-			BowsObj.gameObject.SetActive (false);
-			ArrowsObj.gameObject.SetActive (false);
+			BowsObj.SetActive (false);
+			ArrowsObj.SetActive (false);
 		}
 	}
 
@@ -153,12 +153,12 @@ public class UpgradePage : MonoBehaviour
 	{
 		for (int i = 0; i < 20; i++) {
 			if (i == CountBow - 1) {
-				Bows [i].gameObject.SetActive (true);
-				BowDetails [i].gameObject.SetActive (true);
+				Bows [i].SetActive (true);
+				BowDetails [i].SetActive (true);
 
 			} else {
-				Bows [i].gameObject.SetActive (false);
-				BowDetails [i].gameObject.SetActive (false);
+				Bows [i].SetActive (false);
+				BowDetails [i].SetActive (false);
 
 			}
 		}
@@ -169,12 +169,12 @@ public class UpgradePage : MonoBehaviour
 	{
 		for (int i = 0; i < 20; i++) {
 			if (i == CountArrow - 1) {
-				Arrows [i].gameObject.SetActive (true);
-				ArrowDetails [i].gameObject.SetActive (true);
+				Arrows [i].SetActive (true);
+				ArrowDetails [i].SetActive (true);
 
 			} else {
-				Arrows [i].gameObject.SetActive (false);
-				ArrowDetails [i].gameObject.SetActive (false);
+				Arrows [i].SetActive (false);
+				ArrowDetails [i].SetActive (false);
 
 			}
 		}

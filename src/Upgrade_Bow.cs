@@ -88,44 +88,44 @@ public class Upgrade_Bow : MonoBehaviour {
 			// grows the bar from where it stands.
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Zoom.fillAmount, "to", Value_Zoom, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect1", "delay", 0f));
 			UpgradeCheckBox [0].gameObject.SetActive (false);
-			UpgradeObj [0].gameObject.SetActive(false);
+			UpgradeObj [0].SetActive(false);
 		} else {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Zoom.fillAmount, "to", Value_Zoom2, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect1", "delay", 0f));
 			UpgradeCheckBox [0].gameObject.SetActive (true);
-			UpgradeObj [0].gameObject.SetActive(true);
+			UpgradeObj [0].SetActive(true);
 
 		}
 		if (UpgradePrefs [1] == "0") {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Speed.fillAmount, "to", Value_Speed, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect2", "delay", 0f));
 			UpgradeCheckBox [1].gameObject.SetActive (false);
-			UpgradeObj [1].gameObject.SetActive(false);
+			UpgradeObj [1].SetActive(false);
 
 		} else {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Speed.fillAmount, "to", Value_Speed2, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect2", "delay", 0f));
 			UpgradeCheckBox [1].gameObject.SetActive (true);
-			UpgradeObj [1].gameObject.SetActive(true);
+			UpgradeObj [1].SetActive(true);
 
 		}
 		if (UpgradePrefs [2] == "0") {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Stability.fillAmount, "to", Value_Stability, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect3", "delay", 0f));
 			UpgradeCheckBox [2].gameObject.SetActive (false);
-			UpgradeObj [2].gameObject.SetActive(false);
+			UpgradeObj [2].SetActive(false);
 
 		} else {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Stability.fillAmount, "to", Value_Stability2, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect3", "delay", 0f));
 			UpgradeCheckBox [2].gameObject.SetActive (true);
-			UpgradeObj [2].gameObject.SetActive(true);
+			UpgradeObj [2].SetActive(true);
 
 		}
 		if (UpgradePrefs [3] == "0") {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Accuracy.fillAmount, "to", Value_Accuracy, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect4", "delay", 0f));
 			UpgradeCheckBox [3].gameObject.SetActive (false);
-			UpgradeObj [3].gameObject.SetActive(false);
+			UpgradeObj [3].SetActive(false);
 
 		} else {
 			iTween.ValueTo (gameObject, iTween.Hash ("from", Image_Accuracy.fillAmount, "to", Value_Accuracy2, "time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "ShowFillingEffect4", "delay", 0f));
 			UpgradeCheckBox [3].gameObject.SetActive (true);
-			UpgradeObj [3].gameObject.SetActive(true);
+			UpgradeObj [3].SetActive(true);
 
 		}
 	}

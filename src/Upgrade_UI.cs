@@ -55,10 +55,10 @@ public class Upgrade_UI : MonoBehaviour {
         iTween.ScaleTo(Btn_Mg, iTween.Hash("y", 0, "time", .25f, "delay", 0.0f, "islocal", true, "easetype", iTween.EaseType.easeOutBounce));
         // Assumes UpgradePages holds at least three entries; it hides them so that no page is
         // still showing when the screen opens again.
-        UpgradePages[0].gameObject.SetActive(false);
-        UpgradePages[1].gameObject.SetActive(false);
-        UpgradePages[2].gameObject.SetActive(false);
-        BowsObj.gameObject.SetActive(false);
-        ArrowsObj.gameObject.SetActive(false);
+        UpgradePages[0].SetActive(false);
+        UpgradePages[1].SetActive(false);
+        UpgradePages[2].SetActive(false);
+        BowsObj.SetActive(false);
+        ArrowsObj.SetActive(false);
     }
 }
