@@ -30,11 +30,11 @@ public class AncientMapHandler : MonoBehaviour {
 		}
 		_UIObjectsIndicatingTargets.Clear ();
 
-		Transform[] _temp = InGameLevelsManager.Instance._ArrowRefPosition.GetComponentsInChildren<Transform> ();
-		for (int i = 0; i < _temp.Length; i++) {
+		Transform[] _children = InGameLevelsManager.Instance._ArrowRefPosition.GetComponentsInChildren<Transform> ();
+		for (int i = 0; i < _children.Length; i++) {
 
-			if (_temp [i].tag == "Target") {
-				createIndicator (_temp [i].gameObject);
+			if (_children [i].tag == "Target") {
+				createIndicator (_children [i].gameObject);
 			}
 		}
 	}
@@ -57,13 +57,13 @@ public class AncientMapHandler : MonoBehaviour {
 
 	void createIndicator(GameObject _ObjToTrack){
 
-		GameObject _temp = Instantiate (_TargetIndicatorPreFab) as GameObject;
+		GameObject _indicator = Instantiate (_TargetIndicatorPreFab);
 
 		// Parenting under the map root makes the blip draw on the map.
-		_temp.transform.parent = _parentTransform;
+		_indicator.transform.parent = _parentTransform;
 
-		_temp.GetComponent<Blip> ().mt_targetPosi = _ObjToTrack.transform;
+		_indicator.GetComponent<Blip> ().mt_targetPosi = _ObjToTrack.transform;
 
-		_UIObjectsIndicatingTargets.Add (_temp);
+		_UIObjectsIndicatingTargets.Add (_indicator);
 	}
 }

@@ -42,8 +42,7 @@ public class AnimalAnimControl : MonoBehaviour {
         // every frame from the current end point.
         if (!mb_justEat && !mb_runAway)
         {
-            Vector3 v_endPoint = mt_endPoint.localPosition;
-            _startDist = Vector3.Distance(mv_iniPosi, v_endPoint);
+            _startDist = Vector3.Distance(mv_iniPosi, mt_endPoint.localPosition);
             WalkingArea();
         }
 

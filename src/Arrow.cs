@@ -28,7 +28,7 @@ public class Arrow : ArrowProperties
     private RaycastHit _rayHit;
     
     private bool IsDifferentCameraView;
-    bool isIns;
+    bool isInstructionShown;
     void Awake()
     {
         // GameObject.Find returns only active objects, so these UI roots must be active when the
@@ -265,8 +265,7 @@ public class Arrow : ArrowProperties
         }
         Vector3 VRaycastPos = _RaypointPos.transform.position;
 
-        Vector3 v_Start = VRaycastPos;
-        Vector3 v_End = v_Start + this.transform.forward * raycastDist;
+        Vector3 v_End = VRaycastPos + this.transform.forward * raycastDist;
         Debug.DrawRay(VRaycastPos, transform.forward * raycastDist, Color.red);
         // The ray looks 2 units ahead. A "Target"-tagged collider not named like an arrow starts
         // the camera effect before impact, so arrows already stuck in it are ignored.
@@ -291,10 +290,10 @@ public class Arrow : ArrowProperties
         }
     }
 
-    void ChangeCameraView(GameObject _obj)
+    void ChangeCameraView(GameObject target)
     {
         IsDifferentCameraView = true;
-        SetCameraEffect(camEffectNumber, _obj.transform);
+        SetCameraEffect(camEffectNumber, target.transform);
     }
     /// <summary>
     /// Places the effect camera for the chosen effect, then hides the HUD and shows that camera.
@@ -345,7 +344,7 @@ public class Arrow : ArrowProperties
         // A pending instruction shows entry 100 while the effect plays.
         if (StaticVariables._isInstructionAvalaible)
         {
-            isIns = true;
+            isInstructionShown = true;
             InstructionHandler.Instance.ShowInstruction(100);
         }
         _CanvasUI.SetActive(false);

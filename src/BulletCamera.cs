@@ -39,11 +39,11 @@ public class BulletCamera : MonoBehaviour {
 
 	float extraYVal;
 
-	float xTemp;
+	float dragStartRotationX;
 
 	float _targetFieldOfView;
 
-	float yTemp;
+	float dragStartRotationY;
 
 	float downTime;
 
@@ -123,8 +123,8 @@ public class BulletCamera : MonoBehaviour {
                     {
                         fingerId = Input.GetTouch(0).fingerId;
                         firstPoint = Input.GetTouch(0).position;
-                        xTemp = rotationX;
-                        yTemp = rotationY;
+                        dragStartRotationX = rotationX;
+                        dragStartRotationY = rotationY;
 
 
                     }
@@ -138,8 +138,8 @@ public class BulletCamera : MonoBehaviour {
                             // A drag across the full screen width turns 180 degrees and the full
                             // height 90, scaled by FOV/60; a 540 px drag on a 1080 px-wide screen
                             // gives +90 at FOV 60.
-                            float angleX = xTemp + (secondPoint.x - firstPoint.x) * 180 / Screen.width * (_targetFieldOfView / 60);
-                            float angleY = yTemp + ((secondPoint.y - firstPoint.y) * 90 / Screen.height) * (_targetFieldOfView / 60);
+                            float angleX = dragStartRotationX + (secondPoint.x - firstPoint.x) * 180 / Screen.width * (_targetFieldOfView / 60);
+                            float angleY = dragStartRotationY + ((secondPoint.y - firstPoint.y) * 90 / Screen.height) * (_targetFieldOfView / 60);
 
                             // Both limits shift by FOV/30, which is 2 degrees at FOV 60.
                             rotationX = Mathf.Clamp(angleX, _minXAngle + _targetFieldOfView / 30, _maxXAngle + _targetFieldOfView / 30);
@@ -169,9 +169,7 @@ public class BulletCamera : MonoBehaviour {
 		FinalRotWithLerp.z = 0;
 		// rotationY is negated onto Euler x, so dragging upward lifts the aim; rotationX drives
 		// Euler y.
-		Vector3 rotationVector = new Vector3(-FinalRotWithLerp.y + extraXVal, FinalRotWithLerp.x + extraYVal, 0);
-
-		transform.localEulerAngles = rotationVector;
+		transform.localEulerAngles = new Vector3(-FinalRotWithLerp.y + extraXVal, FinalRotWithLerp.x + extraYVal, 0);
 
 	}
 
@@ -201,8 +199,8 @@ public class BulletCamera : MonoBehaviour {
 		if(Input.touchCount == 1)
 		{
 			firstPoint = Input.GetTouch (0).position;
-			xTemp = rotationX;
-			yTemp = rotationY;
+			dragStartRotationX = rotationX;
+			dragStartRotationY = rotationY;
 			downTime = Time.time;
 		}
 	}

@@ -31,7 +31,7 @@ public class EnemyAI : Animals{
 	Vector3 _playerSide;
 
 	[SerializeField] bool mb_IsWillAttackPlayer;
-	bool isInAttackMode;
+	bool isStunned;
 
 	public AnimationClip[] IdleAniamtion;
 	public AnimationClip RunningAnimation;
@@ -81,7 +81,7 @@ public class EnemyAI : Animals{
 		RaycastHit _hitObj;
 		// The ray starts a quarter unit above the pivot so it does not hit the ground the animal
 		// stands on.
-		Vector3 _fwd = transform.position + Vector3.up / 4f ;
+		Vector3 _rayOrigin = transform.position + Vector3.up / 4f ;
 		float rayCastDis = 3f;
 
 		if (mEnemyType == eENEMY_TYPE.Elephant) {
@@ -96,7 +96,7 @@ public class EnemyAI : Animals{
 			// Every layer but 30 is hit by the forward ray.
 			LayerMask layer = ~(1 << 30);
 
-			if (Physics.Raycast (_fwd, transform.forward, out _hitObj, rayCastDis, (int)layer)) {
+			if (Physics.Raycast (_rayOrigin, transform.forward, out _hitObj, rayCastDis, (int)layer)) {
 				if (_hitObj.transform.tag == "Wall") {
 					_frontObs = true;
 				} 
@@ -136,7 +136,7 @@ public class EnemyAI : Animals{
 
 			// The side probes are 2 units long and use every layer; a hit that is not a Wall
 			// leaves the flag as it was.
-			if (Physics.Raycast (_fwd, -transform.right, out _hitObj, 2f)) {
+			if (Physics.Raycast (_rayOrigin, -transform.right, out _hitObj, 2f)) {
 				if (_hitObj.transform.tag == "Wall") {
 					_leftObs = true;
 				}
@@ -144,7 +144,7 @@ public class EnemyAI : Animals{
 				_leftObs = false;
 			}
 			
-			if (Physics.Raycast (_fwd, transform.right, out _hitObj, 2f)) {
+			if (Physics.Raycast (_rayOrigin, transform.right, out _hitObj, 2f)) {
 				if (_hitObj.transform.tag == "Wall") {
 					_rightObs = true;
 				}
@@ -168,12 +168,12 @@ public class EnemyAI : Animals{
 	/// OldFollowSpeed and given back after.
 	/// </summary>
 	void OnFishHitsWithTrigger(){
-		if (isInAttackMode) {
+		if (isStunned) {
 			return;
 		}
 		if(OldFollowSpeed == 0)
 			OldFollowSpeed = _followSpeed;
-		isInAttackMode = true;
+		isStunned = true;
 		_followSpeed = 0f;
 		mb_IsWillAttackPlayer = false;
 
@@ -183,7 +183,7 @@ public class EnemyAI : Animals{
 
 	void enableDefaultMode(){
 
-		isInAttackMode = false;
+		isStunned = false;
 		_followSpeed = OldFollowSpeed;
 
 	}
@@ -214,12 +214,12 @@ public class EnemyAI : Animals{
 			} else if (isWalkBackToStartPos) {
 				m_walkMovePos = m_OriginalPos;
 			}
-			Vector3 _playerPosition = -transform.position + m_walkMovePos;
-			Quaternion _playerPositionRotation = Quaternion.LookRotation (_playerPosition);
+			Vector3 _toWalkTarget = -transform.position + m_walkMovePos;
+			Quaternion _walkRotation = Quaternion.LookRotation (_toWalkTarget);
 			// Wandering always moves at one eighth of the follow speed.
 			_followSpeed = mf_OriginalFollowSpeed / 8f;
 			transform.Translate (Vector3.forward * Time.deltaTime * _followSpeed);
-			transform.rotation = Quaternion.Slerp (transform.rotation, _playerPositionRotation, Time.deltaTime * _lookSpeed);
+			transform.rotation = Quaternion.Slerp (transform.rotation, _walkRotation, Time.deltaTime * _lookSpeed);
 			_distFromPlayer = (m_walkMovePos - transform.position).magnitude;
 			// Within 1 unit of the goal the direction flips and a new mode is drawn, so the animal
 			// may idle before the next walk.
@@ -248,7 +248,7 @@ public class EnemyAI : Animals{
 	}
 
 	void PlayerMovement(){
-		if(mCharacterType == eCHARACTER_PROPERTY.Idle || isInAttackMode){
+		if(mCharacterType == eCHARACTER_PROPERTY.Idle || isStunned){
 			return;
 		}
 		// WalkAway animals, or any animal when the player is not in first person, only wander.
@@ -283,14 +283,14 @@ public class EnemyAI : Animals{
 
 				if (!mb_IsWillAttackPlayer) {
 					_relativePosi = transform.position - _player.transform.position ;
-					Quaternion _eLephantrotation = Quaternion.LookRotation (_relativePosi);
+					Quaternion _awayRotation = Quaternion.LookRotation (_relativePosi);
 
-					transform.rotation = Quaternion.Slerp (transform.rotation, _eLephantrotation, Time.deltaTime * _lookSpeed);
+					transform.rotation = Quaternion.Slerp (transform.rotation, _awayRotation, Time.deltaTime * _lookSpeed);
 					transform.Translate (-Vector3.forward * Time.deltaTime * _followSpeed);
 
 				} else {
 					RaycastHit _hitObj;
-					Vector3 _fwd = transform.position + Vector3.up / 8f ;
+					Vector3 _rayOrigin = transform.position + Vector3.up / 8f ;
 
 					// The animal stops closing in at 0.75 units so it does not push into the
 					// player.
@@ -338,12 +338,12 @@ public class EnemyAI : Animals{
 		}
 		mEnemyState = changeState;
 		string _currentCLip= string.Empty;
-		float _playerSpeed = 1f;
+		float _clipSpeed = 1f;
 		switch(mEnemyState){
 
 		case eCHARACTERSTATE.Idle:
 			// Idle clips get a random speed and pick, so a group of animals does not idle in step.
-			_playerSpeed = UnityEngine.Random.Range (0.75f, 1.15f);
+			_clipSpeed = UnityEngine.Random.Range (0.75f, 1.15f);
 			int _rand = UnityEngine.Random.Range (0, IdleAniamtion.Length);
 			_currentCLip = IdleAniamtion [_rand].name;
 			break;
@@ -357,7 +357,7 @@ public class EnemyAI : Animals{
 			break;
 		case eCHARACTERSTATE.Death:
 
-			_playerSpeed = 1f;
+			_clipSpeed = 1f;
 
 			_currentCLip = DeathAnimation.name;
 			break;
@@ -377,7 +377,7 @@ public class EnemyAI : Animals{
 			mAnimation.CrossFade(_currentCLip);
 
 			// Indexing by clip name needs the clip to be set up on this Animation component.
-			mAnimation[_currentCLip].speed = _playerSpeed;
+			mAnimation[_currentCLip].speed = _clipSpeed;
 		}
 
 

@@ -15,10 +15,10 @@ public class EnemyMapHandler : MonoBehaviour {
 	public void InitilaizeMapDatas(){
 		// The animal list comes from the scene's AttackingAnimalsTrack and is added to what is
 		// already tracked.
-		GameObject[] _temp = (FindObjectOfType (typeof(AttackingAnimalsTrack)) as AttackingAnimalsTrack)._AnimalsList;
-		for (int i = 0; i < _temp.Length; i++) {
+		GameObject[] _animals = (FindObjectOfType (typeof(AttackingAnimalsTrack)) as AttackingAnimalsTrack)._AnimalsList;
+		for (int i = 0; i < _animals.Length; i++) {
 					
-			_ObjectsForMap.Add(_temp[i]);
+			_ObjectsForMap.Add(_animals[i]);
 
 		}
 	}
@@ -39,19 +39,19 @@ public class EnemyMapHandler : MonoBehaviour {
 
 			for (int i = 0; i < _ObjectsForMap.Count; i++) {
 				
-				GameObject _temp = _ObjectsForMap [i];
+				GameObject _enemy = _ObjectsForMap [i];
 				// Blips are made as needed, so the index of a blip matches the index of its enemy.
 				if (_UIObjectsIndicatingEnemies.Count <= i) {
 
-					createIndicator (_temp);
+					createIndicator (_enemy);
 				}
 
 
 				// World 2 hides blips of animals that are still waiting to attack or are dead, and
 				// world 3 hides dead zombies. Destroyed objects are hidden first so their
 				// components are not read.
-				if(_temp == null || (StaticVariables._iSelectedWorld == 2 && (_temp.GetComponent<EnemyAI>().AttackStartDelayTime >0 || _temp.GetComponent<EnemyAI>().mEnemyState == Animals.eCHARACTERSTATE.Death))
-				   || (StaticVariables._iSelectedWorld == 3 && _temp.GetComponent<ZombieController>().mZombieState == ZombieState.Dead)
+				if(_enemy == null || (StaticVariables._iSelectedWorld == 2 && (_enemy.GetComponent<EnemyAI>().AttackStartDelayTime >0 || _enemy.GetComponent<EnemyAI>().mEnemyState == Animals.eCHARACTERSTATE.Death))
+				   || (StaticVariables._iSelectedWorld == 3 && _enemy.GetComponent<ZombieController>().mZombieState == ZombieState.Dead)
 				  ){
 					
 					_UIObjectsIndicatingEnemies[i].SetActive (false);
@@ -66,9 +66,7 @@ public class EnemyMapHandler : MonoBehaviour {
 			// Outside play, or with no enemies, every blip is hidden.
 			for (int i = 0; i < _UIObjectsIndicatingEnemies.Count; i++) {
 				
-				GameObject _temp = _UIObjectsIndicatingEnemies [i];
-				
-				_temp.SetActive (false);
+				_UIObjectsIndicatingEnemies [i].SetActive (false);
 				
 
 			}
@@ -76,14 +74,14 @@ public class EnemyMapHandler : MonoBehaviour {
 	}
 	void createIndicator(GameObject _ObjToTrack){
 	
-		GameObject _temp = Instantiate (_EnemyIndicatorPreFab) as GameObject;
+		GameObject _indicator = Instantiate (_EnemyIndicatorPreFab);
 
 		// Parenting under the map root makes the blip draw on the minimap.
-		_temp.transform.parent = _parentTransform;
+		_indicator.transform.parent = _parentTransform;
 
-		_temp.GetComponent<Blip> ().mt_targetPosi = _ObjToTrack.transform;
+		_indicator.GetComponent<Blip> ().mt_targetPosi = _ObjToTrack.transform;
 
-		_UIObjectsIndicatingEnemies.Add (_temp);
+		_UIObjectsIndicatingEnemies.Add (_indicator);
 
 	}
 

@@ -64,9 +64,9 @@ public class FreezePowerUpButtonScript : MonoBehaviour {
 		}
 		// Remaining share of the freeze time, for example 2.5 s left of 5 s gives 0.5, used both
 		// as the fill and to scale the tint alpha.
-		float temp = UIHandler.Instance._fFreeTimer/StaticVariables._fFreezePowerUpTime;
-		_TimerFade.fillAmount = temp;
-		float _colorfade = temp*(_OldColor.a);
+		float remainingFraction = UIHandler.Instance._fFreeTimer/StaticVariables._fFreezePowerUpTime;
+		_TimerFade.fillAmount = remainingFraction;
+		float _colorfade = remainingFraction*(_OldColor.a);
 		// The alpha never goes below 0.15, so the tint stays visible until OnDisableFreeze hides
 		// it.
 		if(_colorfade < 0.15f)

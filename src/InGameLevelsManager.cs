@@ -9,7 +9,7 @@ public class InGameLevelsManager : MonoBehaviour {
 	public LevelDatas[] _levelDatas;	
 	private LevelDatas _currentLevelData;
 	
-	private int currentProbs;
+	private int currentTargetSetIndex;
 	
 	private GameObject _character;
 	
@@ -34,7 +34,7 @@ public class InGameLevelsManager : MonoBehaviour {
 		
 		_character = GameObject.FindGameObjectWithTag("Player").gameObject;
 		
-		currentProbs = 0;
+		currentTargetSetIndex = 0;
 		
 		
 		
@@ -44,7 +44,7 @@ public class InGameLevelsManager : MonoBehaviour {
 		
 		// Level numbers above 30 wrap to 1 and 0 becomes 1, so getLevelVal never returns below 1
 		// and tops out at 15. _levelDatas must hold at least 15 entries.
-		if(StaticVariables._iCurrentLevelNo > 30)
+		if(StaticVariables._iCurrentLevelNo > StaticVariables._iTotalLevels)
 		{
 			StaticVariables._iCurrentLevelNo = 1;
 		}
@@ -69,11 +69,11 @@ public class InGameLevelsManager : MonoBehaviour {
 		// The first target set is always shown on load. _TargetPositions, _allProps and
 		// _iTargetInEachProbs are all read at the same index, so the three arrays must line up and
 		// each needs at least one entry.
-		_currentLevelData._TargetPositions[currentProbs].gameObject.SetActive(true);
-		_ArrowRefPosition = _currentLevelData._TargetPositions[currentProbs];
+		_currentLevelData._TargetPositions[currentTargetSetIndex].gameObject.SetActive(true);
+		_ArrowRefPosition = _currentLevelData._TargetPositions[currentTargetSetIndex];
 		
 		
-		_currentLevelData._allProps[currentProbs].SetActive(true);
+		_currentLevelData._allProps[currentTargetSetIndex].SetActive(true);
 		StaticVariables._bIsTargetBasedGame=_currentLevelData.isTargetBasedGame;
 		StaticVariables._iTotalTimeForLevelsinsec = _currentLevelData.TimeForLevelinSec;
 		StaticVariables._iTotalScoreInLevel = _currentLevelData.TotalScore;
@@ -155,25 +155,25 @@ public class InGameLevelsManager : MonoBehaviour {
 	{
 		// The counter is advanced before the bounds check. Once it passes the last set, every
 		// later call returns early and the counter keeps climbing, so the last set stays shown.
-		currentProbs++;
+		currentTargetSetIndex++;
 
-		if(currentProbs >= _currentLevelData._TargetPositions.Length)
+		if(currentTargetSetIndex >= _currentLevelData._TargetPositions.Length)
 		{
 			return;
 		}
 		
 		// Hides the previous set's props before showing the new set. The previous target position
 		// object is not deactivated here.
-		_currentLevelData._allProps[currentProbs-1].SetActive(false);
+		_currentLevelData._allProps[currentTargetSetIndex-1].SetActive(false);
 				
-		_ArrowRefPosition = _currentLevelData._TargetPositions[currentProbs];
+		_ArrowRefPosition = _currentLevelData._TargetPositions[currentTargetSetIndex];
 				
-		_currentLevelData._allProps[currentProbs].SetActive(true);
+		_currentLevelData._allProps[currentTargetSetIndex].SetActive(true);
 		
-		_currentLevelData._TargetPositions[currentProbs].gameObject.SetActive(true);
+		_currentLevelData._TargetPositions[currentTargetSetIndex].gameObject.SetActive(true);
 		
 		// set the Targets for this perticular set
-		StaticVariables._iCurrentSetOfTargets=_currentLevelData._iTargetInEachProbs[currentProbs];
+		StaticVariables._iCurrentSetOfTargets=_currentLevelData._iTargetInEachProbs[currentTargetSetIndex];
 		
 		UpArrowLocator.target = _ArrowRefPosition;
 		
@@ -210,14 +210,14 @@ public class InGameLevelsManager : MonoBehaviour {
 	private int _iElephantAttack;
 	private int _iLionAttack;
 	
-	private bool _bGoatAttack;
-	private bool _bSheepAttack;
-	private bool _bPolarBaerAttack;
-	private bool _bZebraAttack;
-	private bool _bDeerAttack;
-	private bool _bWolfAttack;
-	private bool _bElephantAttack;
-	private bool _bLionAttack;
+	private bool _bGoatIdle;
+	private bool _bSheepIdle;
+	private bool _bPolarBearIdle;
+	private bool _bZebraIdle;
+	private bool _bDeerIdle;
+	private bool _bWolfIdle;
+	private bool _bElephantIdle;
+	private bool _bLionIdle;
 		
 	[HideInInspector]
 	public string _MissionString = string.Empty;
@@ -287,8 +287,8 @@ public class InGameLevelsManager : MonoBehaviour {
 		_iElephantAttack = 0; _iElephantHead = 0; _iElephantNormal=0;
 		_iLionAttack = 0; _iLionHead = 0; _iLionNormal=0;
 		
-		_bGoatAttack = _bElephantAttack = _bDeerAttack = _bLionAttack = _bPolarBaerAttack = 
-			_bSheepAttack = _bWolfAttack = _bZebraAttack = false;
+		_bGoatIdle = _bElephantIdle = _bDeerIdle = _bLionIdle = _bPolarBearIdle = 
+			_bSheepIdle = _bWolfIdle = _bZebraIdle = false;
 		
 		_MissionString = string.Empty;
 		
@@ -318,12 +318,12 @@ public class InGameLevelsManager : MonoBehaviour {
 						_iGoatNormal++;
 					}
 					
-					// Despite its name, this flag records that some entry of this type is Idle. It
+					// This flag records that some entry of this type is Idle. It
 					// picks the IDLE wording over the MOVING wording when no entry of the type
 					// attacks.
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bGoatAttack = true;
+						_bGoatIdle = true;
 					}
 				}
 				break;
@@ -346,7 +346,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bSheepAttack = true;
+						_bSheepIdle = true;
 					}
 					
 				}
@@ -370,7 +370,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bDeerAttack = true;
+						_bDeerIdle = true;
 					}
 				}
 				break;
@@ -393,7 +393,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bZebraAttack = true;
+						_bZebraIdle = true;
 					}
 				}
 				break;
@@ -416,7 +416,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bPolarBaerAttack = true;
+						_bPolarBearIdle = true;
 					}
 				}
 				break;
@@ -439,7 +439,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bElephantAttack = true;
+						_bElephantIdle = true;
 					}
 				}
 				break;
@@ -462,7 +462,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bWolfAttack = true;
+						_bWolfIdle = true;
 					}
 				}
 				break;
@@ -485,7 +485,7 @@ public class InGameLevelsManager : MonoBehaviour {
 					
 					if(_AnimalData.mCharatcer == eCHARACTER_PROPERTY.Idle)
 					{
-						_bLionAttack = true;
+						_bLionIdle = true;
 					}
 				}
 				break;
@@ -503,7 +503,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iGoatAttack==0)
 			{
-				if(_bGoatAttack)
+				if(_bGoatIdle)
 				{
 					_MissionString += "* Kill " + _iGoatHead + " GOAT which is standing IDLE with Head shot.";
 				}
@@ -525,7 +525,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iGoatAttack==0)
 			{
-				if(_bGoatAttack)
+				if(_bGoatIdle)
 				{
 					_MissionString += "* Kill " + _iGoatNormal + " GOAT which is standing IDLE.";
 				}
@@ -548,7 +548,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iSheepAttack==0)
 			{
-				if(_bSheepAttack)
+				if(_bSheepIdle)
 				{
 					_MissionString += "* Kill " + _iSheepHead + " SHEEP which is standing IDLE with Head shot.";
 				}
@@ -570,7 +570,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iSheepAttack==0)
 			{
-				if(_bSheepAttack)
+				if(_bSheepIdle)
 				{
 					_MissionString += "* Kill " + _iSheepNormal + " SHEEP which is standing IDLE.";
 				}
@@ -593,7 +593,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iDeerAttack==0)
 			{
-				if(_bDeerAttack)
+				if(_bDeerIdle)
 				{
 					_MissionString += "* Kill " + _iDeerHead + " DEER which is standing IDLE with Head shot.";
 				}
@@ -615,7 +615,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iDeerAttack==0)
 			{
-				if(_bDeerAttack)
+				if(_bDeerIdle)
 				{
 					_MissionString += "* Kill " + _iDeerNormal + " DEER which is standing IDLE.";
 				}
@@ -638,7 +638,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iZebraAttack==0)
 			{
-				if(_bZebraAttack)
+				if(_bZebraIdle)
 				{
 					_MissionString += "* Kill " + _iZebraHead + " ZEBRA which is standing IDLE with Head shot.";
 				}
@@ -660,7 +660,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iZebraAttack==0)
 			{
-				if(_bZebraAttack)
+				if(_bZebraIdle)
 				{
 					_MissionString += "* Kill " + _iZebraNormal + " ZEBRA which is standing IDLE.";
 				}
@@ -682,7 +682,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iElephantAttack==0)
 			{
-				if(_bElephantAttack)
+				if(_bElephantIdle)
 				{
 					_MissionString += "* Kill " + _iElephantHead + " ELEPHANT which is standing IDLE with Head shot.";
 				}
@@ -704,7 +704,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iElephantAttack==0)
 			{
-				if(_bElephantAttack)
+				if(_bElephantIdle)
 				{
 					_MissionString += "* Kill " + _iElephantNormal + " ELEPHANT which is standing IDLE.";
 				}
@@ -727,7 +727,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iWolfAttack==0)
 			{
-				if(_bWolfAttack)
+				if(_bWolfIdle)
 				{
 					_MissionString += "* Kill " + _iWolfHead + " WOLF which is standing IDLE with Head shot.";
 				}
@@ -749,7 +749,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iWolfAttack==0)
 			{
-				if(_bWolfAttack)
+				if(_bWolfIdle)
 				{
 					_MissionString += "* Kill " + _iWolfNormal + " WOLF which is standing IDLE.";
 				}
@@ -773,7 +773,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iLionAttack==0)
 			{
-				if(_bLionAttack)
+				if(_bLionIdle)
 				{
 					_MissionString += "* Kill " + _iLionHead + " LION which is standing IDLE with Head shot.";
 				}
@@ -795,7 +795,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iLionAttack==0)
 			{
-				if(_bLionAttack)
+				if(_bLionIdle)
 				{
 					_MissionString += "* Kill " + _iLionNormal + " LION which is standing IDLE.";
 				}
@@ -818,7 +818,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iPolarBaerAttack==0)
 			{
-				if(_bPolarBaerAttack)
+				if(_bPolarBearIdle)
 				{
 					_MissionString += "* Kill " + _iPolarBearHead + " POLAR BEAR which is standing IDLE with Head shot.";
 				}
@@ -840,7 +840,7 @@ public class InGameLevelsManager : MonoBehaviour {
 			}
 			if(_iPolarBaerAttack==0)
 			{
-				if(_bPolarBaerAttack)
+				if(_bPolarBearIdle)
 				{
 					_MissionString += "* Kill " + _iPolarBearNormal + " POLAR BEAR which is standing IDLE.";
 				}

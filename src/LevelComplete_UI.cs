@@ -52,9 +52,9 @@ public class LevelComplete_UI : MonoBehaviour
 
         // Key is prefix + world + "_" + level; world 2, level 5 gives the prefix followed by
         // "2_5".
-        string _StarsEnabledCheck = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld + "_" + StaticVariables._iCurrentLevelNo;
+        string starsKey = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld + "_" + StaticVariables._iCurrentLevelNo;
 
-        int starCount = PlayerPrefs.GetInt(_StarsEnabledCheck);
+        int starCount = PlayerPrefs.GetInt(starsKey);
 
         // A missing key reads as 0, so it is raised to 1 to keep the sprite index at 0 or more;
         // _Congo_Text needs an entry for every star count that can be stored.
@@ -116,9 +116,9 @@ public class LevelComplete_UI : MonoBehaviour
 
         yield return new WaitForSeconds(1.25f);
 
-        string _StarsEnabledCheck = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld + "_" + StaticVariables._iCurrentLevelNo;
+        string starsKey = StaticVariables._sStarsForLevels + StaticVariables._iSelectedWorld + "_" + StaticVariables._iCurrentLevelNo;
 
-        int starCount = PlayerPrefs.GetInt(_StarsEnabledCheck);
+        int starCount = PlayerPrefs.GetInt(starsKey);
 
         // Only the first starCount stars light up; each one takes 0.2 s, so three stars take about
         // 0.6 s. _StarPos needs an entry for each star that can be earned.
@@ -128,7 +128,7 @@ public class LevelComplete_UI : MonoBehaviour
             if (i < starCount)
             {
                 SoundManager.Instance.PlayLevelStarsEffects();
-                GameObject cacheGameObject = Instantiate(_StarEffect) as GameObject;
+                GameObject cacheGameObject = Instantiate(_StarEffect);
                 cacheGameObject.transform.position = _StarPos[i];
                 // The effect starts at 15x and shrinks to its target size.
                 cacheGameObject.transform.localScale = Vector3.one * 15f;
@@ -147,7 +147,7 @@ public class LevelComplete_UI : MonoBehaviour
                 // particle, which lives 1 s.
                 Destroy(cacheGameObject);
 
-                cacheGameObject = Instantiate(_StarParticle) as GameObject;
+                cacheGameObject = Instantiate(_StarParticle);
                 cacheGameObject.transform.position = _StarPos[i];
                 Destroy(cacheGameObject, 1.0f);
 

@@ -63,17 +63,17 @@ public class MiniMapHandler : MonoBehaviour
 			if(angle<0) 
 				angle += 360;
 			
-			float testvalue;
+			float aspectRatio;
 			if(Screen.width > Screen.height)
 			{
-				testvalue = (float)Screen.width/Screen.height; 
+				aspectRatio = (float)Screen.width/Screen.height; 
 			}
 			else
 			{
-				testvalue = (float)Screen.height/Screen.width;
+				aspectRatio = (float)Screen.height/Screen.width;
 			}
 			
-			float edgevalue = 360f/(testvalue+1f);
+			float edgevalue = 360f/(aspectRatio+1f);
 			
 			int edgepoint = 0;
 			
@@ -127,14 +127,14 @@ public class MiniMapHandler : MonoBehaviour
 	    float[] c = {-Screen.width*Screen.height , -Screen.width*Screen.height, 0, 0 };
 	        
 	    
-	    float x = line2point2.y-line2point1.y;      //dY
-	    float y = line2point1.x-line2point2.x;      //dX
-	    float m = x * line2point1.x + y * line2point1.y;//The dot - 'ness'
+	    float lineA = line2point2.y-line2point1.y;      //dY
+	    float lineB = line2point1.x-line2point2.x;      //dX
+	    float lineC = lineA * line2point1.x + lineB * line2point1.y;//The dot - 'ness'
 	        
-	    float g = a[edgepoint] * y - x * b[edgepoint];      //The zero  - 'ness'
+	    float determinant = a[edgepoint] * lineB - lineA * b[edgepoint];      //The zero  - 'ness'
 	        
 	        //1 = Top, 2 = Left, 3 = Bottom
-	    	return ( new Vector3( (y * c[edgepoint] - b[edgepoint]*m ) / g ,(a[edgepoint] * m - x * c[edgepoint] ) / g ,0 ) );
+	    	return ( new Vector3( (lineB * c[edgepoint] - b[edgepoint]*lineC ) / determinant ,(a[edgepoint] * lineC - lineA * c[edgepoint] ) / determinant ,0 ) );
 	}
 	
 	void UpdateMinimapPositionBasedOnDistanceBetweenEnemyAndPlayer()
@@ -150,7 +150,7 @@ public class MiniMapHandler : MonoBehaviour
 			for(int i=0; i<iTotalEnemies; i++)
 			{
 				GameObject m_enemyInd;
-				m_enemyInd = (GameObject)GameObject.Instantiate(mg_EnemyIndicator);
+				m_enemyInd = GameObject.Instantiate(mg_EnemyIndicator);
 				m_enemyInd.transform.localPosition = new Vector3(0.0f, 0.0f, 1.0f);
 				_arrEnemyIndicator.Add(m_enemyInd);
 			}
@@ -162,7 +162,7 @@ public class MiniMapHandler : MonoBehaviour
 			for(int i=0; i<difference; i++)
 			{
 				GameObject m_enemyInd;
-				m_enemyInd = (GameObject)GameObject.Instantiate(mg_EnemyIndicator);
+				m_enemyInd = GameObject.Instantiate(mg_EnemyIndicator);
 				m_enemyInd.transform.localPosition = new Vector3(0.0f, 0.0f, 1.0f);
 				_arrEnemyIndicator.Add(m_enemyInd);
 			}

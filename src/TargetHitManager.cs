@@ -53,44 +53,43 @@ public class TargetHitManager : MonoBehaviour
 
 	}
 
-	public void TargetHitName(GameObject targetHitName, GameObject arrowObj)
+	public void TargetHitName(GameObject hitTarget, GameObject arrowObj)
 	{
 		// Keeps only the text before the first space, so "Pot (3)" becomes "Pot" and matches the
 		// case labels; the rename is permanent, so later hits see the short name.
-		string[] s1 = targetHitName.name.Split(' ');
-		targetHitName.name = s1[0];
-		Debug.Log (targetHitName.name);
-		var _rigid= arrowObj.GetComponent<Rigidbody>();
+		string[] nameParts = hitTarget.name.Split(' ');
+		hitTarget.name = nameParts[0];
+		Debug.Log (hitTarget.name);
 		// Removing the arrow's Rigidbody before parenting stops physics from carrying the arrow
 		// away, so it stays stuck where it hit.
-		Destroy(_rigid);
+		Destroy(arrowObj.GetComponent<Rigidbody>());
         SoundManager.Instance.PlayArrowHitEffect();
 		// The helper methods below read mg_targetHit and mg_arrow, so these must be set before the
 		// world switch calls them.
-		mg_targetHit = targetHitName;
+		mg_targetHit = hitTarget;
 		mg_arrow = arrowObj;
-		arrowObj.transform.parent = targetHitName.transform;
+		arrowObj.transform.parent = hitTarget.transform;
 
         if (StaticVariables._iSelectedWorld == 1)
         {
             if (AncientMapHandler.Instance)
             {
-                AncientMapHandler.Instance.CheckForDestroyedObjects(targetHitName);
+                AncientMapHandler.Instance.CheckForDestroyedObjects(hitTarget);
             }
 
 			// Names with no matching case fall to default, and the hit then gives no effect and
 			// counts nothing towards the level goal.
-			switch (targetHitName.name) 
+			switch (hitTarget.name) 
 			{
 			case "RevealTarget":
 
-                targetHitName.GetComponent<RevealTargetShot> ().ShowTarget ();
+                hitTarget.GetComponent<RevealTargetShot> ().ShowTarget ();
 
 				break;
             
             case "OpenWheelDoor":
 
-                targetHitName.GetComponent<OpenWheelDoor>().OpenDoor();
+                hitTarget.GetComponent<OpenWheelDoor>().OpenDoor();
 
                 break;
 
@@ -102,7 +101,7 @@ public class TargetHitManager : MonoBehaviour
 			case "SmallTrgt":
 				PotEffect ();
 
-                targetHitName.transform.GetComponentInParent<DoublePendulum> ().ChangeState (true);
+                hitTarget.transform.GetComponentInParent<DoublePendulum> ().ChangeState (true);
 
                 CallGameManager();
 
@@ -111,7 +110,7 @@ public class TargetHitManager : MonoBehaviour
 			case "LargeTrgt":
 				PotEffect ();
 
-				targetHitName.transform.GetComponentInParent<DoublePendulum> ().ChangeState (false);
+				hitTarget.transform.GetComponentInParent<DoublePendulum> ().ChangeState (false);
 
                 CallGameManager();
 
@@ -119,7 +118,7 @@ public class TargetHitManager : MonoBehaviour
 
             case "SwingPot":
 				
-				targetHitName.transform.parent.GetComponent<PotSwing>().SwingOff ();	
+				hitTarget.transform.parent.GetComponent<PotSwing>().SwingOff ();	
 				PotEffect ();
 
                 CallGameManager();
@@ -128,7 +127,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "StatueFull":
 
-				targetHitName.GetComponent<Collider> ().enabled = false;
+				hitTarget.GetComponent<Collider> ().enabled = false;
 
 				DustEffect ();
 				FallAnimation ();
@@ -149,8 +148,8 @@ public class TargetHitManager : MonoBehaviour
 
 			case "iTweenStatue":
 				
-				targetHitName.GetComponent<Collider> ().enabled = false;
-				targetHitName.GetComponentInParent<SimpleTargetAnim> ().StopItween ();
+				hitTarget.GetComponent<Collider> ().enabled = false;
+				hitTarget.GetComponentInParent<SimpleTargetAnim> ().StopItween ();
 				FallAnimation ();
                 
                 CallGameManager();
@@ -159,8 +158,8 @@ public class TargetHitManager : MonoBehaviour
 
 			case "PotChild":
 					
-				targetHitName.GetComponent<Collider> ().enabled = false;
-				targetHitName.transform.parent.gameObject.GetComponent<Collider> ().enabled = false;
+				hitTarget.GetComponent<Collider> ().enabled = false;
+				hitTarget.transform.parent.gameObject.GetComponent<Collider> ().enabled = false;
                 
                 CallGameManager();
 
@@ -168,7 +167,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "Kite":
 
-				targetHitName.GetComponent<Collider> ().enabled = false;
+				hitTarget.GetComponent<Collider> ().enabled = false;
 				AnimationStop ();
                 
 				// Drops the old collider list before reading the parent's colliders, which
@@ -177,7 +176,7 @@ public class TargetHitManager : MonoBehaviour
 				{
 					mCol_target = null;
 				}
-				mCol_target = targetHitName.transform.parent.gameObject.GetComponents<Collider>();
+				mCol_target = hitTarget.transform.parent.gameObject.GetComponents<Collider>();
 				AnimationStop ();
 				AddForceToTarget ();
 
@@ -199,7 +198,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "PotSmall":
 
-				targetHitName.GetComponent<Collider>().enabled = false;
+				hitTarget.GetComponent<Collider>().enabled = false;
 
 				PotEffect ();
                 
@@ -209,7 +208,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "PotMed_1":
 
-				targetHitName.GetComponent<Collider>().enabled = false;
+				hitTarget.GetComponent<Collider>().enabled = false;
 
 				PotEffect ();
                 
@@ -219,7 +218,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "PotMed_2":
 
-				targetHitName.GetComponent<Collider>().enabled = false;
+				hitTarget.GetComponent<Collider>().enabled = false;
 
 				PotEffect ();
                 
@@ -229,7 +228,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "Pot":
 
-				targetHitName.GetComponent<Collider>().enabled = false;
+				hitTarget.GetComponent<Collider>().enabled = false;
 
 				PotEffect ();
                 
@@ -239,7 +238,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "Theme2_Obs1":
 
-				targetHitName.GetComponent<Collider>().enabled = false;	
+				hitTarget.GetComponent<Collider>().enabled = false;	
 				PotEffect ();
                 
                 CallGameManager();
@@ -248,7 +247,7 @@ public class TargetHitManager : MonoBehaviour
 
 			case "Theme2_Obs2":
 
-				targetHitName.GetComponent<Collider>().enabled = false;
+				hitTarget.GetComponent<Collider>().enabled = false;
 
 				PotEffect ();
                 
@@ -263,14 +262,14 @@ public class TargetHitManager : MonoBehaviour
 		}
         else if (StaticVariables._iSelectedWorld == 2)
         {
-            Debug.Log(targetHitName.name);
-            switch (targetHitName.name)
+            Debug.Log(hitTarget.name);
+            switch (hitTarget.name)
             {
                 case "Head":
 
                     if (UIHandler.Instance)
                     {
-                        UIHandler.Instance.onAnimalHit(targetHitName.transform.position, "Head Shot");
+                        UIHandler.Instance.onAnimalHit(hitTarget.transform.position, "Head Shot");
                     }
 
                     ForestTheme_HitAnimals();
@@ -289,7 +288,7 @@ public class TargetHitManager : MonoBehaviour
 
                     if (UIHandler.Instance)
                     {
-                        UIHandler.Instance.onAnimalHit(targetHitName.transform.position, "Body Shot");
+                        UIHandler.Instance.onAnimalHit(hitTarget.transform.position, "Body Shot");
                     }
 
                     ForestTheme_HitAnimals();
@@ -306,7 +305,7 @@ public class TargetHitManager : MonoBehaviour
 
                     if (UIHandler.Instance)
                     {
-                        UIHandler.Instance.onAnimalHit(targetHitName.transform.position, "Body Shot");
+                        UIHandler.Instance.onAnimalHit(hitTarget.transform.position, "Body Shot");
                     }
 
                     ForestTheme_HitAnimals();
@@ -328,25 +327,25 @@ public class TargetHitManager : MonoBehaviour
         {
             // In world 3 the zombie controller is looked for on the hit object first, then on the
             // root of its hierarchy.
-            if (targetHitName.tag == "Target")
+            if (hitTarget.tag == "Target")
             {
                 BloodEffect();
 
                 CallGameManager();
 
-                if (targetHitName.GetComponent<ZombieController>())
+                if (hitTarget.GetComponent<ZombieController>())
                 {
-                    targetHitName.GetComponent<ZombieController>().changeState(ZombieState.Dead);
+                    hitTarget.GetComponent<ZombieController>().changeState(ZombieState.Dead);
                 }
                 else
                 {
-                    GameObject obj = targetHitName.transform.root.gameObject;
+                    GameObject rootObj = hitTarget.transform.root.gameObject;
 
-                    if (obj)
+                    if (rootObj)
                     {
-                        if (obj.GetComponent<ZombieController>())
+                        if (rootObj.GetComponent<ZombieController>())
                         {
-                            obj.GetComponent<ZombieController>().changeState(ZombieState.Dead);
+                            rootObj.GetComponent<ZombieController>().changeState(ZombieState.Dead);
                         }
                     }
                 }
@@ -421,7 +420,7 @@ public class TargetHitManager : MonoBehaviour
 		// Unparenting first lets the added Rigidbody move the piece on its own; the piece is
 		// destroyed three seconds later.
 		mg_targetHit.transform.parent = null;
-		if (mg_targetHit.gameObject.GetComponent<Rigidbody>() == null) 
+		if (mg_targetHit.GetComponent<Rigidbody>() == null) 
 		{
 			mg_targetHit.AddComponent<Rigidbody>();
 		}

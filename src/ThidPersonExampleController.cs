@@ -50,7 +50,7 @@ public class ThidPersonExampleController : MonoBehaviour
 
     void Start()       
     {
-       topArrow = GameObject.FindGameObjectWithTag("TopArrow").gameObject;
+       topArrow = GameObject.FindGameObjectWithTag("TopArrow");
     }
 
     // Update is called once per frame
@@ -244,7 +244,7 @@ public class ThidPersonExampleController : MonoBehaviour
         SoundManager.Instance.PlayBtnEffects();
 
         Camera.main.nearClipPlane = 0.05f;
-        movementVector = new Vector3(0, 0, 0);
+        movementVector = Vector3.zero;
         primaryMesh.SetActive(false);
         StaticVariables._bISCharacterInFPS = true;
         secondaryMesh.SetActive(true);
@@ -270,7 +270,7 @@ public class ThidPersonExampleController : MonoBehaviour
 
         StaticVariables.b_IsFPSControl = false;
 
-        movementVector = new Vector3(0, 0, 0);
+        movementVector = Vector3.zero;
         topArrow.SetActive(true);
         StaticVariables._bISCharacterInFPS = false;
         secondaryMesh.SetActive(false);
@@ -281,15 +281,15 @@ public class ThidPersonExampleController : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider _obj)
+    void OnTriggerEnter(Collider other)
     {
-        if (_obj.tag == "ShootPosition")
+        if (other.tag == "ShootPosition")
         {
-            _TriggeredObj = _obj.transform;
+            _TriggeredObj = other.transform;
             rotation = _TriggeredObj.localEulerAngles;
             // The shoot-position trigger is destroyed so it fires once, then the player is forced
             // into aim mode.
-            Destroy(_obj.gameObject);
+            Destroy(other.gameObject);
 
             if (TutorialScript._instance != null)
             {
@@ -300,7 +300,7 @@ public class ThidPersonExampleController : MonoBehaviour
             OnAimButton();
         }
 
-        if (_obj.tag == "Dead")
+        if (other.tag == "Dead")
         {
             if (StaticVariables.mGameState == e_GAME_UI_STATE.GamePlay)
             {

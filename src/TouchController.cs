@@ -4,14 +4,14 @@ using UnityEngine.EventSystems;
 // For mobile
 public class TouchController : MonoBehaviour
 {
-    private Canvas BonusesAndPotionsCanvas;
-    private GameObject BonusesAndPotions;
+    private Canvas uiCanvas;
+    private GameObject uiCanvasObject;
 
 	void Start () 
 	{
-        BonusesAndPotions = GameObject.FindGameObjectWithTag("UICanvas");
+        uiCanvasObject = GameObject.FindGameObjectWithTag("UICanvas");
 
-        BonusesAndPotionsCanvas = BonusesAndPotions.GetComponent<Canvas>();
+        uiCanvas = uiCanvasObject.GetComponent<Canvas>();
 	}
 	void Update () 
 	{

@@ -135,7 +135,7 @@ public class UIHandler : MonoBehaviour
     private Color _HealthColor;
     #endregion
 
-    #region Free Arrow Powerup
+    #region Freeze PowerUp
     [Header("Freeze PowerUP :")]
     public GameObject _FreezeButton;
     [HideInInspector]
@@ -254,7 +254,7 @@ public class UIHandler : MonoBehaviour
     //Call for the Level complete Window
     public void OnshowLevelCompleteUI()
     {
-        // Completion is refused while freeze is active; DisableFreePowerUp calls
+        // Completion is refused while freeze is active; DisableFreezePowerUp calls
         // FinishedLevelTargetAfterDelay so the level end is checked again then.
         if (StaticVariables._isFreezePowerUp)
         {
@@ -267,12 +267,12 @@ public class UIHandler : MonoBehaviour
 
         // Unlock key is the prefix joined with the world number; the next level is unlocked only
         // if it raises the saved value, and not past the last level.
-        string _UnlockedWorldTemp = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
+        string _levelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
         if (StaticVariables._iCurrentLevelNo < StaticVariables._iTotalLevels)
         {
-            if (PlayerPrefs.GetInt(_UnlockedWorldTemp) < (StaticVariables._iCurrentLevelNo + 1))
+            if (PlayerPrefs.GetInt(_levelsUnlockedKey) < (StaticVariables._iCurrentLevelNo + 1))
             {
-                PlayerPrefs.SetInt(_UnlockedWorldTemp, StaticVariables._iCurrentLevelNo + 1);
+                PlayerPrefs.SetInt(_levelsUnlockedKey, StaticVariables._iCurrentLevelNo + 1);
                 isSaveData = true;
             }
         }
@@ -435,7 +435,7 @@ public class UIHandler : MonoBehaviour
             _fFreeTimer = _fFreeTimer - Time.deltaTime;
             if(_fFreeTimer <= 0)
             {
-                DisableFreePowerUp();
+                DisableFreezePowerUp();
             }
         }
     }
@@ -556,7 +556,7 @@ public class UIHandler : MonoBehaviour
                     }
                     else
                     {
-                        EnableFreePowerUp();
+                        EnableFreezePowerUp();
                     }
 
                 }
@@ -796,7 +796,7 @@ public class UIHandler : MonoBehaviour
                     {
                         if (_arrowPurchaseHandlerScript == null)
                         {
-                            _arrowPurchaseHandlerScript = FindObjectOfType<ArrowPurchaseHandler>().GetComponent<ArrowPurchaseHandler>();
+                            _arrowPurchaseHandlerScript = FindObjectOfType<ArrowPurchaseHandler>();
                         }
                         _arrowPurchaseHandlerScript.updateCoinAndArrowCountInGame();
                     }
@@ -1084,8 +1084,8 @@ public class UIHandler : MonoBehaviour
 		// Worlds are numbered from 1, so the loop includes _iTotalWorlds.
 		for(int i=1; i<= StaticVariables._iTotalWorlds; i++)
         {
-        string _link = StaticVariables._sLevelsUnlockedInWorld+ i;
-            PlayerPrefs.SetInt(_link, StaticVariables._iTotalLevels);
+        string _levelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld+ i;
+            PlayerPrefs.SetInt(_levelsUnlockedKey, StaticVariables._iTotalLevels);
         }
         PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, StaticVariables._iTotalWorlds);
     }
@@ -1093,8 +1093,8 @@ public class UIHandler : MonoBehaviour
     {
 		for(int i=1; i<= StaticVariables._iTotalWorlds; i++)
 		{
-			string _arrow = StaticVariables._sTotalUnlockedArrowPerWorld+i;
-        	PlayerPrefs.SetInt(_arrow, 1111);
+			string _unlockedArrowsKey = StaticVariables._sTotalUnlockedArrowPerWorld+i;
+        	PlayerPrefs.SetInt(_unlockedArrowsKey, 1111);
         }
     }
 
@@ -1186,12 +1186,12 @@ public class UIHandler : MonoBehaviour
             PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _totalcoins);
             CloseSkipLevel();
             // Unlocks the next level the same way completion does so OnNextLevelClick can load it.
-            string _UnlockedWorldTemp = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
+            string _levelsUnlockedKey = StaticVariables._sLevelsUnlockedInWorld + StaticVariables._iSelectedWorld;
             if (StaticVariables._iCurrentLevelNo < StaticVariables._iTotalLevels)
             {
-                if (PlayerPrefs.GetInt(_UnlockedWorldTemp) < (StaticVariables._iCurrentLevelNo + 1))
+                if (PlayerPrefs.GetInt(_levelsUnlockedKey) < (StaticVariables._iCurrentLevelNo + 1))
                 {
-                    PlayerPrefs.SetInt(_UnlockedWorldTemp, StaticVariables._iCurrentLevelNo + 1);
+                    PlayerPrefs.SetInt(_levelsUnlockedKey, StaticVariables._iCurrentLevelNo + 1);
                 }
             }
             Invoke("OnNextLevelClick", 0.35f);
@@ -1236,7 +1236,7 @@ public class UIHandler : MonoBehaviour
     /// Video reward adds 60 seconds and resumes play, then asks GameManager to recheck the level
     /// target.
     /// </summary>
-    public void OnVideoResumeclickSuccess(eBUTTON_CALL_STATE _std)
+    public void OnVideoResumeclickSuccess(eBUTTON_CALL_STATE _btnState)
     {
         CloseExtraTimePopUp();
         StaticVariables._iTotalTimeForLevelsinsec += 60;
@@ -1377,7 +1377,7 @@ public class UIHandler : MonoBehaviour
     {
         if(StaticVariables._isFreezePowerUp)
         {
-            DisableFreePowerUp();
+            DisableFreezePowerUp();
         }
         if (StaticVariables.mGameState == e_GAME_UI_STATE.none || StaticVariables.mGameState == e_GAME_UI_STATE.NoArrow || StaticVariables.mGameState == e_GAME_UI_STATE.LevelComplete || StaticVariables.mGameState == e_GAME_UI_STATE.LevelFailed)
         {
@@ -1462,7 +1462,7 @@ public class UIHandler : MonoBehaviour
     void setValuesAfterLevelComplete()
     {
         int _tempTarget = StaticVariables._iTotalTargetsInLevel;
-        int _tempTime = StaticVariables._iTotalTimeForLevelsinsec * 2;
+        int _timeBonus = StaticVariables._iTotalTimeForLevelsinsec * 2;
         int _collectReward = _tempTarget * 25;
         if (StaticVariables._iSelectedWorld == 2)
         {
@@ -1471,11 +1471,11 @@ public class UIHandler : MonoBehaviour
             _collectReward = InGameLevelsManager.Instance.rewardForForestTheme;
         }
         
-        int _tempTotalReward = _collectReward + _tempTime;
+        int _tempTotalReward = _collectReward + _timeBonus;
         // Stored so the 2X video reward can later add the same amount again.
         MultipliedReward = _tempTotalReward;
-        int _reward = PlayerPrefs.GetInt(StaticVariables._sTotalCoins) + _tempTotalReward;
-        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _reward);
+        int _newCoinTotal = PlayerPrefs.GetInt(StaticVariables._sTotalCoins) + _tempTotalReward;
+        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _newCoinTotal);
         int _arrowCountTemp = PlayerPrefs.GetInt(StaticVariables._sTotalArrows) + _tempTarget;
         // Arrows (one per target) are only granted when the free-arrow-time flag is 0; the arrow
         // counter tween below follows the same condition.
@@ -1509,7 +1509,7 @@ public class UIHandler : MonoBehaviour
         // The four count-up tweens are staggered by delay so the bonuses fill in one after
         // another; each calls back an increment method by name, so renaming those methods breaks
         // the display silently.
-        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", _tempTime, "onupdate", "incrementTimerBonus", "onupdatetarget", gameObject, "time", 0.25f,"delay",0.8));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", _timeBonus, "onupdate", "incrementTimerBonus", "onupdatetarget", gameObject, "time", 0.25f,"delay",0.8));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", _collectReward, "onupdate", "incrementTargetBonus", "onupdatetarget", gameObject, "time", 0.25f,"delay",1f));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", _tempTotalReward, "onupdate", "incrementTotalBonus", "onupdatetarget", gameObject, "time", 0.25f,"delay",1.2f));
         if (PlayerPrefs.GetInt(StaticVariables._ArrowFreeTimeAva) == 0)
@@ -1526,19 +1526,19 @@ public class UIHandler : MonoBehaviour
     void UpdateTotalStarsCount()
     {
         int _totalStarsCount = 0;
-        string _TempStr = string.Empty;
+        string _starKey = string.Empty;
         for (int w = 1; w <= StaticVariables._iTotalWorlds; w++)
         {
             for (int i = 1; i <= StaticVariables._iTotalLevels; i++)
             {
-                _TempStr = StaticVariables._sStarsForLevels + w + "_" + i;
-                _totalStarsCount += PlayerPrefs.GetInt(_TempStr);
+                _starKey = StaticVariables._sStarsForLevels + w + "_" + i;
+                _totalStarsCount += PlayerPrefs.GetInt(_starKey);
             }
         }
         PlayerPrefs.SetInt(StaticVariables._sTotalStarsInGame, _totalStarsCount);
         // The submitted score is stars times 500, e.g. 60 stars submit 30000.
-        int _tempVal = _totalStarsCount * 500;
-        ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitScore, _tempVal);
+        int _score = _totalStarsCount * 500;
+        ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitScore, _score);
        
         AchievementsHandler.Instance.CheckForAchievement(eACHIEVEMENTS_STATE.Complete3Levels);
         AchievementsHandler.Instance.CheckForAchievement(eACHIEVEMENTS_STATE.Complete10Levels);
@@ -1569,7 +1569,7 @@ public class UIHandler : MonoBehaviour
     }
     #endregion
     #region REward Ads
-    private void RewardvideoCallback(eBUTTON_CALL_STATE _btstst)
+    private void RewardvideoCallback(eBUTTON_CALL_STATE _btnState)
     {
         RewardMultiplayerFunction();
     }
@@ -1580,8 +1580,8 @@ public class UIHandler : MonoBehaviour
     public void RewardMultiplayerFunction()
     {
         obj_2XButton.SetActive(false);
-        int _reward = PlayerPrefs.GetInt(StaticVariables._sTotalCoins) + MultipliedReward;
-        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _reward);
+        int _newCoinTotal = PlayerPrefs.GetInt(StaticVariables._sTotalCoins) + MultipliedReward;
+        PlayerPrefs.SetInt(StaticVariables._sTotalCoins, _newCoinTotal);
         _totalRewardsBonus.text = string.Empty + (MultipliedReward * 2);
         updateCoinsCount();
     }
@@ -1623,20 +1623,20 @@ public class UIHandler : MonoBehaviour
     /// </summary>
     void EnterFactTextOnPause()
     {
-        int Gettxt = PlayerPrefs.GetInt("Pause_ArcheryStats") + 1;
-        if (Gettxt >= 5)
+        int textIndex = PlayerPrefs.GetInt("Pause_ArcheryStats") + 1;
+        if (textIndex >= 5)
         {
-            Gettxt = 0;
+            textIndex = 0;
         }
-        PlayerPrefs.SetInt("Pause_ArcheryStats", Gettxt);
-        _FactText.text = _facts[Gettxt];
+        PlayerPrefs.SetInt("Pause_ArcheryStats", textIndex);
+        _FactText.text = _facts[textIndex];
 
-        Gettxt = PlayerPrefs.GetInt("Pause_ArcheryHintStats") + 1;
-        if (Gettxt >= _Hints.Length)
+        textIndex = PlayerPrefs.GetInt("Pause_ArcheryHintStats") + 1;
+        if (textIndex >= _Hints.Length)
         {
-            Gettxt = 0;
+            textIndex = 0;
         }
-        PlayerPrefs.SetInt("Pause_ArcheryHintStats", Gettxt);
+        PlayerPrefs.SetInt("Pause_ArcheryHintStats", textIndex);
     }
     #endregion
 
@@ -1666,19 +1666,19 @@ public class UIHandler : MonoBehaviour
     }
     #endregion
 
-    #region Free Arrow Pickup
+    #region Freeze PowerUp
     /// <summary>
     /// Uses a stored freeze charge first, otherwise the coin price; with neither, the shop opens
     /// instead and freeze is not started.
     /// </summary>
-    void EnableFreePowerUp()
+    void EnableFreezePowerUp()
     {
-        int _freeArrowCount = PlayerPrefs.GetInt(StaticVariables._sZombieFreezePowerUp);
+        int _freezeChargeCount = PlayerPrefs.GetInt(StaticVariables._sZombieFreezePowerUp);
         int _coinvalue = PlayerPrefs.GetInt(StaticVariables._sTotalCoins);
-        if(_freeArrowCount > 0)
+        if(_freezeChargeCount > 0)
         {
-            _freeArrowCount--;
-            PlayerPrefs.SetInt(StaticVariables._sZombieFreezePowerUp,_freeArrowCount);
+            _freezeChargeCount--;
+            PlayerPrefs.SetInt(StaticVariables._sZombieFreezePowerUp,_freezeChargeCount);
         }
         else if(_coinvalue >= StaticVariables._iZombieFreezePowerUPCoin)
         {
@@ -1704,7 +1704,7 @@ public class UIHandler : MonoBehaviour
     /// Ends freeze and asks GameManager to recheck the target, since completion is blocked while
     /// freeze runs.
     /// </summary>
-    void DisableFreePowerUp()
+    void DisableFreezePowerUp()
     {
         _FreezeButton.GetComponent<FreezePowerUpButtonScript>().OnDisableFreeze();
         StaticVariables._isFreezePowerUp = false;

@@ -18,8 +18,7 @@ public class UpArrowLocator : MonoBehaviour {
 
 		// The direction runs from the target to this object, so the forward axis points away from
 		// the target.
-		Vector3 dir = transform.position - target.transform.position;
-		Quaternion rot = Quaternion.LookRotation (dir);
-		transform.rotation = rot;
+		Vector3 dir = transform.position - target.position;
+		transform.rotation = Quaternion.LookRotation (dir);
 	}
 }

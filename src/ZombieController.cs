@@ -388,11 +388,11 @@ public class ZombieController : MonoBehaviour
         // Ignores layer 30. The ray starts a quarter unit up and reaches 1 unit ahead.
         LayerMask mask = ~(1 << 30);
         RaycastHit hit;
-        Vector3 fwd = transform.position + Vector3.up / 4f;
+        Vector3 rayOrigin = transform.position + Vector3.up / 4f;
         float _distance = 1.0f;
-        Debug.DrawRay(fwd, transform.forward, Color.red, _distance);
+        Debug.DrawRay(rayOrigin, transform.forward, Color.red, _distance);
 
-        if (Physics.Raycast(fwd, transform.forward, out hit, _distance, mask))
+        if (Physics.Raycast(rayOrigin, transform.forward, out hit, _distance, mask))
         {
             if (hit.transform.tag == "Player")
             {

@@ -20,7 +20,7 @@ public class ZombieGenerationPointController : MonoBehaviour
 
     [HeaderAttribute("Zombie Properties :")]
     public ZombieCharacteristics mZombieCharacteristics;
-    private ZombieCharacteristics _newVal;
+    private ZombieCharacteristics _spawnCharacteristics;
 
     [HeaderAttribute("Shutter Open Timer :")]
     public float _fShutterOpenTime;
@@ -41,9 +41,9 @@ public class ZombieGenerationPointController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _newVal = new ZombieCharacteristics();
-        _newVal._fIdleTime = mZombieCharacteristics._fIdleTime;
-        _newVal.mZombieFunctioningType = mZombieCharacteristics.mZombieFunctioningType;
+        _spawnCharacteristics = new ZombieCharacteristics();
+        _spawnCharacteristics._fIdleTime = mZombieCharacteristics._fIdleTime;
+        _spawnCharacteristics.mZombieFunctioningType = mZombieCharacteristics.mZombieFunctioningType;
     }
 
     // Update is called once per frame
@@ -71,12 +71,12 @@ public class ZombieGenerationPointController : MonoBehaviour
                 // Each zombie gets a new settings object with walk time increased by up to
                 // f_RandomDelayForWalkTime, so zombies from one point split up. The path array is
                 // shared with the spawn point.
-                _newVal = new ZombieCharacteristics();
-                _newVal._fIdleTime = mZombieCharacteristics._fIdleTime;
-                _newVal._fWalkTime = mZombieCharacteristics._fWalkTime + Random.Range(0.0f, f_RandomDelayForWalkTime);
-                _newVal.mZombieFunctioningType = mZombieCharacteristics.mZombieFunctioningType;
-                _newVal.mPathFollowArray = mZombieCharacteristics.mPathFollowArray;
-                ZombieManager.Instance.CreateZombie(this.gameObject, _newVal);
+                _spawnCharacteristics = new ZombieCharacteristics();
+                _spawnCharacteristics._fIdleTime = mZombieCharacteristics._fIdleTime;
+                _spawnCharacteristics._fWalkTime = mZombieCharacteristics._fWalkTime + Random.Range(0.0f, f_RandomDelayForWalkTime);
+                _spawnCharacteristics.mZombieFunctioningType = mZombieCharacteristics.mZombieFunctioningType;
+                _spawnCharacteristics.mPathFollowArray = mZombieCharacteristics.mPathFollowArray;
+                ZombieManager.Instance.CreateZombie(this.gameObject, _spawnCharacteristics);
             }
         }
     }
@@ -98,7 +98,7 @@ public class ZombieGenerationPointController : MonoBehaviour
                 // The shutter shrinks to zero height, waits _fShutterCloseDelay, then grows back
                 // over the same time. Total time is 2 × open + delay.
                 iTween.ScaleTo(_ZombieCreatePointObj,iTween.Hash("scale",new Vector3(1.0f,0f,1.0f),"time",_fShutterOpenTime,"islocal",true));
-                iTween.ScaleTo(_ZombieCreatePointObj,iTween.Hash("scale",new Vector3(1.0f,1.0f,1.0f),"delay",_fShutterOpenTime+_fShutterCloseDelay,"time",_fShutterOpenTime,"islocal",true));
+                iTween.ScaleTo(_ZombieCreatePointObj,iTween.Hash("scale",Vector3.one,"delay",_fShutterOpenTime+_fShutterCloseDelay,"time",_fShutterOpenTime,"islocal",true));
                 break;
         }
 
@@ -111,6 +111,6 @@ public class ZombieGenerationPointController : MonoBehaviour
             return;
         }
         
-        GameObject mStone = (GameObject)Instantiate(_ZombieCreateParticle, pos, Quaternion.identity);
+        Instantiate(_ZombieCreateParticle, pos, Quaternion.identity);
     }
 }

@@ -17,11 +17,11 @@ public class ZombieManager : MonoBehaviour {
 	    Instance = this;
 	}
 
-	public void CreateZombie(GameObject _createPos, ZombieCharacteristics mCharacteristics) {
+	public void CreateZombie(GameObject _createPoint, ZombieCharacteristics mCharacteristics) {
 		int _randVal = Random.Range(0,_ZombiesPrefab.Length);
         // Spawns 1 unit below the point. The MoveTo below then raises it to the point's height
         // over 1 second, as if rising from the ground.
-        GameObject _createdZombie = (GameObject)Object.Instantiate(_ZombiesPrefab[_randVal], _createPos.transform.position - Vector3.up, _createPos.transform.rotation);
+        GameObject _createdZombie = Object.Instantiate(_ZombiesPrefab[_randVal], _createPoint.transform.position - Vector3.up, _createPoint.transform.rotation);
 
         // The settings must be copied in before StartAnimationBasedOnType, because that method
         // reads the functioning type.
@@ -33,7 +33,7 @@ public class ZombieManager : MonoBehaviour {
         // The list keeps destroyed zombies, which read as null in Unity, and it is passed whole to
         // the map handler.
         _CreatedZombies.Add(_createdZombie);
-        iTween.MoveTo(_createdZombie,iTween.Hash("y",_createPos.transform.position.y,"time",1f,"easetype",iTween.EaseType.linear));
+        iTween.MoveTo(_createdZombie,iTween.Hash("y",_createPoint.transform.position.y,"time",1f,"easetype",iTween.EaseType.linear));
         _createdZombie.GetComponent<ZombieController>().StartAnimationBasedOnType();
 
 
