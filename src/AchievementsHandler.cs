@@ -56,12 +56,11 @@ public class AchievementsHandler : MonoBehaviour
 			case eACHIEVEMENTS_STATE.UnlockAllArrows:
 				isAchieved = IsAllUnlockedInEveryWorld(StaticVariables._sTotalUnlockedArrowPerWorld);
 				break;
-			// The coin unlock asks before it saves the new count, so the world it unlocks counts too.
 			case eACHIEVEMENTS_STATE.UnlockWorld2:
-				isAchieved = Mathf.Max(PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount), StaticVariables._iSelectedWorld) >= 2;
+				isAchieved = PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount) >= 2;
 				break;
 			case eACHIEVEMENTS_STATE.UnlockWorld3:
-				isAchieved = Mathf.Max(PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount), StaticVariables._iSelectedWorld) >= 3;
+				isAchieved = PlayerPrefs.GetInt(StaticVariables._sUnlockedWorldCount) >= 3;
 				break;
 			}
 			

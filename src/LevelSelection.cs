@@ -1151,6 +1151,7 @@ public class LevelSelection : MonoBehaviour {
 			Invoke("ShowShopPage", 0.35f);
 		}else{
 		
+			PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, StaticVariables._iSelectedWorld);
 
 			if(StaticVariables._iSelectedWorld==2){
 				AchievementsHandler.Instance.CheckForAchievement(eACHIEVEMENTS_STATE.UnlockWorld2);
@@ -1161,7 +1162,6 @@ public class LevelSelection : MonoBehaviour {
 			}
 
 			PlayerPrefs.SetInt(StaticVariables._sTotalCoins, coinCount);
-			PlayerPrefs.SetInt(StaticVariables._sUnlockedWorldCount, StaticVariables._iSelectedWorld);
 			StaticVariables.mMenuState = e_MENU_STATE.None;
 			Invoke("CloseUnlockWorldPopUp", 0.35f);
 		}
