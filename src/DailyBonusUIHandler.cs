@@ -22,9 +22,6 @@ public class DailyBonusUIHandler : MonoBehaviour {
 	void Start () {
 
 		_today = System.DateTime.Today; // Today's date
-		// Today is midnight, so adding 24 hours gives the next midnight; the countdown is measured
-		// against it.
-		_NextClaimDay = System.DateTime.Today.AddHours(24); // Midnight
 
 		setDataBasedOnSelected ();
 
